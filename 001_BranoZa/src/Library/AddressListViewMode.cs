@@ -1,0 +1,12 @@
+namespace BranoZa.Library
+{
+	/// <summary>
+	/// SelectionMode picks an address and returns it; NormalPageMode only lists addresses.
+	/// </summary>
+	public enum AddressListViewMode
+	{
+		SelectionMode,
+
+		NormalPageMode
+	}
+}

@@ -1,0 +1,10 @@
+namespace BranoZa.Models.OrderSearch
+{
+    /// <summary>
+    /// Only one sort exists; it is also the default value 0.
+    /// </summary>
+    public enum AdvancedSearchOrdersSort
+    {
+        Newest
+    }
+}
