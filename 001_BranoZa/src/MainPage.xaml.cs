@@ -58,9 +58,9 @@ namespace BranoZa
             try
             {
                 // Each slider gets its own view model, keyed by its position on the page.
-                LvSlideShopTop.BindingContext = new SliderImageViewModel(SliderImageClass.MainPageShopTop);
-                LvSlideShopMid.BindingContext = new SliderImageViewModel(SliderImageClass.MainPageShopMid);
-                LvSlideShopMid2.BindingContext = new SliderImageViewModel(SliderImageClass.MainPageShopBottom);
+                LvSlideShopTop.BindingContext = new SliderImageViewModel((int)StaticSliderId.ServiceShopTop);
+                LvSlideShopMid.BindingContext = new SliderImageViewModel((int)StaticSliderId.ServiceShopMid);
+                LvSlideShopMid2.BindingContext = new SliderImageViewModel((int)StaticSliderId.ServiceShopMid2);
             }
             catch (Exception ex)
             {

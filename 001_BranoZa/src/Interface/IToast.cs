@@ -7,6 +7,6 @@ namespace BranoZa.Interface
 	/// </summary>
 	public interface IToast
 	{
-		void Show(string message, ToastLen toastLen);
+		void Show(string message, ToastLen toastLen = ToastLen.Short);
 	}
 }

@@ -52,7 +52,7 @@ namespace BranoZa.Models
        /// </summary>
        public string FactorIdName => FactorType switch
        {
-           FactorType.Pr => string.Format("فاکتور محصولات CM-{0}",Id),
+           FactorType.Product => string.Format("فاکتور محصولات CM-{0}",Id),
            _ => string.Format("فاکتور سفارشات CO-{0}",Id),
        };
 
@@ -66,7 +66,7 @@ namespace BranoZa.Models
        /// </summary>
        public Color StatusColorColor { get { return (Color)Xamarin.Forms.Color.FromHex(StatusColor); } }
 
-       public Color FactorTypeColor { get { return (Color)(FactorType == FactorType.Pr ? Xamarin.Forms.Color.Black : Xamarin.Forms.Color.Gray); } }
+       public Color FactorTypeColor { get { return (Color)(FactorType == FactorType.Product ? Xamarin.Forms.Color.Black : Xamarin.Forms.Color.Gray); } }
 
        public bool IsUnPayed => PaymentState == PaymentState.UnPayed;
     }

@@ -8,6 +8,8 @@ namespace BranoZa.MyControls
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MyCoupon : ContentView
     {
+        private Color _couponColorBlack, _couponColorGold, _couponColorGray, _couponColorRed, _couponColorWhite;
+
         public MyCoupon()
         {
             InitializeComponent();

@@ -1,5 +1,5 @@
 using System;
-using BranoZa.Library.AppUtility;
+using static BranoZa.Library.AppUtility;
 using BranoZa.Models;
 using BranoZa.Views.Product;
 using Xamarin.Forms;

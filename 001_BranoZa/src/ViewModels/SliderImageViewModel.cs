@@ -19,7 +19,7 @@ namespace BranoZa.ViewModels
 
         #region Constructors
 
-        public SliderImageViewModel(int catId, int? width)
+        public SliderImageViewModel(int catId, int? width = null)
         {
             try
             {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using MyPrism.Base;
 
 namespace BranoZa.Models.Amazing
 {

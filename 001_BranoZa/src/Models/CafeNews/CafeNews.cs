@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using BranoZa.Library;
-using MyPrism.Base;
 
 namespace BranoZa.Models.CafeNews
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.ComponentModel;
-using MyPrism.Base;
 
 namespace BranoZa.Models.CafeNews
 {

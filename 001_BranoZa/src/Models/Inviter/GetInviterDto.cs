@@ -1,4 +1,3 @@
-using MyPrism.Parents;
 
 namespace BranoZa.Models.Inviter
 {

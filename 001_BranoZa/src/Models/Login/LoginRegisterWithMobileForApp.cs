@@ -1,4 +1,4 @@
-using BranoZa.Library.AppUtility;
+using static BranoZa.Library.AppUtility;
 using Xamarin.Essentials;
 
 namespace BranoZa.Models.Login

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
+using MvvmHelpers;
 using BranoZa.Library;
 using BranoZa.Models;
 using Xamarin.Forms;

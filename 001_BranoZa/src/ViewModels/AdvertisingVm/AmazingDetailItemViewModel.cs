@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using MvvmHelpers;
 using BranoZa.Library;
 using BranoZa.Models;
 using BranoZa.Models.Amazing;

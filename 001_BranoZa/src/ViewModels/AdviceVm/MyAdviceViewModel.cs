@@ -1,6 +1,7 @@
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using MvvmHelpers;
 using BranoZa.Library;
 using BranoZa.Models;
 using BranoZa.Models.MyModels;

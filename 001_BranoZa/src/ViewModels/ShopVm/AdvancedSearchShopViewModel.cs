@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Threading.Tasks;
+using MvvmHelpers;
 using BranoZa.Library;
 using BranoZa.Models;
 using BranoZa.Models.Paging;

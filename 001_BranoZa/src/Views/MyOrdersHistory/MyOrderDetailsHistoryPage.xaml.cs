@@ -49,7 +49,7 @@ namespace BranoZa.Views.MyOrdersHistory
         {
             // SendType holds a Send value for product factors and an OrderReciveMode value for
             // shop orders, so the same number means different things depending on FactorType.
-            if (factorJoinView.FactorType == FactorJoinView.TypFactor.Product)
+            if (factorJoinView.FactorType == FactorType.Product)
                 switch ((Send)factorJoinView.SendType)
                 {
                     case Send.پستی:
@@ -99,7 +99,7 @@ namespace BranoZa.Views.MyOrdersHistory
 
         private void LoadPayment(FactorJoinView factorJoinView)
         {
-            if (factorJoinView.FactorType == FactorJoinView.TypFactor.Product)
+            if (factorJoinView.FactorType == FactorType.Product)
                 LoadProductPayment(factorJoinView);
             else
                 LoadOrderPayment(factorJoinView);
@@ -156,7 +156,7 @@ namespace BranoZa.Views.MyOrdersHistory
         {
             // The prefix keeps the two factor types apart when ids overlap: product id 57 shows as
             // CM-57, shop order 57 as CMO-57.
-            LblFactorId.Text = "شماره مرسوله  " + (factorJoinView.FactorType == FactorJoinView.TypFactor.Product
+            LblFactorId.Text = "شماره مرسوله  " + (factorJoinView.FactorType == FactorType.Product
                 ? $"CM-{factorJoinView.Id}"
                 : $"CMO-{factorJoinView.Id}");
             // A null DeliveryTime means no slot was chosen, so the fastest-possible text is shown
@@ -166,7 +166,7 @@ namespace BranoZa.Views.MyOrdersHistory
             else
                 LblDeliveryTime.Text = $"{DateTimes.GetDate(factorJoinView.DeliveryTime.Value).ToPersianString()}   -   {factorJoinView.DeliveryTimeText.ToPersianString()}";
 
-            LblDeliveryTitle.Text = factorJoinView.FactorType == FactorJoinView.TypFactor.Product
+            LblDeliveryTitle.Text = factorJoinView.FactorType == FactorType.Product
                 ? "زمان تحویل"
                 : "زمان سفارش";
             LblTrackingCode.Text = factorJoinView.TrackingCode;
@@ -185,7 +185,7 @@ namespace BranoZa.Views.MyOrdersHistory
         private async void Img_OnTapped(object sender, EventArgs e)
         {
             // Items of shop orders are not products, so tapping their image does nothing.
-            if (_factorJoinView.FactorType == FactorJoinView.TypFactor.Product)
+            if (_factorJoinView.FactorType == FactorType.Product)
             {
                 if (sender is CachedImage img)
                 {
@@ -213,7 +213,7 @@ namespace BranoZa.Views.MyOrdersHistory
         private void BtnBuyAgain_OnClicked(object sender, EventArgs e)
         {
             // Only product factors can be reordered; shop orders get a short toast instead.
-            if (_factorJoinView.FactorType == FactorJoinView.TypFactor.Product)
+            if (_factorJoinView.FactorType == FactorType.Product)
                 new MyPopup
                 {
                     HeaderTitle = "خرید مجدد",

@@ -326,12 +326,13 @@ namespace BranoZa.Views.Order {
         }
 
         private void BtnEditFactorDesc_OnClicked(object sender, EventArgs e) {
-            var searchBox = new MySearchBox(imgAddress: "",
+            var searchBox = new MySearchBox(icon: "",
                 placeHolder: "توضیحات خود را وارد کنید",
-                buttonTitle: "ثبت",
-                text: _desc,
-                label: "توضیحات فاکتور",
-                button2Text: "انصراف");
+                btn: "ثبت",
+                searchText: _desc,
+                title: "توضیحات فاکتور",
+                message: null,
+                btn2: "انصراف");
             searchBox.ButtonClicked += (_, ev) => {
                 _desc = ev;
                 Device.BeginInvokeOnMainThread(() => { LblFactorDesc.Text = ev; });

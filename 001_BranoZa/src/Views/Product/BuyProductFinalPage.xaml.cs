@@ -477,12 +477,13 @@ namespace BranoZa.Views.Product {
         {
             MySearchBox searchBox = new MySearchBox
             (
-                buttonText: "ثبت",
-                entryText: _desc,
-                topHeader: "توضیحات فاکتور",
-                hint: "توضیحات خود را وارد کنید",
+                btn: "ثبت",
+                searchText: _desc,
+                title: "توضیحات فاکتور",
+                message: null,
+                placeHolder: "توضیحات خود را وارد کنید",
                 keyboard: Keyboard.Default,
-                button2Text: "انصراف"
+                btn2: "انصراف"
             );
 
             searchBox.ButtonClicked += (_, ev) =>

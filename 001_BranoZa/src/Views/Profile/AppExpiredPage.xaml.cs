@@ -1,4 +1,4 @@
-using BranoZa.Library.AppUtility;
+using static BranoZa.Library.AppUtility;
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
