@@ -20,7 +20,7 @@ namespace BranoZa.MyControls
             set => SetValue(ProductCatProperty, value);
         }
 
-        public event EventHandler<ItemTappedEventArgs> ItemTapped;
+        public event EventHandler<Syncfusion.ListView.XForms.ItemTappedEventArgs> ItemTapped;
 
         public MyNewsRowItem()
         {
@@ -60,7 +60,7 @@ namespace BranoZa.MyControls
             Navigation.PushModalAsync(new NewsListPage(ProductCat));
         }
 
-        private void LvNewsList_OnItemTapped(object sender, ItemTappedEventArgs e)
+        private void LvNewsList_OnItemTapped(object sender, Syncfusion.ListView.XForms.ItemTappedEventArgs e)
         {
             // The sender becomes this row, not the inner list.
             ItemTapped?.Invoke(this, e);

@@ -49,7 +49,7 @@ namespace BranoZa.MyControls
             SetItem(ProductPropertyItemVm.ProductPropertyItemViewCollection[0]);
         }
 
-        private void LvProductPropertyItem_OnItemTapped(object sender, ItemTappedEventArgs e)
+        private void LvProductPropertyItem_OnItemTapped(object sender, Syncfusion.ListView.XForms.ItemTappedEventArgs e)
         {
         }
 

@@ -75,7 +75,7 @@ namespace BranoZa.Views.Order
             LvOrderShops.BindingContext = vm;
         }
 
-        private void LvOrderCat_OnItemTapped(object sender, ItemTappedEventArgs e)
+        private void LvOrderCat_OnItemTapped(object sender, Syncfusion.ListView.XForms.ItemTappedEventArgs e)
         {
             if (!(e.ItemData is OrderCat cat)) return;
             // Each tap builds a new shop view model, replacing the previous list.
@@ -98,7 +98,7 @@ namespace BranoZa.Views.Order
             await Navigation.PushAsync(new FullSearchPage(AppSearchPart.Orders));
         }
 
-        private void LvOrderShops_OnItemTapped(object sender, ItemTappedEventArgs e)
+        private void LvOrderShops_OnItemTapped(object sender, Syncfusion.ListView.XForms.ItemTappedEventArgs e)
         {
             if (!(e.ItemData is Models.Shop shop)) return;
             Navigation.PushAsync(new OrderProductListPage(shop));

@@ -1,0 +1,98 @@
+// Stand-in for the Android API (Mono.Android) that the head calls: a plain replacement that runs the
+// activity on the headless phone (see Phone.cs); toasts go on its text screen.
+using System;
+
+namespace Android.Content
+{
+    public class Context
+    {
+    }
+}
+
+namespace Android.Content.PM
+{
+    [Flags]
+    public enum ConfigChanges
+    {
+        Orientation = 128,
+        ScreenLayout = 256,
+        UiMode = 512,
+        ScreenSize = 1024,
+        SmallestScreenSize = 2048,
+    }
+
+    public enum LaunchMode { Multiple, SingleTop, SingleTask, SingleInstance }
+}
+
+namespace Android.OS
+{
+    public class Bundle
+    {
+    }
+}
+
+namespace Android.Runtime
+{
+    public static class ResourceIdManager
+    {
+        public static void UpdateIdValues()
+        {
+        }
+    }
+}
+
+namespace Android.App
+{
+    using Android.Content;
+    using Android.OS;
+
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class ActivityAttribute : Attribute
+    {
+        public string Label { get; set; }
+        public string Icon { get; set; }
+        public string Theme { get; set; }
+        public bool MainLauncher { get; set; }
+        public Android.Content.PM.ConfigChanges ConfigurationChanges { get; set; }
+        public Android.Content.PM.LaunchMode LaunchMode { get; set; }
+    }
+
+    public class Application : Context
+    {
+        public static Context Context => Phone.Current?.Activity;
+    }
+
+    public class Activity : Context
+    {
+        internal void Create(Bundle bundle) => OnCreate(bundle);
+        internal void Start() => OnStart();
+
+        protected virtual void OnCreate(Bundle savedInstanceState)
+        {
+        }
+
+        protected virtual void OnStart()
+        {
+        }
+
+        public virtual void OnBackPressed() => Finish();
+
+        public virtual void Finish() => Phone.Current?.Loop.End();
+    }
+}
+
+namespace Android.Widget
+{
+    public enum ToastLength { Short, Long }
+
+    public class Toast
+    {
+        readonly string text;
+
+        Toast(string text) => this.text = text;
+
+        public static Toast MakeText(Android.Content.Context context, string text, ToastLength duration) => new Toast(text);
+
+        public virtual void Show() => Phone.Current?.ShowToast(text);
+    }
+}
