@@ -15,7 +15,7 @@ using Xamarin.Forms;
 
 namespace BranoZa.Library
 {
-	public class AppUtility
+	public static class AppUtility
     {
         /// <summary>
         /// Converts pixels to device-independent units, e.g. 1080 px at density 3 gives 360.
@@ -139,7 +139,7 @@ namespace BranoZa.Library
             public static int GetProductBasketItemCount(int shopId, int mId, List<int> productItems)
             {
                 var basket = GetProductBasket();
-                var joinedItem = string.Join(',', productItems.OrderBy(x => x).ToList());
+                var joinedItem = string.Join(",", productItems.OrderBy(x => x).ToList());
                 var basketItem = basket?.ProductBasketDetailesView?.FirstOrDefault(
                     x => x.Id == mId && x.ShopId == shopId && x.JoinedItem == joinedItem);
                 if (basketItem != null)
@@ -168,7 +168,7 @@ namespace BranoZa.Library
                     ItemId = productItems
                 };
 
-                var joinedItem = string.Join(',', productItems.OrderBy(x => x).ToList());
+                var joinedItem = string.Join(",", productItems.OrderBy(x => x).ToList());
 
                 // The basket is read, changed and written back whole, so two callers working at
                 // once can overwrite each other.
@@ -196,7 +196,7 @@ namespace BranoZa.Library
             /// </summary>
             public static void RemoveFromProductBasket(int shopId, int mId, List<int> orderAdditions, int removeCount)
             {
-                var joinedItem = string.Join(',', orderAdditions.OrderBy(x => x).ToList());
+                var joinedItem = string.Join(",", orderAdditions.OrderBy(x => x).ToList());
 
                 var basket = GetProductBasket() ?? new ProductBasket
                 {
@@ -270,7 +270,7 @@ namespace BranoZa.Library
                     OrderAdditions = orderAdditions,
 
                 };
-                var joinedItem = string.Join(',', orderAdditions.OrderBy(x => x).ToList());
+                var joinedItem = string.Join(",", orderAdditions.OrderBy(x => x).ToList());
 
                 // shopId is only used when no basket is stored yet; an existing basket keeps its
                 // ShopId, and lines are matched without it.
@@ -299,7 +299,7 @@ namespace BranoZa.Library
             /// </summary>
             public static void RemoveFromOrderBasket(int shopId, int mOrderId, List<int> orderAdditions, int removeCount)
             {
-                var joinedItem = string.Join(',', orderAdditions.OrderBy(x => x).ToList());
+                var joinedItem = string.Join(",", orderAdditions.OrderBy(x => x).ToList());
 
                 var basket = GetOrdersBasket() ?? new OrderBasketView
                 {
@@ -511,7 +511,7 @@ namespace BranoZa.Library
             AppUtility.GetDialog().Toast(title, time);
         }
 
-        public static T GetAutomationId<T>(object sender)
+        public static T GetAutomationId<T>(this object sender)
         {
             // Throws InvalidCastException if sender is not a View; a blank id gives default(T).
             var element = (View)sender;
@@ -578,7 +578,7 @@ namespace BranoZa.Library
         /// <summary>
         /// Only chooses which stack to pop; the top of that stack is popped.
         /// </summary>
-        public static void PopPage(Page page)
+        public static void PopPage(this Page page)
         {
             if (AppUtility.IsModal(page))
             {
@@ -685,7 +685,7 @@ namespace BranoZa.Library
         /// Non-enum types give null. Values that are not a single defined member, such as undefined
         /// numbers, have no field and come back as their ToString text.
         /// </summary>
-        public static string GetEnumDescription<T>(T enumValue) where T : IConvertible
+        public static string GetEnumDescription<T>(this T enumValue) where T : IConvertible
         {
             if (!typeof(T).IsEnum)
             {

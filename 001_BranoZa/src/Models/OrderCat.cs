@@ -222,7 +222,7 @@ namespace BranoZa.Models
             {
                 // Sorted so the same additions in any order give one key. [3,1,2] yields "1,2,3",
                 // and null yields "".
-                return string.Join(',', (OrderAdditions ?? new List<int>()).OrderBy(x => x).ToList());
+                return string.Join(",", (OrderAdditions ?? new List<int>()).OrderBy(x => x).ToList());
             }
         }
     }

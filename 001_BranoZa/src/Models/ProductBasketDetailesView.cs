@@ -76,6 +76,6 @@ namespace BranoZa.Models
         /// A null ItemId gives an empty string. The ids are sorted, so [3,1] and [1,3] both give
         /// "1,3". This lets two lines with the same options in a different order compare equal.
         /// </summary>
-        public string JoinedItem => string.Join(',', (ItemId ?? new List<int>()).OrderBy(x => x).ToList());
+        public string JoinedItem => string.Join(",", (ItemId ?? new List<int>()).OrderBy(x => x).ToList());
     }
 }

@@ -1,14 +1,15 @@
 using System;
+using System.Threading.Tasks;
 using BranoZa.Library;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
-namespace BranoZa.MyControls
+namespace BranoZa.Library
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    public partial class MyPopupPage : PopupPage
+    public partial class MyPopup : PopupPage
     {
         public string HeaderTitle
         {
@@ -44,10 +45,18 @@ namespace BranoZa.MyControls
 
         public event EventHandler<MyPopupResult> ButtonClicked;
 
-        public MyPopupPage()
+        /// <summary>
+        /// Runs with the button that closed the popup, as ButtonClicked does.
+        /// </summary>
+        public Action<MyPopupResult> OnAction { get; set; }
+
+        public MyPopup()
         {
             InitializeComponent();
+            ButtonClicked += (sender, result) => OnAction?.Invoke(result);
         }
+
+        public Task Show() => PopupNavigation.Instance.PushAsync(this);
 
         private async void Btn_OnClicked(object sender, EventArgs e)
         {

@@ -191,7 +191,7 @@ namespace BranoZa.Views.Shops
             {
                 // Names are trimmed and joined with a comma for display; ids go to _selectedCat in
                 // the same order.
-                BtnSelectShopCat.Text = string.Join(',', arg2.Select(x => x.Name.Trim()));
+                BtnSelectShopCat.Text = string.Join(",", arg2.Select(x => x.Name.Trim()));
                 _selectedCat = arg2.Select(x => x.Id).ToList();
             }
 
