@@ -6,6 +6,54 @@ namespace Android.Content
 {
     public class Context
     {
+        public ContentResolver ContentResolver { get; } = new ContentResolver();
+
+        // Another screen of the phone (system settings); the text screen shows what would open.
+        public void StartActivity(Intent intent) => Phone.Current?.ShowToast("opens " + intent.Action);
+
+        public object GetSystemService(string name) => name == LocationService ? new Android.Locations.LocationManager() : null;
+
+        public const string LocationService = "location";
+    }
+
+    public class ContentResolver
+    {
+    }
+
+    public class Intent
+    {
+        public Intent(string action) => Action = action;
+
+        public string Action { get; }
+    }
+}
+
+namespace Android.Provider
+{
+    public static class Settings
+    {
+        public const string ActionLocationSourceSettings = "android.settings.LOCATION_SOURCE_SETTINGS";
+        public const string ActionApplicationDetailsSettings = "android.settings.APPLICATION_DETAILS_SETTINGS";
+
+        public static class Secure
+        {
+            public const string AndroidId = "android_id";
+
+            // The phone's id: PHONE_ANDROID_ID, else one made from this machine's name.
+            public static string GetString(Android.Content.ContentResolver resolver, string name) =>
+                Environment.GetEnvironmentVariable("PHONE_ANDROID_ID") ?? ((uint)Environment.MachineName.GetHashCode()).ToString("x16");
+        }
+    }
+}
+
+namespace Android.Locations
+{
+    public class LocationManager
+    {
+        public const string GpsProvider = "gps";
+
+        // The GPS is on while the phone has a location (PHONE_LOCATION).
+        public bool IsProviderEnabled(string provider) => !string.IsNullOrEmpty(Environment.GetEnvironmentVariable("PHONE_LOCATION"));
     }
 }
 
