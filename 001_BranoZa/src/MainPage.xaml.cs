@@ -19,7 +19,6 @@ using BranoZa.Views.Profile;
 using BranoZa.Views.Search;
 using BranoZa.Views.Shops;
 using BranoZa.Views.SingUpIn;
-using BranoZa.Views.Storebook;
 using Microsoft.AppCenter.Crashes;
 using Newtonsoft.Json;
 using Plugin.Connectivity;

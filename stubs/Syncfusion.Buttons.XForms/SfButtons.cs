@@ -1,6 +1,7 @@
 // Stand-in for Syncfusion's buttons (Syncfusion.Buttons.XForms): SfCheckBox and SfRadioButton are
 // buttons whose tap toggles IsChecked (a radio button only checks, and unchecks the radio buttons
-// beside it); SfSegmentedControl shows its SfSegmentItems as buttons and selects the tapped one.
+// beside it); SfSwitch is a switch whose IsOn is its toggle; SfSegmentedControl shows its
+// SfSegmentItems as buttons, selects the tapped one and raises SelectionChanged.
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -51,6 +52,16 @@ namespace Syncfusion.XForms.Buttons
         }
     }
 
+    public class SfSwitch : Switch
+    {
+        public bool? IsOn { get => IsToggled; set => IsToggled = value == true; }
+    }
+
+    public class SelectionChangedEventArgs : EventArgs
+    {
+        public int Index { get; set; }
+    }
+
     public class SfSegmentItem : Button { }
 
     [ContentProperty(nameof(SegmentItems))]
@@ -83,7 +94,13 @@ namespace Syncfusion.XForms.Buttons
         public double CornerRadius { get; set; }
         public SegmentDisplayMode DisplayMode { get; set; }
 
-        void OnItemClicked(object sender, EventArgs e) => SelectedIndex = SegmentItems.IndexOf((SfSegmentItem)sender);
+        public event EventHandler<SelectionChangedEventArgs> SelectionChanged;
+
+        void OnItemClicked(object sender, EventArgs e)
+        {
+            SelectedIndex = SegmentItems.IndexOf((SfSegmentItem)sender);
+            SelectionChanged?.Invoke(this, new SelectionChangedEventArgs { Index = SelectedIndex });
+        }
     }
 }
 

@@ -28,6 +28,7 @@ namespace BranoZa.Models
         public int? ParentId { get; set; }
         public ICollection<OrderCat> Children { get; set; }
         public ICollection<Shop> Shops { get; set; }
+        public bool IsSuggest { get; set; }
 
     }
     /// <summary>
@@ -135,6 +136,10 @@ namespace BranoZa.Models
         /// </summary>
         public int XPriceWithOff { get { return XPrice - XOff; } }
         public int MaxOrder { get; set; }
+        /// <summary>
+        /// How many of this product the basket holds, summed over its varieties.
+        /// </summary>
+        public int QuantityOrderProduct => OrderDetails?.Sum(x => x.Count) ?? 0;
     }
 
     /// <summary>

@@ -103,6 +103,14 @@ namespace BranoZa.Models
         /// </summary>
         public string DeliveryMinFeeText => DeliveryMinFee == 0 ? "رایگان!" : (DeliveryMinFee.ToString("N0").ToPersianString() + " تومان");
 
+        [DisplayName("حداقل سفارش")]
+        public int MinPrice { get; set; }
+
+        /// <summary>
+        /// The way orders reach the customer: SentPost, SentMotor, TakeAway or Inshop.
+        /// </summary>
+        public string ServiceShow { get; set; }
+
         public int CommentsCount { get; set; }
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace BranoZa.ViewModels
 
         private readonly int? _catId;
 
-        private readonly int _city;
+        private readonly int? _city;
         private readonly int _count = 20;
         private bool _isBusy;
         private int _page = 1;
@@ -27,7 +27,7 @@ namespace BranoZa.ViewModels
 
         #region Constructors
 
-        public SearchOrderShopViewModel(int? catId, int city, Sort? sort)
+        public SearchOrderShopViewModel(int? catId, int? city, Sort? sort)
         {
             try
             {
@@ -107,7 +107,7 @@ namespace BranoZa.ViewModels
             }
         }
 
-        private async void GetDataFromService(int? catId, int city, Sort? sort, int page, int count)
+        private async void GetDataFromService(int? catId, int? city, Sort? sort, int page, int count)
         {
             var search = new Search
             {

@@ -100,12 +100,12 @@ namespace BranoZa.Views
             }
         }
 
-        private void SControlPayment_OnSelectionChanged(object sender, SelectionChangedEventArgs e)
+        private void SControlPayment_OnSelectionChanged(object sender, Syncfusion.XForms.Buttons.SelectionChangedEventArgs e)
         {
             CalcSendPrice();
         }
 
-        private void SControlDelivery_OnSelectionChanged(object sender, SelectionChangedEventArgs e)
+        private void SControlDelivery_OnSelectionChanged(object sender, Syncfusion.XForms.Buttons.SelectionChangedEventArgs e)
         {
             ShowSendDesc();
             CalcSendPrice();

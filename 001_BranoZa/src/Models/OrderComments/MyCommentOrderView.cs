@@ -14,6 +14,9 @@ namespace BranoZa.Models.OrderComments
         public string Message { get; set; }
         public string ShopName { get; set; }
         public float Score { get; set; }
+        public string ColorCode { get; set; }
+        public string ColorName { get; set; }
+        public int ProductPrice { get; set; }
         public OrderCommentPromoterState PromoterState { get; set; }
         public Dictionary<string, string> Props { get; set; }
     }

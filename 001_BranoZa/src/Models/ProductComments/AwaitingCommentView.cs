@@ -32,5 +32,8 @@ namespace BranoZa.Models.ProductComments
         public string ShopName { get; set; }
         public int FactorItemId { get; set; }
         public Part Part { get; set; }
+        public string ColorCode { get; set; }
+        public string ColorName { get; set; }
+        public int ProductPrice { get; set; }
     }
 }

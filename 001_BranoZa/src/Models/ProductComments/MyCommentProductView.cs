@@ -16,6 +16,9 @@ namespace BranoZa.Models.ProductComments
         public string Message { get; set; }
         public string ShopName { get; set; }
         public float Score { get; set; }
+        public string ColorCode { get; set; }
+        public string ColorName { get; set; }
+        public int ProductPrice { get; set; }
         public ProductCommentPromoterState PromoterState { get; set; }
         public string PromoterText => AppUtility.GetEnumDescription(PromoterState);
         /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using BranoZa.BusinessLogic.Helpers;
 using BranoZa.MyControls;
 using Syncfusion.XForms.Cards;
 using Xamarin.Essentials;
@@ -9,7 +8,6 @@ using Xamarin.Forms.Xaml;
 
 namespace BranoZa.Views.MyOrdersHistory
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MyOrderDetailsHistoryPage : ContentPage
     {
         private Label LblPaymentType;
@@ -39,11 +37,6 @@ namespace BranoZa.Views.MyOrdersHistory
         private Label LblFactorDesc;
         private MyProductCostList MyProductCostList;
         private Button BtnBuyAgain;
-
-        public MyOrderDetailsHistoryPage()
-        {
-            InitializeComponent();
-        }
 
         /// <summary>
         /// Builds the whole page in code: a 50-unit header row, a 1-unit divider row, then a body
@@ -480,78 +473,46 @@ namespace BranoZa.Views.MyOrdersHistory
         }
 
 
-        #region ۴- ButtonEvent Methods
-
         /// <summary>
-        /// Hands the support address to the system launcher, which picks the app that opens it.
+        /// One invoice line: the product image (tapping it opens the product), title, price, count,
+        /// first chosen item and seller, then a separator.
         /// </summary>
-        private async void BtnSupportChat_OnClicked(object sender, EventArgs e)
+        private object LoadFactorItemTemplate()
         {
-            var telegramCmd = AppHelpers.TelegramAddress;
-            await Launcher.OpenAsync(telegramCmd);
-        }
+            var image = new FFImageLoading.Forms.CachedImage { Aspect = Aspect.AspectFit, HeightRequest = 100, WidthRequest = 100, LoadingPlaceholder = "noImage.png" };
+            image.SetBinding(FFImageLoading.Forms.CachedImage.SourceProperty, "Image");
+            image.SetBinding(AutomationIdProperty, "Id");
+            var imageTap = new TapGestureRecognizer();
+            imageTap.Tapped += Img_OnTapped;
+            image.GestureRecognizers.Add(imageTap);
 
-        private async void BtnPageBack_OnClicked(object sender, EventArgs e)
-        {
-            await Navigation.PopAsync();
-        }
+            var price = new Label { FontFamily = (string)Application.Current.Resources["BoldFont"], TextColor = Color.Red };
+            price.SetBinding(Label.TextProperty, new Binding("Price", converter: new ValueConverters.ToPersianMoneyConverter(), stringFormat: "{0:N0} تومان"));
+            var count = new Label { FontFamily = (string)Application.Current.Resources["BoldFont"], HorizontalTextAlignment = TextAlignment.End, TextColor = Color.Black };
+            count.SetBinding(Label.TextProperty, new Binding("Count", converter: new ValueConverters.ToPersianNumberConverter(), stringFormat: "x {0}"));
 
-        private void BtnProductDetail_OnClicked(object sender, EventArgs e)
-        {
-        }
-
-        private void SendStarRating(string prodCatId, string comment,
-            decimal rateHardwareSpeed, decimal rateMediaQualityVoice,
-            decimal rateMediaQualityImage, decimal rateAntiVirusSpeed,
-            decimal rateVirusKillPower, decimal ratePrice,
-            decimal rateHardwareSpeedWeight, decimal rateMediaQualityVoiceWeight,
-            decimal rateMediaQualityImageWeight, decimal rateAntiVirusSpeedWeight,
-            decimal rateVirusKillPowerWeight, decimal ratePriceWeight)
-        {
-            AppHelpers.RateProduct(prodCatId, comment, rateHardwareSpeed, rateMediaQualityVoice, rateMediaQualityImage,
-                rateAntiVirusSpeed, rateVirusKillPower, ratePrice, rateHardwareSpeedWeight,
-                rateMediaQualityVoiceWeight, rateMediaQualityImageWeight, rateAntiVirusSpeedWeight,
-                rateVirusKillPowerWeight, ratePriceWeight);
-        }
-
-        private async void BtnBuyAgain_OnClicked(object sender, EventArgs e)
-        {
-        }
-
-        /// <summary>
-        /// Offers track, copy and close; each command is handed the chosen id and acts only on its
-        /// own.
-        /// </summary>
-        private async void LblTrackingCode_OnTapped(object sender, EventArgs e)
-        {
-            var actions = new List<ActionSheetButton>()
+            var info = new StackLayout { Margin = new Thickness(20, 0, 0, 0), HorizontalOptions = LayoutOptions.FillAndExpand, VerticalOptions = LayoutOptions.CenterAndExpand };
+            foreach (var path in new[] { "Title", "Item[0]", "Seller" })
             {
-                new ActionSheetButton() { Id = 1, Text = "مشاهده وضعیت مرسوله", Command = ShowInvoiceTrackingCommand },
-                new ActionSheetButton() { Id = 2, Text = "کپی کردن", Command = CopyInvoiceTrackingCommand },
-                new ActionSheetButton() { Id = 3, Text = "بستن" }
+                var label = new Label { FontFamily = (string)Application.Current.Resources["NormalFont"] };
+                label.SetBinding(Label.TextProperty, path);
+                info.Children.Add(label);
+            }
+            info.Children.Add(price);
+            info.Children.Add(count);
+
+            return new ViewCell
+            {
+                View = new StackLayout
+                {
+                    Spacing = 0,
+                    Children =
+                    {
+                        new StackLayout { Orientation = StackOrientation.Horizontal, Children = { image, info } },
+                        new BoxView { BackgroundColor = Color.LightGray, HeightRequest = 1 }
+                    }
+                }
             };
-
-            await AppHelpers.ShowActionSheet(actions, "مرسوله کد پیگیری");
         }
-
-        private void CopyInvoiceTrackingCommand(object idSelected)
-        {
-            // The id is compared against a string, so a button only matches when the selection
-            // arrives as "2".
-            if (idSelected != ("2")) return;
-            // The copy is not awaited, so the snackbar can show before the clipboard write has
-            // finished.
-            Clipboard.SetTextAsync(LblTrackingCode.Text);
-            SnackbarMaker.ShowSnackbar("کد پیگیری کپی شد", 2000);
-        }
-
-        private async void ShowInvoiceTrackingCommand(object idSelected)
-        {
-            // Same id check as the copy command, here against "1".
-            if (idSelected != ("1")) return;
-            await Browser.OpenAsync(Helper.GetInvoiceTrackingUrl(LblTrackingCode.Text));
-        }
-
-        #endregion
     }
 }

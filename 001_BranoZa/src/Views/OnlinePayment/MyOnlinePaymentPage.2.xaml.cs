@@ -1,7 +1,6 @@
+using System;
+using BranoZa.Library;
 using BranoZa.Models;
-using BranoZa.ViewModels.OnlinePayment;
-using BranoZa.ViewModels.Payment;
-using BranoZa.Views.Payment;
 using Microsoft.AppCenter.Crashes;
 using Syncfusion.XForms.Cards;
 using Xamarin.Forms;
@@ -10,8 +9,40 @@ using Xamarin.Forms.Xaml;
 namespace BranoZa.Views.OnlinePayment {
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MyOnlinePaymentPage : ContentPage {
+        private Syncfusion.ListView.XForms.SfListView LvMyPaymentListOk, LvMyPaymentListNotOk;
+        private StackLayout SklNoDataOk, SklNoDataNotOk;
+
         public MyOnlinePaymentPage() {
             InitializeComponent();
+        }
+
+        private async void BtnSupportChat_OnClicked(object sender, EventArgs e) {
+            if (!string.IsNullOrWhiteSpace(AppUtility.AppSetting.ChatUrl)) await AppUtility.Tools.OpenBrowser(new Uri(AppUtility.AppSetting.ChatUrl));
+        }
+
+        private void BtnPageBack_OnClicked(object sender, EventArgs e) {
+            AppUtility.PopPage(this);
+        }
+
+        /// <summary>
+        /// The payment page takes this page's place, as OnlinePaymentPage does the other way round.
+        /// </summary>
+        private void BtnOpenOnlinePay_OnClicked(object sender, EventArgs e) {
+            Navigation.InsertPageBefore(new OnlinePaymentPage(null), this);
+            AppUtility.PopPage(this);
+        }
+
+        /// <summary>
+        /// Both tabs show the same payment card.
+        /// </summary>
+        private sealed class OkPaymentItemTemplate {
+            internal MyOnlinePaymentPage root;
+            internal object LoadDataTemplate() => CreatePaymentCell();
+        }
+
+        private sealed class NotOkPaymentItemTemplate {
+            internal MyOnlinePaymentPage root;
+            internal object LoadDataTemplate() => CreatePaymentCell();
         }
 
         /// <summary>

@@ -1,4 +1,3 @@
-using BranoZa.Constans;
 using BranoZa.Library;
 using BranoZa.Models;
 using Microsoft.AppCenter.Crashes;

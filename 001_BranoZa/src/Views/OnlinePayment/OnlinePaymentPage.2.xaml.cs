@@ -1,9 +1,6 @@
 using System;
 using BranoZa.Models;
-using BranoZa.Models.DB;
 using BranoZa.MyControls;
-using BranoZa.Utility;
-using BranoZa.ViewModels.OnlinePayment;
 using FFImageLoading.Forms;
 using Newtonsoft.Json;
 using Syncfusion.XForms.Expander;
@@ -14,9 +11,13 @@ using Xamarin.Forms.Xaml;
 
 namespace BranoZa.Views.OnlinePayment
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class OnlinePaymentPage : ContentPage
     {
+        private Grid GrdShop;
+        private CachedImage ImgShop;
+        private Label LblTotalAmount, LblShopCode, LblShopName, LblShopAdmin, LblShopTel, LblShopAddress;
+        private MyEntryBorderless TxtMab, TxtFullName, TxtTel, TxtDesc;
+
         #region InitializeComponent
 
         /// <summary>

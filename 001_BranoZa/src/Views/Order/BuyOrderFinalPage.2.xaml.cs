@@ -2,21 +2,16 @@ using System;
 using System.Net.NetworkInformation;
 using BranoZa.Library;
 using BranoZa.Models;
-using BranoZa.Views.BelnerixNet;
 using Newtonsoft.Json;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using BranoZa.Models.ModelView;
 using BranoZa.MyControls;
-using BranoZa.Views.Catalog;
-using BranoZa.Views.Post;
 using Rg.Plugins.Popup.Extensions;
 using ZXing;
 
 namespace BranoZa.Views.Order
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class BuyOrderFinalPage : ContentPage
     {
         /// <summary>
@@ -24,7 +19,7 @@ namespace BranoZa.Views.Order
         /// allows. This is an async void method, so an exception thrown by the fetch is not caught
         /// here and is not seen by any caller.
         /// </summary>
-        private async void __InitEvents()
+        private async void CheckShopSettings()
         {
             var loading = new MyLoading();
             loading.Show();

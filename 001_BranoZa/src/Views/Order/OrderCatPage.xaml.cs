@@ -71,7 +71,7 @@ namespace BranoZa.Views.Order
         {
             // The city id is null when no city has been chosen, so the shops are not filtered by
             // city.
-            var vm = new OrderShopsViewModel(_selectedCat.id,null,_selectedCity?.id);
+            var vm = new ViewModels.SearchOrderShopViewModel(_selectedCat.id,_selectedCity?.id,null);
             LvOrderShops.BindingContext = vm;
         }
 

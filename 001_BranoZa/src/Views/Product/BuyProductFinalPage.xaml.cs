@@ -27,6 +27,7 @@ namespace BranoZa.Views.Product {
 
         public BuyProductFinalPage() {
             InitializeComponent();
+            SetProductBasketItemTemplate();
         }
 
         #region Event Handler

@@ -8,7 +8,6 @@ using Xamarin.Forms;
 using BranoZa.Interface;
 using BranoZa.MyControls;
 using BranoZa.ViewModels.ProductVm;
-using BranoZa.Views.Seller;
 using BranoZa.Views.SingUpIn;
 using Syncfusion.ListView.XForms;
 
@@ -24,6 +23,7 @@ namespace BranoZa.Views.Product
         {
             _productId = productId;
             InitializeComponent(); 
+            LvRandomProduct.ItemTemplate = LvLikeProduct.ItemTemplate = new DataTemplate(new ProductCellTemplate().LoadDataTemplate);
             LoadRandomProduct();
             LoadLikeProduct();
 

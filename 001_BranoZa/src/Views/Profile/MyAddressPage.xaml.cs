@@ -3,7 +3,6 @@ using Acr.UserDialogs;
 using BranoZa.Library;
 using BranoZa.Models;
 using BranoZa.Models.AddressBook;
-using BranoZa.Models.User;
 using BranoZa.Views.Search;
 using Mapsui.UI.Forms;
 using Xamarin.Forms;
@@ -48,11 +47,10 @@ namespace BranoZa.Views.Profile
             await loading.Show();
             try
             {
-                var address =
-                    await DraritecApi.GetApiResult<ResultValue>($"AddressBook/GetAddress/?modeArz={_selectedPosition.Latitude}&tolArz={_selectedPosition.Longitude}", AppUtility.AppToken);
-                if (address.IsSuccess)
+                var address = await App.ServiceManager.AddressByGeoLocationAsync(_selectedPosition.Latitude, _selectedPosition.Longitude);
+                if (address.Status)
                 {
-                    var addressRes = address.GetResult<AddressResultStructure>();
+                    var addressRes = AppUtility.Deserialize<AddressResultStructure>(address.ReturnData.ToString());
                     // Each part of the lookup is used only when present. A missing suburb leaves
                     // the address text empty for the customer to type in.
                     if (addressRes.address.suburb != null)
@@ -66,7 +64,7 @@ namespace BranoZa.Views.Profile
                         // first city whose name contains the district. If no city matches, the
                         // state and city stay unselected, and saving is refused until the customer
                         // picks one.
-                        var c = AppUtility.Region.Cities
+                        var c = (await App.ServiceManager.GetCitiesAsync(null, 11))
                             .Find(m => m.Name.Contains(addressRes.address.city_district));
                         if (c != null)
                         {
@@ -79,7 +77,7 @@ namespace BranoZa.Views.Profile
                 }
                 else
                 {
-                    await DisplayAlert("خطا!", AppLang.LangMsgLoadPositionAddressFailed, "تلاش دوباره",
+                    await DisplayAlert("خطا!", "دریافت آدرس از روی نقشه انجام نشد", "تلاش دوباره",
                         "بازگشت");
                 }
             }
@@ -87,7 +85,7 @@ namespace BranoZa.Views.Profile
             {
                 // A failed request and a thrown exception get the same alert. The choice the
                 // customer makes in it is not read, so nothing is retried here.
-                await DisplayAlert("خطا!", AppLang.LangMsgLoadPositionAddressFailed, "تلاش دوباره", "بازگشت");
+                await DisplayAlert("خطا!", "دریافت آدرس از روی نقشه انجام نشد", "تلاش دوباره", "بازگشت");
             }
 
             // Hide is outside the try, so it also runs after a failure once the alert is closed.
@@ -124,28 +122,28 @@ namespace BranoZa.Views.Profile
             var loading = MyLoading.Instance;
             if (string.IsNullOrWhiteSpace(TxtTitle.Text))
             {
-                dialog.Toast(AppLang.LangMsgErrTitle);
+                dialog.Toast("لطفا عنوان آدرس را وارد کنید");
                 TxtTitle.Focus();
                 return;
             }
 
             if (string.IsNullOrWhiteSpace(TxtFName.Text) && string.IsNullOrWhiteSpace(TxtLName.Text))
             {
-                dialog.Toast(AppLang.LangMsgErrFLName);
+                dialog.Toast("لطفا نام یا نام خانوادگی تحویل گیرنده را وارد کنید");
                 TxtFName.Focus();
                 return;
             }
 
             if (string.IsNullOrWhiteSpace(TxtMobile.Text))
             {
-                dialog.Toast(AppLang.LangMsgErrMobile);
+                dialog.Toast("لطفا شماره موبایل را وارد کنید");
                 TxtMobile.Focus();
                 return;
             }
 
             if (string.IsNullOrWhiteSpace(TxtPstalCode.Text))
             {
-                dialog.Toast(AppLang.LangMsgErrPCode);
+                dialog.Toast("لطفا کد پستی را وارد کنید");
                 TxtPstalCode.Focus();
                 return;
             }
@@ -154,14 +152,14 @@ namespace BranoZa.Views.Profile
             // the city check covers the province too.
             if (_selectedCityId == 0)
             {
-                dialog.Toast(AppLang.LangMsgErrCity);
+                dialog.Toast("لطفا استان و شهرستان را انتخاب کنید");
                 BtnState.Focus();
                 return;
             }
 
             if (string.IsNullOrWhiteSpace(TxtAddress.Text))
             {
-                dialog.Toast(AppLang.LangMsgErrAddress);
+                dialog.Toast("لطفا آدرس را وارد کنید");
                 TxtAddress.Focus();
                 return;
             }
@@ -171,16 +169,15 @@ namespace BranoZa.Views.Profile
             try
             {
                 // A fresh DTO is built from the controls rather than from the bound one. The
-                // coordinates always come from the position passed to the page, even when editing,
-                // and are converted with the current culture's ToString.
+                // coordinates always come from the position passed to the page, even when editing.
                 var addressBook = new AddressBookDto()
                 {
                     Address = TxtAddress.Text.Trim(),
-                    CityId = _selectedCityId,
+                    City = new City { id = _selectedCityId },
                     FName = TxtFName.Text?.Trim(),
                     LName = TxtLName.Text?.Trim(),
-                    Latitude = _selectedPosition.Latitude.ToString(),
-                    Longitude = _selectedPosition.Longitude.ToString(),
+                    Lat = _selectedPosition.Latitude,
+                    Lng = _selectedPosition.Longitude,
                     Mobil = TxtMobile.Text.Trim(),
                     PostalCode = TxtPstalCode.Text.Trim(),
                     Tel = TxtTel.Text?.Trim(),
@@ -191,44 +188,32 @@ namespace BranoZa.Views.Profile
                 if (_isEdit)
                 {
                     // For updates, the server id is taken from the DTO the page was opened with.
-                    addressBook.id = ((AddressBookDto) BindingContext).id;
-                    var resultModify =
-                        await DraritecApi.GetApiResult<ResultValue>(new ApiModel
-                        {
-                            Action = "AddressBook/Update",
-                            MethodType = HttpMethodType.Post,
-                            BodyJson = addressBook.ToJsonString(),
-                        }, AppUtility.AppToken);
+                    addressBook.Id = ((AddressBookDto) BindingContext).Id;
+                    var resultModify = await App.ServiceManager.EditUserAddressAsync(AppUtility.GetAuthorizeCall(), addressBook);
 
-                    if (resultModify.IsSuccess)
+                    if (resultModify.Status)
                     {
-                        dialog.Toast(AppLang.LangMsgSuccessModifyAddress);
+                        dialog.Toast("آدرس با موفقیت ویرایش شد");
                         // Subscribers get the sent DTO as sender and null args. For inserts the
                         // DTO has no server id.
                         BtnSaveClicked?.Invoke(addressBook, null);
                     }
                     else
                     {
-                        dialog.Alert(AppLang.LangMsgFailedModifyAddress);
+                        dialog.Alert("ویرایش آدرس انجام نشد");
                     }
                 }
                 else
                 {
-                    var resultAdd =
-                        await DraritecApi.GetApiResult<ResultValue>(new ApiModel
-                        {
-                            Action = "AddressBook/Insert",
-                            MethodType = HttpMethodType.Post,
-                            BodyJson = addressBook.ToJsonString()
-                        }, AppUtility.AppToken);
-                    if (resultAdd.IsSuccess)
+                    var resultAdd = await App.ServiceManager.AddUserAddressAsync(AppUtility.GetAuthorizeCall(), addressBook);
+                    if (resultAdd.Status)
                     {
-                        dialog.Toast(AppLang.LangMsgSuccessAddAddress);
+                        dialog.Toast("آدرس با موفقیت ثبت شد");
                         BtnSaveClicked?.Invoke(addressBook, null);
                     }
                     else
                     {
-                        dialog.Alert(AppLang.LangMsgFailedAddAddress);
+                        dialog.Alert("ثبت آدرس انجام نشد");
                     }
                 }
             }

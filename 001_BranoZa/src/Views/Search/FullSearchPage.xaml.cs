@@ -6,7 +6,6 @@ using BranoZa.Models.NewsSearch;
 using BranoZa.Models.OrderSearch;
 using BranoZa.Models.ShopSearch;
 using BranoZa.MyControls;
-using BranoZa.Services.Interface;
 using BranoZa.Views.News;
 using BranoZa.Views.Order;
 using BranoZa.Views.Product;
@@ -89,8 +88,7 @@ namespace BranoZa.Views.Search
 		}
 
 		/// <summary>
-		/// Only one tab is selected at a time, so the first match wins. The shops tab has a hint
-		/// loader but no hint lists of its own in this page.
+		/// Only one tab is selected at a time, so the first match wins.
 		/// </summary>
 		private void LoadHint(string text)
 		{

@@ -1,4 +1,3 @@
-using BranoZa.Servieses.Search;
 using Syncfusion.SfNumericUpDown.XForms;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using BranoZa.Library;
 using BranoZa.Models;
-using BranoZa.Models.About;
 using Mapsui.UI.Forms;
 using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration;
@@ -32,29 +31,12 @@ namespace BranoZa.Views.Shops
         
         private async void BtnOk_OnClicked(object sender, EventArgs e)
         {
-            // Nation and district codes are always stored as empty strings, and province and city
-            // codes stay empty when no city was entered.
-            var nationCode = "";
-            var provinceCode = "";
-            var cityCode = "";
-            var districtCode = "";
-            
-            if (!string.IsNullOrEmpty(TxtCity.Text))
-            {
-                var province = Provinces.ProvinceList.Find(c => c.Title.Equals(TxtCity.Text));
-                provinceCode = province.Code;
-                cityCode = province.City.Find(c => c.Title.Equals(TxtCity.Text)).Code;
-            }
+            // The province, city and address come from the first registration step.
+            _shop.StateId = _shop.City?.StateId;
+            _shop.CityId = _shop.City?.id;
 
-            _shop.ProvinceCode = provinceCode;
-            _shop.CitityCode = cityCode;
-            _shop.NationCode = nationCode;
-            _shop.DistrictCode = districtCode;
-            
-            _shop.Address = TxtAddress.Text;
-
-            _shop.Latitude = _position.Latitude;
-            _shop.Longitude = _position.Longitude;
+            _shop.Lat = _position.Latitude;
+            _shop.Long = _position.Longitude;
 
 
             // Buttons stay disabled while the request is pending so the shop cannot be sent twice
@@ -70,26 +52,25 @@ namespace BranoZa.Views.Shops
             _shop.Tel = TxtTel.Text;
             _shop.Fax = TxtFax.Text;
             _shop.WebSite = TxtWebSite.Text;
-            _shop.Instagram = TxtInstagram.Text;
-            _shop.Telegram = TxtTelegram.Text;
-            _shop.Mail = TxtEmail.Text;
-            _shop.Products = TxtKeyWords.Text;
-            _shop.KeyWords = TxtKeyWords.Text;
+            _shop.Insta = TxtInstagram.Text;
+            _shop.Chanel = TxtTelegram.Text;
+            _shop.Email = TxtEmail.Text;
+            _shop.MetaTag = TxtKeyWords.Text;
 
-            _shop.Mojavez = TxtMojavez.Text;
-            _shop.WorkTimes = TxtWorkTimes.Text;
-            _shop.HasParking = SwhParking.IsOn;
-            _shop.HasWc = SwhWc.IsOn;
-            _shop.HasPos = SwhPos.IsOn;
-            _shop.OnlineSell = SwhOnlineSell.IsOn;
-            _shop.Delivery = SwhDelivery.IsOn;
+            _shop.Javaz = TxtMojavez.Text;
+            _shop.WorkTime = TxtWorkTimes.Text;
+            _shop.Parking = SwhParking.IsOn == true ? Has.دارد : Has.ندارد;
+            _shop.WC = SwhWc.IsOn == true ? Has.دارد : Has.ندارد;
+            _shop.Pos = SwhPos.IsOn == true ? Has.دارد : Has.ندارد;
+            _shop.OnlineSell = SwhOnlineSell.IsOn == true ? Has.دارد : Has.ندارد;
+            _shop.Courier = SwhDelivery.IsOn == true ? Has.دارد : Has.ندارد;
             _shop.Description = TxtDesc.Text;
 
             
             // Runs only after every form value has been copied onto the shop, so the server
             // receives the edited fields together with the chosen category ids.
-            var res = await ApiHelper.ShopInsert(MainActivity.Person.UserName,MainActivity.Person.Password, _shop, _catList);
-            if (res)
+            var res = await App.ServiceManager.AddShopAsync(AppUtility.GetAuthorizeCall(), _shop, _catList);
+            if (res?.Result == true)
             {
                 // Listeners hear only about success; a failed insert raises nothing, so they must
                 // not wait for a false result.

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using BranoZa.Library;
 using BranoZa.Models;
-using BranoZa.Services;
 using BranoZa.Views.Search;
 using Mapsui.Geometries.Utilities;
 using Mapsui.UI.Forms;

@@ -36,6 +36,7 @@ namespace BranoZa.Views.Shops.Edit
             TxtKeyWords.Text = shop.MetaTag;
             TxtWorkTimes.Text = shop.WorkTime;
             TxtMobile.Text = shop.Mobile;
+            TxtDesc.Text = shop.Content;
             SwhPos.IsOn = GetBoolValHas(shop.Pos);
             SwhOnlineSell.IsOn = GetBoolValHas(shop.OnlineSell);
             SwhWc.IsOn = GetBoolValHas(shop.WC);
