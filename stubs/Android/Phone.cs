@@ -230,6 +230,12 @@ namespace Android
 
         internal bool SendBackPressed()
         {
+            var popup = Popup();
+            if (popup != null)
+            {
+                if (!popup.SendBackButtonPressed()) PopupNavigation()?.GetType().GetMethod("PopAsync")?.Invoke(PopupNavigation(), new object[] { true });
+                return true;
+            }
             var modals = App?.NavigationProxy.ModalStack;
             var top = modals?.LastOrDefault() ?? App?.MainPage;
             if (top == null) return false;
@@ -265,10 +271,12 @@ namespace Android
         }
 
         // A popup (Rg.Plugins.Popup's PopupNavigation, when the app has it) is drawn over the pages.
+        static object PopupNavigation() => AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType("Rg.Plugins.Popup.Services.PopupNavigation"))
+            .FirstOrDefault(t => t != null)?.GetProperty("Instance")?.GetValue(null);
+
         static Page Popup()
         {
-            var type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType("Rg.Plugins.Popup.Services.PopupNavigation")).FirstOrDefault(t => t != null);
-            var navigation = type?.GetProperty("Instance")?.GetValue(null);
+            var navigation = PopupNavigation();
             var stack = navigation?.GetType().GetInterfaces().Concat(new[] { navigation.GetType() })
                 .Select(t => t.GetProperty("PopupStack")).FirstOrDefault(p => p != null)?.GetValue(navigation) as IEnumerable;
             return stack?.OfType<Page>().LastOrDefault();

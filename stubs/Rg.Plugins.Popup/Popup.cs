@@ -1,5 +1,5 @@
-// Stand-in for Rg.Plugins.Popup: a popup is a ContentPage pushed on top of the app's modal stack,
-// so the phone's screen shows it and back closes it; animations only hold their settings.
+// Stand-in for Rg.Plugins.Popup: a popup is a ContentPage kept on a stack of its own over the
+// app's pages; the phone's screen shows the top one and back closes it. Animations only hold their settings.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -61,33 +61,33 @@ namespace Rg.Plugins.Popup.Services
 {
     public class PopupNavigation : IPopupNavigation
     {
+        readonly List<PopupPage> stack = new List<PopupPage>();
+
         public static IPopupNavigation Instance { get; } = new PopupNavigation();
 
-        static INavigation Navigation => Application.Current.MainPage.Navigation;
+        public IReadOnlyList<PopupPage> PopupStack => stack;
 
-        public Task PushAsync(PopupPage page, bool animate = true) => Navigation.PushModalAsync(page, animate);
-
-        public IReadOnlyList<PopupPage> PopupStack => Navigation.ModalStack.OfType<PopupPage>().ToList();
-
-        public Task PopAsync(bool animate = true)
+        // A popup shows over the pages without leaving them, so they don't disappear under it.
+        public Task PushAsync(PopupPage page, bool animate = true)
         {
-            if (!(Navigation.ModalStack.LastOrDefault() is PopupPage))
-                return Task.FromException(new InvalidOperationException("No popup is open."));
-            return Navigation.PopModalAsync(animate);
+            page.Parent = Application.Current;
+            stack.Add(page);
+            page.IsPlatformEnabled = true;
+            page.SendAppearing();
+            return Task.CompletedTask;
         }
 
-        /// <summary>
-        /// Closes the popup wherever it stands: the pages above it are popped and pushed back.
-        /// </summary>
-        public async Task RemovePageAsync(PopupPage page, bool animate = true)
+        public Task PopAsync(bool animate = true) =>
+            stack.Count == 0 ? Task.FromException(new InvalidOperationException("No popup is open.")) : RemovePageAsync(stack[stack.Count - 1], animate);
+
+        public Task RemovePageAsync(PopupPage page, bool animate = true)
         {
-            var above = new Stack<Page>();
-            while (Navigation.ModalStack.Contains(page) && Navigation.ModalStack.Last() != page)
-                above.Push(await Navigation.PopModalAsync(false));
-            if (Navigation.ModalStack.Contains(page))
-                await Navigation.PopModalAsync(animate);
-            while (above.Count > 0)
-                await Navigation.PushModalAsync(above.Pop(), false);
+            if (stack.Remove(page))
+            {
+                page.SendDisappearing();
+                page.Parent = null;
+            }
+            return Task.CompletedTask;
         }
     }
 }
