@@ -13,7 +13,7 @@ foreach (var url in urls.Split(';'))
 builder.WebHost.UseUrls(urls);
 builder.Logging.SetMinimumLevel(LogLevel.Warning);
 builder.Services.AddSoapCore();
-builder.Services.AddSingleton(ShopState.Load(Path.Combine(AppContext.BaseDirectory, "data.json")));
+builder.Services.AddSingleton(ShopState.Load(builder.Configuration["data"] ?? Path.Combine(AppContext.BaseDirectory, "data.json")));
 builder.Services.AddSingleton<ShopData>();
 builder.Services.AddSingleton<OrderService>();
 

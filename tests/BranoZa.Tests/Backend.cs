@@ -19,18 +19,34 @@ namespace BranoZa.Tests
     {
         private readonly Process _server;
         private readonly List<string> _output = new List<string>();
+        private readonly string _previous;
 
-        public Backend()
+        public Backend() : this(null)
+        {
+        }
+
+        /// <summary>
+        /// With data, the back end starts from that JSON instead of its own data.json.
+        /// </summary>
+        internal Backend(string data)
         {
             var root = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "BranoZa.slnx"))) root = Path.GetDirectoryName(root);
+            Root = root;
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             var port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             Url = "http://127.0.0.1:" + port;
 
-            _server = Process.Start(new ProcessStartInfo("dotnet", $"stubs/ShopServer/bin/Debug/net10.0/ShopServer.dll --urls {Url}")
+            var dataArg = "";
+            if (data != null)
+            {
+                var dataFile = Path.Combine(Path.GetTempPath(), $"branoza-data-{port}.json");
+                File.WriteAllText(dataFile, data);
+                dataArg = $" --data {dataFile}";
+            }
+            _server = Process.Start(new ProcessStartInfo("dotnet", $"stubs/ShopServer/bin/Debug/net10.0/ShopServer.dll --urls {Url}{dataArg}")
             {
                 WorkingDirectory = root, UseShellExecute = false, RedirectStandardOutput = true
             });
@@ -38,11 +54,15 @@ namespace BranoZa.Tests
             _server.BeginOutputReadLine();
             Assert.True(WaitFor(() => Output.Any(l => l.StartsWith("ShopServer listening"))), "the back end did not start");
 
+            _previous = Environment.GetEnvironmentVariable("BRANOZA_BACKEND");
             Environment.SetEnvironmentVariable("BRANOZA_BACKEND", Url);
+            Environment.SetEnvironmentVariable("PHONE_HOSTS", "belnerix.example=127.0.0.1:" + port);
             Environment.SetEnvironmentVariable("PHONE_PREFERENCES", Path.Combine(Path.GetTempPath(), $"branoza-tests-{port}.json"));
         }
 
         public string Url { get; }
+
+        public static string Root { get; private set; }
 
         public string[] Output { get { lock (_output) return _output.ToArray(); } }
 
@@ -65,6 +85,11 @@ namespace BranoZa.Tests
         public void Dispose()
         {
             if (!_server.HasExited) _server.Kill();
+            if (_previous != null)
+            {
+                Environment.SetEnvironmentVariable("BRANOZA_BACKEND", _previous);
+                Environment.SetEnvironmentVariable("PHONE_HOSTS", "belnerix.example=" + new Uri(_previous).Authority);
+            }
         }
     }
 

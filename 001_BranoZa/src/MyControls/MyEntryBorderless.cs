@@ -4,7 +4,7 @@ using Xamarin.Forms;
 namespace BranoZa.MyControls
 {
     /// <summary>
-    /// Behaves as Entry; only the distinct type sets it apart.
+    /// Behaves as Entry; its LabelText is the placeholder and IconName names its icon.
     /// </summary>
     [DesignTimeVisible(true)]
     public class MyEntryBorderless : Entry
@@ -12,5 +12,9 @@ namespace BranoZa.MyControls
         public MyEntryBorderless()
         {
         }
+
+        public string LabelText { get => Placeholder; set => Placeholder = value; }
+
+        public string IconName { get; set; }
     }
 }

@@ -1,16 +1,8 @@
-using BranoZa.Controls;
-using BranoZa.Data;
-using BranoZa.Handlers.Auth;
+using BranoZa.Library;
 using BranoZa.Models;
-using BranoZa.Enums;
-using BranoZa.ValuesTemporary;
-using BranoZa.Views.Auth;
-using BranoZa.Services;
 using System.Linq;
 using Xamarin.Essentials;
 using System.Windows.Input;
-using BranoZa.Models.Home_Models;
-using BranoZa.UiHandlers;
 using System.Security.Cryptography;
 
 namespace BranoZa.ViewModels.Profile
@@ -49,7 +41,7 @@ namespace BranoZa.ViewModels.Profile
         public int id
         {
             get => user.id;
-            set => SetProperty(ref user.id,value);
+            set => SetProperty(user.id, value, v => user.id = v);
         }
 
         public string FName
@@ -57,77 +49,72 @@ namespace BranoZa.ViewModels.Profile
             get => user.FName;
             // FullName has no setter, so changes to FName must raise its notification here for the
             // UI to refresh.
-            set => SetProperty(ref user.FName,value,onChanged:()=> OnPropertyChanged(nameof(FullName)));
+            set => SetProperty(user.FName, value, v => user.FName = v,onChanged:()=> OnPropertyChanged(nameof(FullName)));
         }
 
         public string LName
         {
             get => user.LName;
             // Same as FName: FullName depends on LName too.
-            set => SetProperty(ref user.LName, value, onChanged: () => OnPropertyChanged(nameof(FullName)));
+            set => SetProperty(user.LName, value, v => user.LName = v, onChanged: () => OnPropertyChanged(nameof(FullName)));
         }
 
         public string Mobil
         {
             get => user.Mobil;
-            set => SetProperty(ref user.Mobil,value);
+            set => SetProperty(user.Mobil, value, v => user.Mobil = v);
         }
         public string NCode
         {
             get => user.NCode;
-            set => SetProperty(ref user.NCode, value);
+            set => SetProperty(user.NCode, value, v => user.NCode = v);
         }
         public string Tel
         {
             get => user.Tel;
-            set => SetProperty(ref user.Tel, value);
+            set => SetProperty(user.Tel, value, v => user.Tel = v);
         }
 
         public string BirthDayTxt
         {
             get => user.BirthDayTxt;
-            set => SetProperty(ref user.BirthDayTxt, value);
+            set => SetProperty(user.BirthDayTxt, value, v => user.BirthDay = DateTimes.GetGregorian(v));
         }
-        public APIGlobalEnums.Sex? SexEnum
+        public Sex SexEnum
         {
-            get => user.SexEnum;
-            set=>SetProperty(ref user.SexEnum,value);
+            get => user.Sex;
+            set=>SetProperty(user.Sex, value, v => user.Sex = v);
         }
 
         public string Email
         {
             get => user.Email;
-            set => SetProperty(ref user.Email, value);
+            set => SetProperty(user.Email, value, v => user.Email = v);
         }
         public string DadName
         {
             get => user.DadName;
-            set => SetProperty(ref user.DadName, value);
+            set => SetProperty(user.DadName, value, v => user.DadName = v);
         }
         public string UserProfileImageName
         {
-            get => user.UserProfileImageName;
-            set => SetProperty(ref user.UserProfileImageName, value);
+            get => user.Image;
+            set => SetProperty(user.Image, value, v => user.Image = v);
         }
         public string TelegramNumber
         {
             get => user.TelegramNumber;
-            set => SetProperty(ref user.TelegramNumber, value);
-        }
-        public WalletBalanceType? WalletBalanceTypeEnum
-        {
-            get => user.WalletBalanceTypeEnum;
-            set => SetProperty(ref user.WalletBalanceTypeEnum, value);
+            set => SetProperty(user.TelegramNumber, value, v => user.TelegramNumber = v);
         }
         public string CardBank
         {
             get => user.CardBank;
-            set => SetProperty(ref user.CardBank, value);
+            set => SetProperty(user.CardBank, value, v => user.CardBank = v);
         }
         public string Shaba
         {
             get => user.Shaba;
-            set => SetProperty(ref user.Shaba, value);
+            set => SetProperty(user.Shaba, value, v => user.Shaba = v);
         }
 
         #region Custom Props

@@ -2,7 +2,6 @@ using System;
 using BranoZa.Library;
 using BranoZa.Models;
 using BranoZa.ViewModels;
-using BranoZa.ViewModels.NewsVms;
 using BranoZa.ViewModels.PointsVm;
 using Syncfusion.ListView.XForms;
 using Xamarin.Essentials;

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using BranoZa.Library;
 using BranoZa.Models;
-using BranoZa.ViewModels.ProductVm;
+using BranoZa.ViewModels;
 using Syncfusion.ListView.XForms;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -22,7 +22,7 @@ namespace BranoZa.Views.Product
             // still shows the given text.
             _advancedProductFilter.Title = catId == null ? searchText : "";
             _advancedProductFilter.CatId = catId;
-            var vm = new AdvancedSearchProductViewModel(_advancedProductFilter);
+            var vm = new ProductViewModel(new AdvancedSearchProductCallerDto { Filter = _advancedProductFilter, AuthorizeCall = AppUtility.GetAuthorizeCall() });
             vm.LoadDataCompleted += AdvancedSearchProductVm_LoadDataCompleted;
             LvAdvancedSearchProduct.BindingContext = vm;
         }
@@ -60,11 +60,11 @@ namespace BranoZa.Views.Product
             var productId = sender.GetAutomationId<int>();
 
             // The view model is set on the list view, not on the page.
-            if (!(LvAdvancedSearchProduct.BindingContext is AdvancedSearchProductViewModel
+            if (!(LvAdvancedSearchProduct.BindingContext is ProductViewModel
                 advancedSearchProductViewModel)) return;
 
             var selectedProduct =
-                advancedSearchProductViewModel.AdvancedSearchProductCollection.FirstOrDefault(x =>
+                advancedSearchProductViewModel.ProductCollection.FirstOrDefault(x =>
                     x.Id == productId);
 
             // An id no longer in the loaded collection does nothing instead of opening a page.

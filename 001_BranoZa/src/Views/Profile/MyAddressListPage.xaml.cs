@@ -38,7 +38,7 @@ namespace BranoZa.Views.Profile
         {
             var authorizeCall = AppUtility.GetAuthorizeCall();
 
-            var parameters = new AddressBook.UserAddressCaller
+            var parameters = new Models.AddressBook.UserAddressCaller
             {
                 Default = null,
                 AuthorizeCall = authorizeCall

@@ -129,6 +129,8 @@ namespace BranoZa.Views.Profile
 			public int Id { get; set; }
 			public string Name { get; set; }
 			public string Image { get; set; }
+			public Color ImageColor { get; set; } = Color.Default;
+			public Color TextColor { get; set; } = Color.Default;
 		}
 	}
 }

@@ -287,7 +287,7 @@ namespace BranoZa.Views.Shops
             // Only the first number of a comma-separated list is dialled. For example, "021 555,
             // 0912 444" calls "021 555". The same handler serves the phone, fax and mobile rows,
             // and the tapped row's text arrives in e.
-            AppUtility.Tools.PlacePhoneCall(e.Contains(',') ? e.Split(',')[0].Trim() : e.Trim());
+            AppUtility.Tools.PlacePhoneCall(e.Contains(",") ? e.Split(',')[0].Trim() : e.Trim());
         }
 
         private void BtnShowOnMap_OnClicked(object sender, EventArgs e)
