@@ -5,7 +5,7 @@ using System.ServiceModel;
 namespace BranoZa.ShopServer
 {
     [ServiceContract(Namespace = "http://tempuri.org/")]
-    public class OrderService(ShopState state) : SoapService(state)
+    public partial class OrderService(ShopState state) : SoapService(state)
     {
     }
 }

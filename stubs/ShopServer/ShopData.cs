@@ -12,7 +12,7 @@ using Newtonsoft.Json.Linq;
 namespace BranoZa.ShopServer
 {
     [ServiceContract(Namespace = "http://tempuri.org/")]
-    public class ShopData(ShopState state) : SoapService(state)
+    public partial class ShopData(ShopState state) : SoapService(state)
     {
         private const string SignInFirst = "ابتدا وارد حساب کاربری خود شوید";
 

@@ -17,7 +17,7 @@ namespace BranoZa.ShopServer
         public bool Enabled { get; set; }
     }
 
-    public class ShopState
+    public partial class ShopState
     {
         public Setting Setting { get; set; }
         public List<User> Users { get; set; } = new List<User>();

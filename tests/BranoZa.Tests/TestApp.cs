@@ -1,0 +1,32 @@
+using System;
+using System.IO;
+using System.Linq;
+using Android;
+using BranoZa.Droid;
+using BranoZa.Library;
+using BranoZa.Models;
+using Rg.Plugins.Popup.Services;
+
+namespace BranoZa.Tests
+{
+    /// <summary>
+    /// Starts the app from the head's MainActivity on a phone with fresh preferences, as a guest or
+    /// with a user stored on the device as sign-in stores it.
+    /// </summary>
+    public static class TestApp
+    {
+        public static readonly TimeSpan Wait = TimeSpan.FromSeconds(20);
+
+        public static Phone Start(string mobile = null, string password = null)
+        {
+            File.Delete(Environment.GetEnvironmentVariable("PHONE_PREFERENCES"));
+            foreach (var popup in PopupNavigation.Instance.PopupStack.ToList()) PopupNavigation.Instance.RemovePageAsync(popup);
+            AppUtility.MyUser = null;
+            if (mobile != null)
+                AppUtility.StoreInDevice("MyUser", new AppUser { Mobil = mobile, Password = AppUtility.Encrypt(password) });
+            var phone = Phone.Start(typeof(MainActivity));
+            phone.WaitUntil(() => AppUtility.AppSetting?.AndroidVersion > 0 && (mobile == null || AppUtility.MyUser != null), Wait);
+            return phone;
+        }
+    }
+}
