@@ -47,7 +47,10 @@ namespace Syncfusion.XForms.PopupLayout
             _page = new ContentPage { Content = PopupView };
             // Closed by the back key: the page has left the modal stack.
             _page.Disappearing += (s, e) => { if (s == _page && !Navigation().ModalStack.Contains(_page)) Dismiss(); };
-            Navigation().PushModalAsync(_page, false);
+            // Pushed once the current work is done, so it stays over a page pushed right after it
+            // is shown (as from that page's constructor), as a popup over the window does.
+            var page = _page;
+            Device.BeginInvokeOnMainThread(() => { if (_page == page) Navigation().PushModalAsync(page, false); });
         }
 
         public void Dismiss()

@@ -32,8 +32,8 @@ namespace BranoZa.Views.News
                 // With no categories loaded (i < 1) the page's own category stands in, so InitData
                 // still has a category id to load news for.
                 _selectedCat = i < 1 ? productCat : catVm.CafeNewsCatViewCollection[0];
-                // SelectionMode on LvNewsCat is None, so this assignment is what marks the tab;
-                // InitData is called directly because the handler may not fire.
+                // Setting SelectedItem in code marks the tab without raising SelectionChanged, so
+                // InitData is called directly.
                 LvNewsCat.SelectedItem = _selectedCat;
                 InitData();
             };

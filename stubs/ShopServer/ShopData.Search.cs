@@ -1,0 +1,132 @@
+// Stand-in for the shop's back end: the search parts of ShopData (products, business shops, news).
+// Hints match the typed text and carry the user's recent and the most searched terms; a result
+// search filters by text or category, pages, and records the text as the user's search.
+using System.ServiceModel;
+using BranoZa.Library;
+using BranoZa.Models;
+using BranoZa.Models.NewsSearch;
+using BranoZa.Models.ShopSearch;
+
+namespace BranoZa.ShopServer
+{
+    public partial class ShopData
+    {
+        [OperationContract]
+        public string GetProductSearchHint(string str) => Reply(() =>
+        {
+            var call = Arg<SearchProductHintCallerDto>(str);
+            var found = State.SearchProducts.Where(p => ShopState.Has(p.Title, call.Text)).ToList();
+            var cats = State.SearchProducts.Select(p => p.ProductCat).DistinctBy(c => c.id)
+                .Where(c => found.Any(p => p.ProductCatId == c.id) || ShopState.Has(c.Title, call.Text));
+            return Hint(new ProductSearchHintDto
+            {
+                SearchProductItems = found.Select(p => new SearchProductHintItemDto { Id = p.id, Title = p.Title, Image = p.ImagesList.FirstOrDefault() }).ToList(),
+                SearchProductCats = cats.Select(c => new SearchProductHintCatDto { Id = c.id, Title = c.Title }).ToList(),
+                NewYourSearch = State.Recent(State.SignIn(call.AuthorizeCall), Part.Product),
+                MostSearch = State.Most(Part.Product)
+            });
+        });
+
+        [OperationContract]
+        public string DeleteProductSearchHint(string str) => Reply(() => ForgetSearches(str, Part.Product));
+
+        [OperationContract]
+        public string AdvancedSearchProduct(string str) => Reply(() =>
+        {
+            var call = Arg<AdvancedSearchProductCallerDto>(str);
+            var filter = call.Filter ?? new AdvancedProductFilter();
+            var rows = State.SearchProducts.Where(p => (string.IsNullOrWhiteSpace(filter.Title) || ShopState.Has(p.Title, filter.Title))
+                && (filter.CatId == null || p.ProductCatId == filter.CatId) && (filter.ShopId == null || p.ShopId == filter.ShopId)
+                && (filter.MoneyAz == null || p.Money - p.Off >= filter.MoneyAz) && (filter.MoneyTa == null || p.Money - p.Off <= filter.MoneyTa)
+                && (!filter.Avaliable || !p.EndInventory));
+            rows = call.ProductSort switch
+            {
+                AdvancedProductSort.MostExpensive => rows.OrderByDescending(p => p.Money - p.Off),
+                AdvancedProductSort.Cheapest => rows.OrderBy(p => p.Money - p.Off),
+                _ => rows.OrderByDescending(p => p.insertDateTime)
+            };
+            State.Searched(State.SignIn(call.AuthorizeCall), Part.Product, filter.Title);
+            return Hint(ShopState.Page(rows.Select(p => new AdvancedSearchProductDto
+            {
+                Id = p.id, Title = p.Title, Image = p.ImagesList.FirstOrDefault(), Point = p.CtPoint, Price = p.Money, Off = p.Off,
+                Fast = p.Quick, Normal = p.Normal, Express = p.Express, Post = p.Post, EndBuild = p.EndBuild, EndInventory = p.EndInventory
+            }).ToList(), call.Page, call.Count));
+        });
+
+        [OperationContract]
+        public string GetShopSearchHint(string str) => Reply(() =>
+        {
+            var call = Arg<SearchShopHintCallerDto>(str);
+            var inCity = State.SearchShops.Where(s => s.CityId == call.CityId).ToList();
+            var found = inCity.Where(s => ShopState.Has(s.Name, call.Text)).ToList();
+            return Hint(new ShopSearchHintDto
+            {
+                SearchShopItems = found.Select(s => new SearchShopHintItemDto { Id = s.id, Title = s.Name, Image = s.Image }).ToList(),
+                SearchShopCats = State.ShopCats(inCity).Where(c => State.ShopCats(found).Any(f => f.id == c.id) || ShopState.Has(c.Title, call.Text))
+                    .Select(c => new SearchShopHintCatDto { Id = c.id, Title = c.Title }).ToList(),
+                NewYourSearch = State.Recent(State.SignIn(call.AuthorizeCall), Part.Shop),
+                MostSearch = State.Most(Part.Shop)
+            });
+        });
+
+        [OperationContract]
+        public string DeleteShopSearchHint(string str) => Reply(() => ForgetSearches(str, Part.Shop));
+
+        [OperationContract]
+        public string AdvancedSearchShops(string str) => Reply(() =>
+        {
+            var call = Arg<AdvancedSearchShopsCallerDto>(str);
+            var filter = call.Filter ?? new AdvancedSearchShopsFilter();
+            State.Searched(State.SignIn(call.AuthorizeCall), Part.Shop, filter.Title);
+            return Hint(ShopState.Page(State.SearchShops.Where(s => s.CityId == filter.CityId
+                    && (string.IsNullOrWhiteSpace(filter.Title) || ShopState.Has(s.Name, filter.Title))
+                    && (filter.CatId == null || s.ProductCats?.Any(c => c.id == filter.CatId) == true))
+                .Select(s => new AdvancedSearchShopsDto { Id = s.id, Title = s.Name, Address = s.Address, Tel = s.Tel, Point = (int)s.Rate, Image = s.Image })
+                .ToList(), call.Page, call.Count));
+        });
+
+        [OperationContract]
+        public string GetNewsSearchHint(string str) => Reply(() =>
+        {
+            var call = Arg<SearchNewsHintCallerDto>(str);
+            var found = State.News.Where(n => ShopState.Has(n.Title, call.Text)).ToList();
+            return Hint(new NewsSearchHintDto
+            {
+                SearchNewsItems = found.Select(n => new SearchNewsHintItemDto { Id = n.id, Title = n.Title, Image = n.Image }).ToList(),
+                SearchNewsCats = State.NewsCats.Where(c => found.Any(n => n.ProductCatId == c.id) || ShopState.Has(c.Title, call.Text))
+                    .Select(c => new SearchNewsHintCatDto { Id = c.id, Title = c.Title }).ToList(),
+                NewYourSearch = State.Recent(State.SignIn(call.AuthorizeCall), Part.CafeNews),
+                MostSearch = State.Most(Part.CafeNews)
+            });
+        });
+
+        [OperationContract]
+        public string DeleteNewsSearchHint(string str) => Reply(() => ForgetSearches(str, Part.CafeNews));
+
+        [OperationContract]
+        public string AdvancedSearchCafeNews(string str) => Reply(() =>
+        {
+            var call = Arg<AdvancedSearchCafeNewsCallerDto>(str);
+            var filter = call.Filter ?? new AdvancedSearchCafeNewsFilter();
+            var cats = filter.CatId == null ? null : State.NewsCatTree(filter.CatId.Value);
+            State.Searched(State.SignIn(call.AuthorizeCall), Part.CafeNews, filter.Title);
+            return Hint(ShopState.Page(State.News.Where(n => (string.IsNullOrWhiteSpace(filter.Title) || ShopState.Has(n.Title, filter.Title))
+                    && (cats == null || cats.Contains(n.ProductCatId))).OrderByDescending(n => n.AddTime)
+                .Select(n => new AdvancedSearchCafeNewsDto
+                {
+                    Id = n.id, Title = n.Title, Image = n.Image, Point = n.LikeCount, InsertedDate = n.PersianDate,
+                    Author = State.NewsView(n).User is { } u ? u.FName + " " + u.LName : null
+                }).ToList(), call.Page, call.Count));
+        });
+
+        private static ResultValue Hint(object data) => new ResultValue { Status = true, ReturnData = data };
+
+        private ResultValue ForgetSearches(string str, Part part)
+        {
+            var user = State.SignIn(Arg<AuthorizeCall>(str));
+            if (user == null) return new ResultValue { Messages = SignInFirst };
+            State.ForgetSearches(user, part);
+            return new ResultValue { Status = true };
+        }
+    }
+}

@@ -1,0 +1,67 @@
+// Stand-in for the shop's back end: what the search parts search (products, shops with the food
+// shops' menus) and the terms each user searched, with the rules the hints and result pages share.
+using BranoZa.Library;
+using BranoZa.Models;
+using BranoZa.Models.Paging;
+
+namespace BranoZa.ShopServer
+{
+    /// <summary>
+    /// A term a user searched in a part (Product, Order, Shop or CafeNews).
+    /// </summary>
+    public class SearchTerm
+    {
+        public int UserId { get; set; }
+        public Part Part { get; set; }
+        public string Text { get; set; }
+    }
+
+    public partial class ShopState
+    {
+        public List<Product> SearchProducts { get; set; } = new List<Product>();
+        /// <summary>
+        /// Business shops; those with OrderPanel are food shops with a menu in SearchFoods.
+        /// </summary>
+        public List<Shop> SearchShops { get; set; } = new List<Shop>();
+        public List<Order> SearchFoods { get; set; } = new List<Order>();
+        public List<SearchTerm> SearchTerms { get; set; } = new List<SearchTerm>();
+
+        /// <summary>
+        /// Whether the text is typed and found in the value; a blank text matches nothing.
+        /// </summary>
+        public static bool Has(string value, string text) => !string.IsNullOrWhiteSpace(text) && value?.Contains(text.Trim()) == true;
+
+        /// <summary>
+        /// The user's last five distinct terms in the part, newest first.
+        /// </summary>
+        public List<string> Recent(User user, Part part) => user == null ? new List<string>() :
+            SearchTerms.Where(t => t.UserId == user.id && t.Part == part).Select(t => t.Text).Reverse().Distinct().Take(5).ToList();
+
+        /// <summary>
+        /// The five terms all users searched most in the part.
+        /// </summary>
+        public List<string> Most(Part part) => SearchTerms.Where(t => t.Part == part).GroupBy(t => t.Text)
+            .OrderByDescending(g => g.Count()).Select(g => g.Key).Take(5).ToList();
+
+        public void Searched(User user, Part part, string text)
+        {
+            if (user != null && !string.IsNullOrWhiteSpace(text))
+                SearchTerms.Add(new SearchTerm { UserId = user.id, Part = part, Text = text.Trim() });
+        }
+
+        public void ForgetSearches(User user, Part part) => SearchTerms.RemoveAll(t => t.UserId == user.id && t.Part == part);
+
+        public List<Shop> FoodShops(int cityId) => SearchShops.Where(s => s.OrderPanel && s.CityId == cityId).ToList();
+
+        public List<ProductCat> ShopCats(IEnumerable<Shop> shops) => shops.SelectMany(s => s.ProductCats ?? new List<ProductCat>()).DistinctBy(c => c.id).ToList();
+
+        /// <summary>
+        /// The page (from 1) of count rows, 20 when not asked.
+        /// </summary>
+        public static PagingResultDto<List<T>> Page<T>(List<T> rows, int? page, int? count)
+        {
+            int p = page > 0 ? page.Value : 1, c = count > 0 ? count.Value : 20;
+            return new PagingResultDto<List<T>> { CurrentPage = p, PageSize = c, TotalCount = rows.Count, Data = rows.Skip((p - 1) * c).Take(c).ToList() };
+        }
+    }
+}
