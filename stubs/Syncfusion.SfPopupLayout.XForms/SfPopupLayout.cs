@@ -1,8 +1,11 @@
 // Stand-in for Syncfusion's SfPopupLayout (Syncfusion.SfPopupLayout.XForms): Show() (or IsOpen =
-// true) puts the PopupView, holding the content built from its ContentTemplate, on screen as a
-// modal page over the app's main page; Dismiss() (or IsOpen = false) takes it off again.
+// true) puts the PopupView, holding the content built from its ContentTemplate, on screen over the
+// app's pages (on the popup stack, as it takes no place in the page navigation); Dismiss() (or
+// IsOpen = false) takes it off again.
 using System;
 using System.Linq;
+using Rg.Plugins.Popup.Pages;
+using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
 
 namespace Syncfusion.XForms.PopupLayout
@@ -30,7 +33,7 @@ namespace Syncfusion.XForms.PopupLayout
 
     public class SfPopupLayout : ContentView, IDisposable
     {
-        ContentPage _page;
+        PopupPage _page;
 
         public PopupView PopupView { get; } = new PopupView();
         public bool StaysOpen { get; set; }
@@ -44,24 +47,19 @@ namespace Syncfusion.XForms.PopupLayout
         public void Show(bool isFullScreen = false)
         {
             if (IsOpen || Application.Current?.MainPage == null) return;
-            _page = new ContentPage { Content = PopupView };
-            // Closed by the back key: the page has left the modal stack.
-            _page.Disappearing += (s, e) => { if (s == _page && !Navigation().ModalStack.Contains(_page)) Dismiss(); };
-            // Pushed once the current work is done, so it stays over a page pushed right after it
-            // is shown (as from that page's constructor), as a popup over the window does.
-            var page = _page;
-            Device.BeginInvokeOnMainThread(() => { if (_page == page) Navigation().PushModalAsync(page, false); });
+            _page = new PopupPage { Content = PopupView };
+            // Closed by the back key: the page has left the popup stack.
+            _page.Disappearing += (s, e) => { if (s == _page && !PopupNavigation.Instance.PopupStack.Contains(_page)) Dismiss(); };
+            PopupNavigation.Instance.PushAsync(_page, false);
         }
 
         public void Dismiss()
         {
-            if (IsOpen && Navigation().ModalStack.LastOrDefault() == _page) Navigation().PopModalAsync(false);
+            if (IsOpen) PopupNavigation.Instance.RemovePageAsync(_page, false);
             if (_page != null) _page.Content = null;
             _page = null;
         }
 
         public void Dispose() => Dismiss();
-
-        static INavigation Navigation() => Application.Current.MainPage.Navigation;
     }
 }

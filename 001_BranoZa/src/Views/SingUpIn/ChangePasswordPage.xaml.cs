@@ -33,6 +33,7 @@ namespace BranoZa.Views.SingUpIn
                 // Updated only after the server accepts the change, so the stored credentials keep
                 // matching the server's. A failed call leaves the old password in place.
                 AppUtility.MyUser.Password = AppUtility.Encrypt(TxtPass.Text);
+                AppUtility.StoreInDevice("MyUser", AppUtility.GetAppUser(AppUtility.MyUser));
                 dialogs.Toast("رمز عبور شما با موفقیت تغییر یافت");
                 // Assumes this page was pushed modally.
                 await Navigation.PopModalAsync();

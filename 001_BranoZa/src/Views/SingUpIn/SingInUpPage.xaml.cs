@@ -62,7 +62,8 @@ namespace BranoZa.Views.SingUpIn
                 {
                     //نام کاربری موجود می باشد
                     AppUtility.PopPage(this);
-                    await Navigation.PushModalAsync((new SingInPage(TxtMobileNum.Text)), true);
+                    // Pushed through the main page: this page has just left the modal stack.
+                    await Application.Current.MainPage.Navigation.PushModalAsync((new SingInPage(TxtMobileNum.Text)), true);
                 }
                 else
                 {
