@@ -1,6 +1,6 @@
 // Stand-in for the shop's back end: news categories and rows, a news item, the advice categories
-// and the questions users asked advisers. GetCat, GetCatWithCustomImage and SearchPart answer the
-// news and advice kinds here (CatCall.IsCafeNews / IsAdviser, Part.CafeNews).
+// and the questions users asked advisers. GetCat and GetCatWithCustomImage (in ShopData.Catalog.cs)
+// and SearchPart answer the news and advice kinds here (CatCall.IsCafeNews / IsAdviser, Part.CafeNews).
 using System.ServiceModel;
 using BranoZa.Library;
 using BranoZa.Models;
@@ -14,23 +14,12 @@ namespace BranoZa.ShopServer
         /// <summary>
         /// The news categories right under CatId (the top ones when null).
         /// </summary>
-        [OperationContract]
-        public string GetCat(string str) => Reply(() =>
-        {
-            var call = Arg<CatCall>(str);
-            return call.IsCafeNews ? State.NewsCats.Where(c => c.ParentId == call.CatId).ToList() : null;
-        });
+        private object NewsCats(CatCall call) => State.NewsCats.Where(c => c.ParentId == call.CatId).ToList();
 
         /// <summary>
         /// The advice categories right under CatId, in ReturnData.
         /// </summary>
-        [OperationContract]
-        public string GetCatWithCustomImage(string str) => Reply(() =>
-        {
-            var call = Arg<CatCall>(str);
-            if (!call.IsAdviser) return null;
-            return new ResultValue { Status = true, ReturnData = State.AdviceCats.Where(c => c.ParentId == call.CatId).ToList() };
-        });
+        private object AdviceCats(CatCall call) => new ResultValue { Status = true, ReturnData = State.AdviceCats.Where(c => c.ParentId == call.CatId).ToList() };
 
         /// <summary>
         /// A page of the news of category Id and those under it (all news when null), pinned and

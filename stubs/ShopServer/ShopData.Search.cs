@@ -31,29 +31,6 @@ namespace BranoZa.ShopServer
         public string DeleteProductSearchHint(string str) => Reply(() => ForgetSearches(str, Part.Product));
 
         [OperationContract]
-        public string AdvancedSearchProduct(string str) => Reply(() =>
-        {
-            var call = Arg<AdvancedSearchProductCallerDto>(str);
-            var filter = call.Filter ?? new AdvancedProductFilter();
-            var rows = State.SearchProducts.Where(p => (string.IsNullOrWhiteSpace(filter.Title) || ShopState.Has(p.Title, filter.Title))
-                && (filter.CatId == null || p.ProductCatId == filter.CatId) && (filter.ShopId == null || p.ShopId == filter.ShopId)
-                && (filter.MoneyAz == null || p.Money - p.Off >= filter.MoneyAz) && (filter.MoneyTa == null || p.Money - p.Off <= filter.MoneyTa)
-                && (!filter.Avaliable || !p.EndInventory));
-            rows = call.ProductSort switch
-            {
-                AdvancedProductSort.MostExpensive => rows.OrderByDescending(p => p.Money - p.Off),
-                AdvancedProductSort.Cheapest => rows.OrderBy(p => p.Money - p.Off),
-                _ => rows.OrderByDescending(p => p.insertDateTime)
-            };
-            State.Searched(State.SignIn(call.AuthorizeCall), Part.Product, filter.Title);
-            return Hint(ShopState.Page(rows.Select(p => new AdvancedSearchProductDto
-            {
-                Id = p.id, Title = p.Title, Image = p.ImagesList.FirstOrDefault(), Point = p.CtPoint, Price = p.Money, Off = p.Off,
-                Fast = p.Quick, Normal = p.Normal, Express = p.Express, Post = p.Post, EndBuild = p.EndBuild, EndInventory = p.EndInventory
-            }).ToList(), call.Page, call.Count));
-        });
-
-        [OperationContract]
         public string GetShopSearchHint(string str) => Reply(() =>
         {
             var call = Arg<SearchShopHintCallerDto>(str);

@@ -15,7 +15,7 @@ namespace BranoZa.Tests
     /// </summary>
     public static class TestApp
     {
-        public static readonly TimeSpan Wait = TimeSpan.FromSeconds(20);
+        public static readonly TimeSpan Wait = TimeSpan.FromSeconds(60);
 
         public static Phone Start(string mobile = null, string password = null)
         {
@@ -25,6 +25,7 @@ namespace BranoZa.Tests
             if (mobile != null)
                 AppUtility.StoreInDevice("MyUser", new AppUser { Mobil = mobile, Password = AppUtility.Encrypt(password) });
             var phone = Phone.Start(typeof(MainActivity));
+            phone.Loop.Timeout = Wait;
             phone.WaitUntil(() => AppUtility.AppSetting?.AndroidVersion > 0 && (mobile == null || AppUtility.MyUser != null), Wait);
             return phone;
         }

@@ -1,0 +1,253 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using Android;
+using BranoZa.Droid.Services;
+using BranoZa.Library;
+using BranoZa.Models;
+using BranoZa.Models.Amazing;
+using BranoZa.Models.Paging;
+using BranoZa.Views;
+using BranoZa.Views.Amazing;
+using BranoZa.Views.Product;
+using BranoZa.Views.Profile;
+using BranoZa.Views.SingUpIn;
+using BranoZa.WebServices;
+using Xamarin.Forms;
+using Xunit;
+
+namespace BranoZa.Tests
+{
+    /// <summary>
+    /// The product catalog (J7, J8, J9, J11, J12) against the back-end stand-in's seeded catalog.
+    /// </summary>
+    [Collection("backend")]
+    public class CatalogTests
+    {
+        private readonly Backend _backend;
+        private readonly ServiceManager _services = new ServiceManager(new ProductServiceClient(), new OrderServiceClient());
+
+        public CatalogTests(Backend backend) => _backend = backend;
+
+        [Fact]
+        public void ACategoryShowsItsGroupsAndViewAllListsTheProductsSortedByTheBackEnd()
+        {
+            var phone = TestApp.Start();
+            phone.Tap("محصولات");
+            Assert.True(phone.WaitUntil(() => ((CollectionView)phone.Find("LvProductCat2")).ItemsSource?.Cast<object>().Any() == true, TestApp.Wait));
+            phone.Item("LvProductCat2", 0);
+            Assert.True(phone.WaitForText("لوازم جانبی موبایل", TestApp.Wait), phone.Screen);
+            Assert.Contains("گوشی موبایل", phone.Screen);
+
+            phone.Tap("همه");
+            Assert.True(phone.WaitForText("گوشی شیائومی نوت 12", TestApp.Wait), phone.Screen);
+            phone.Tap("LblSortTitle");
+            phone.Item("LvList", 3);
+            Assert.True(phone.WaitUntil(() => Before(phone.Screen, "گوشی سامسونگ A54", "گوشی شیائومی نوت 12"), TestApp.Wait), phone.Screen);
+            Assert.Contains("گران ترین", phone.Screen);
+            phone.Quit();
+        }
+
+        [Fact]
+        public void AnAmazingTileOpensItsProductAndMoreListsTheOffers()
+        {
+            var phone = TestApp.Start();
+            phone.Tap("محصولات");
+            Assert.True(phone.WaitForText("هدفون بی سیم", TestApp.Wait), phone.Screen);
+            phone.Tap("هدفون بی سیم");
+            Assert.True(phone.WaitUntil(() => phone.TopPage is ProductPage && phone.Screen.Contains("۱,۰۰۰,۰۰۰"), TestApp.Wait), phone.Screen);
+
+            phone.Back();
+            phone.Tap("مشاهده همه");
+            Assert.True(phone.WaitUntil(() => phone.TopPage is AmazingProductPage && phone.Screen.Contains("لپ تاپ ایسوس ویووبوک"), TestApp.Wait), phone.Screen);
+            Assert.DoesNotContain("رمان بینوایان", phone.Screen);
+            phone.Quit();
+        }
+
+        [Fact]
+        public void ASlideOpensItsTargetAndTheBackEndCountsTheClick()
+        {
+            var phone = TestApp.Start();
+            var pushed = new List<Page>();
+            ((NavigationPage)Application.Current.MainPage).Pushed += (_, e) => pushed.Add(e.Page);
+            phone.Tap("مشاغل");
+            Assert.True(phone.WaitForText("جشنواره", TestApp.Wait), phone.Screen);
+            Assert.DoesNotContain("تمام شده", phone.Screen);
+            var console = Console.Out;
+            var printed = new StringWriter();
+            Console.SetOut(printed);
+            // The order shop, news and shop slides follow; their pages come with those areas.
+            for (var i = 0; i < 3; i++)
+            {
+                phone.Item("LvSlideShopTop", i);
+                phone.Loop.Post(() => Application.Current.MainPage.Navigation.PopToRootAsync(false));
+                phone.RunUntilIdle();
+            }
+            Console.SetOut(console);
+            Assert.Contains("Browser: https://shop.example/festival", printed.ToString());
+            Assert.Collection(pushed, p => Assert.IsType<ProductPage>(p), p => Assert.Equal("لپ تاپ", ((ProductListPage)p).FindByName<MyControls.MyLineLabel>("MyLabelTitle").TitleText));
+            Assert.True(phone.WaitUntil(() => new[] { 11, 12, 16 }.All(id => _backend.Output.Any(l => l.StartsWith($"Slide {id} clicks: "))), TestApp.Wait));
+            phone.Quit();
+        }
+
+        [Fact]
+        public void TheProductPagePricesTheChosenOptionsAndItsStepperFillsTheBasket()
+        {
+            var phone = TestApp.Start("09120000001", "sara1234");
+            phone.Tap("محصولات");
+            Assert.True(phone.WaitForText("گوشی سامسونگ A54", TestApp.Wait), phone.Screen);
+            phone.Tap("گوشی سامسونگ A54");
+            Assert.True(phone.WaitForText("۱۱,۰۰۰,۰۰۰ تومان", TestApp.Wait), phone.Screen);
+            Assert.Contains("دیجی پارس", phone.Screen);
+            Assert.Contains("گوشی شیائومی نوت 12", phone.Screen);
+
+            phone.Item("LvProductPropertyItem", 1);
+            Assert.True(phone.WaitForText("۱۱,۵۰۰,۰۰۰ تومان", TestApp.Wait), phone.Screen);
+            phone.Tap("+");
+            phone.Tap("+");
+            var line = AppUtility.MyProductBasket.GetProductBasket().ProductBasketDetailesView.Single();
+            Assert.Equal((1, 2, "102,103"), (line.Id, line.Count, line.JoinedItem));
+
+            phone.Tap("LblMultiSeller");
+            Assert.True(phone.WaitForText("موبایل سنتر", TestApp.Wait), phone.Screen);
+            Assert.Contains("2 فروشنده".ToPersianString(), phone.Screen);
+            phone.Back();
+            phone.Tap("مشخصات بیشتر");
+            Assert.True(phone.WaitUntil(() => phone.TopPage is WebBrowserPage && phone.Screen.Contains("مشخصات گوشی سامسونگ A54"), TestApp.Wait), phone.Screen);
+            phone.Back();
+            // Coming back reloads the page with the first options; the basket line is the other one.
+            phone.Item("LvProductPropertyItem", 1);
+            phone.Tap("-");
+            phone.Tap("-");
+            Assert.Equal(0, AppUtility.MyProductBasket.GetProductBasketCountAll());
+            phone.Quit();
+        }
+
+        [Fact]
+        public void TheBasketEditsItsLinesAndClearsAfterAsking()
+        {
+            var phone = TestApp.Start("09120000003", "maryam1234");
+            AppUtility.MyProductBasket.AddToProductBasket(1, 3, new List<int>(), 2);
+            phone.Tap("BtnShoppingBag");
+            Assert.True(phone.WaitForText("هدفون بی سیم", TestApp.Wait), phone.Screen);
+            Assert.Contains("2,000,000 تومان", phone.Screen);
+            phone.Tap("+");
+            Assert.Contains("3,000,000 تومان", phone.Screen);
+            Assert.Equal(3, AppUtility.MyProductBasket.GetProductBasketCountAll());
+
+            phone.TapHandler("BtnDelAll_OnClicked");
+            phone.Tap("بلی");
+            Assert.Equal(0, AppUtility.MyProductBasket.GetProductBasketCountAll());
+            Assert.IsType<MainPage>(phone.TopPage);
+            phone.Quit();
+        }
+
+        [Fact]
+        public void CheckoutRefusesAnEmptiedBasketAGuestAndAnIncompleteProfile()
+        {
+            var phone = TestApp.Start();
+            AppUtility.MyProductBasket.AddToProductBasket(1, 3, new List<int>(), 1);
+            phone.Tap("BtnShoppingBag");
+            Assert.True(phone.WaitForText("هدفون بی سیم", TestApp.Wait), phone.Screen);
+            phone.Tap("BtnSaveUserInfo");
+            Assert.Contains("لطفا ابتدا وارد پروفایل شوید", phone.Toasts);
+            Assert.IsType<SingInUpPage>(phone.TopPage);
+            phone.Back();
+            phone.Tap("-");
+            phone.Tap("BtnSaveUserInfo");
+            Assert.Contains("سبد خرید شما خالی می باشد", phone.Toasts);
+            phone.Quit();
+
+            phone = TestApp.Start("09120000001", "sara1234");
+            AppUtility.MyProductBasket.AddToProductBasket(1, 3, new List<int>(), 1);
+            phone.Tap("BtnShoppingBag");
+            Assert.True(phone.WaitForText("هدفون بی سیم", TestApp.Wait), phone.Screen);
+            phone.Tap("BtnSaveUserInfo");
+            Assert.Equal("لطفا ابتدا مشخصات خود را تکمیل کنید", Acr.UserDialogs.UserDialogs.LastToast);
+            Assert.IsType<EditProfilePage>(phone.TopPage);
+            phone.Quit();
+        }
+
+        [Fact]
+        public void NotifyMeNeedsASignedInUserAndIsRecordedOnce()
+        {
+            var phone = TestApp.Start();
+            phone.Show(() => new ProductPage(4));
+            Assert.True(phone.WaitForText("ناموجود", TestApp.Wait), phone.Screen);
+            phone.Tap("موجود شد به من اطلاع بده");
+            Assert.Contains("برای ثبت این درخواست لطفا وارد شوید", phone.Toasts);
+            Assert.IsType<SingInUpPage>(phone.TopPage);
+            phone.Quit();
+
+            phone = TestApp.Start("09120000002", "ali1234");
+            phone.Show(() => new ProductPage(4));
+            Assert.True(phone.WaitForText("ناموجود", TestApp.Wait), phone.Screen);
+            phone.Tap("موجود شد به من اطلاع بده");
+            phone.Tap("موجود شد به من اطلاع بده");
+            Assert.Equal(new[] { "پس از موجود شدن کالا به شما اطلاع داده می شود", "درخواست شما قبلا ثبت شده است" }, phone.Toasts.Skip(phone.Toasts.Count - 2));
+            phone.Quit();
+        }
+
+        [Fact]
+        public async Task ListsPageAndOffersFollowTheCategoryAndTheSortAsked()
+        {
+            var page2 = await _services.AdvancedSearchProductAsync(new AdvancedSearchProductCallerDto
+                { Page = 2, Count = 2, ProductSort = AdvancedProductSort.Cheapest, Filter = new AdvancedProductFilter { CatId = 1 } });
+            var rows = AppUtility.Deserialize<PagingResultDto<List<AdvancedSearchProductDto>>>(page2.ReturnData.ToString());
+            Assert.Equal((5, 3), (rows.TotalCount, rows.TotalPage));
+            Assert.Equal(new[] { "گوشی شیائومی نوت 12", "گوشی سامسونگ A54" }, rows.Data.Select(p => p.Title));
+
+            var offers = await _services.GetAmazingDetailAsync(new PagingDto<AmazingDetailCallerDto>
+                { Page = 1, PageCount = 10, ExtraData = new AmazingDetailCallerDto { CatId = 11, AmazingSort = AmazingSort.MaxDiscount } });
+            var list = AppUtility.Deserialize<PagingResultDto<List<AmazingProductNewDto>>>(offers.ReturnData.ToString()).Data;
+            Assert.Equal(new[] { 3, 1 }, list.Select(o => o.ProductId));
+
+            Assert.Empty(await _services.GetCatAsync(new CatCall { CatId = 211, IsProduct = true }));
+            Assert.Null(await _services.GetProductWithIdAsync(new ServicesCall { Cat = 99 }));
+            var price = await _services.GetProductPriceAsync(new GetPrice { Id = 1, Count = 2, List = new List<int> { 102, 104 } });
+            Assert.Equal((26000000, 28000000), (price.Price, price.Off));
+        }
+
+        private static bool Before(string screen, string first, string second) =>
+            screen.Contains(second) && screen.IndexOf(first, StringComparison.Ordinal) < screen.IndexOf(second, StringComparison.Ordinal);
+    }
+
+    /// <summary>
+    /// What the tests do on the phone that its commands can't: tap a view that has no name or text
+    /// by its handler, and open a page as a link from elsewhere would.
+    /// </summary>
+    internal static class PhoneSteps
+    {
+        public static void TapHandler(this Phone phone, string handler)
+        {
+            View found = null;
+            phone.Loop.Post(() =>
+            {
+                found = Views(phone.TopPage).FirstOrDefault(v => Handles(v, "Clicked", handler) || v.GestureRecognizers.Any(g => Handles(g, "Tapped", handler)));
+                if (found is ImageButton button) ((IButtonController)button).SendClicked();
+                else found?.GestureRecognizers.OfType<TapGestureRecognizer>().First(g => Handles(g, "Tapped", handler)).SendTapped(found);
+            });
+            phone.RunUntilIdle();
+            Assert.True(found != null, "nothing on the screen runs " + handler);
+        }
+
+        public static void Show(this Phone phone, Func<Page> page)
+        {
+            phone.Loop.Post(() => Application.Current.MainPage.Navigation.PushAsync(page()));
+            phone.RunUntilIdle();
+        }
+
+        private static IEnumerable<View> Views(Element root) =>
+            ((IElementController)root).LogicalChildren.SelectMany(c => c is View v && !v.IsVisible ? Enumerable.Empty<View>() : (c is View view ? new[] { view } : new View[0]).Concat(Views(c)));
+
+        private static bool Handles(object target, string eventName, string handler)
+        {
+            for (var type = target.GetType(); type != null; type = type.BaseType)
+                if (type.GetField(eventName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(target) is Delegate d)
+                    return d.GetInvocationList().Any(x => x.Method.Name == handler);
+            return false;
+        }
+    }
+}

@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using Acr.UserDialogs;
+using Android;
+using BranoZa.Droid.Services;
+using BranoZa.Library;
+using BranoZa.Models;
+using BranoZa.Views;
+using BranoZa.Views.Product;
+using BranoZa.Views.Profile;
+using BranoZa.WebServices;
+using Xunit;
+
+namespace BranoZa.Tests
+{
+    /// <summary>
+    /// The product checkout (J13, J14, J15) for the seeded users with and without an address.
+    /// </summary>
+    [Collection("backend")]
+    public class CheckoutTests
+    {
+        private readonly Backend _backend;
+        private readonly ServiceManager _services = new ServiceManager(new ProductServiceClient(), new OrderServiceClient());
+
+        public CheckoutTests(Backend backend) => _backend = backend;
+
+        [Fact]
+        public void ACashBuyCreatesTheFactorClearsTheBasketAndShowsTheResult()
+        {
+            var phone = Checkout("09120000003", "maryam1234", 5);
+            Assert.True(phone.WaitForText("42,040,000 تومان", TestApp.Wait), phone.Screen);
+            Assert.Equal("40,000 تومان", ((Xamarin.Forms.Label)phone.Find("LblSendPrice")).Text);
+            phone.Tap("RdoInPlacePay");
+            phone.Tap("پرداخت");
+            phone.Tap("خیر");
+            Assert.True(phone.WaitUntil(() => phone.TopPage is BuyResultPage && phone.Screen.Contains("سفارش شما با موفقیت ثبت شد"), TestApp.Wait), phone.Screen);
+            Assert.Matches("سفارش شما با شماره \\d+ ثبت شد", UserDialogs.LastToast);
+            Assert.Contains("42,040,000 تومان", phone.Screen);
+            Assert.Null(AppUtility.MyProductBasket.GetProductBasket());
+            phone.Quit();
+        }
+
+        [Fact]
+        public void ADiscountCodeLowersTheTotalUntilItIsDeleted()
+        {
+            var phone = Checkout("09120000003", "maryam1234", 5);
+            phone.TapHandler("BtnDiscountCode_OnClicked");
+            Assert.Equal("کد وارد شده نامعتبر می باشد", UserDialogs.LastToast);
+            foreach (var (code, message) in new[] { ("NOPE", "کد تخفیف معتبر نمی باشد"), ("USED20", "این کد تخفیف قبلا استفاده شده است") })
+            {
+                phone.TypeText("TxtDiscountCode", code);
+                phone.TapHandler("BtnDiscountCode_OnClicked");
+                Assert.Equal(message, UserDialogs.LastToast);
+            }
+
+            phone.TypeText("TxtDiscountCode", "OFF10");
+            phone.TapHandler("BtnDiscountCode_OnClicked");
+            Assert.True(phone.WaitForText("40,040,000 تومان", TestApp.Wait), phone.Screen);
+            phone.TapHandler("BtnDelDiscountCode_OnClicked");
+            Assert.True(phone.WaitForText("42,040,000 تومان", TestApp.Wait), phone.Screen);
+            phone.Quit();
+        }
+
+        [Fact]
+        public void AnOnlineBuyOpensTheBankAndItsResultShowsUnpaidUntilTheBankSaysPaid()
+        {
+            var phone = Checkout("09120000003", "maryam1234", 3);
+            phone.Tap("RdoOnlinePay");
+            var console = Console.Out;
+            var printed = new StringWriter();
+            Console.SetOut(printed);
+            phone.Tap("پرداخت");
+            phone.Tap("خیر");
+            Console.SetOut(console);
+            var factor = Regex.Match(printed.ToString(), @"Browser: https://bank\.shop\.example/pay\?factor=(\d+)").Groups[1].Value;
+            Assert.NotEmpty(factor);
+            Assert.IsType<MainPage>(phone.TopPage);
+
+            var link = $"appshop://www.shop.example/ProductBpCallBack?SaleRefId={factor}&msg=x";
+            phone.OpenLink(link);
+            Assert.True(phone.WaitForText("پرداخت انجام نشد", TestApp.Wait), phone.Screen);
+            phone.Back();
+            BankPays(factor);
+            phone.OpenLink(link);
+            Assert.True(phone.WaitForText("پرداخت با موفقیت انجام شد", TestApp.Wait), phone.Screen);
+            phone.Quit();
+        }
+
+        [Fact]
+        public void SendAndPaymentFollowTheBasketAndTheCityAndNoAddressOpensTheList()
+        {
+            var phone = Checkout("09120000003", "maryam1234", 6);
+            Assert.True((bool)phone.Find("RdoPost").GetType().GetProperty("IsChecked").GetValue(phone.Find("RdoPost")));
+            Assert.Contains("RdoNormal disabled", Regex.Replace(phone.Screen, " IsChecked=\\S+", ""));
+            Assert.Contains("RdoInPlacePay disabled", Regex.Replace(phone.Screen, " IsChecked=\\S+", ""));
+            phone.Tap("ویرایش آدرس");
+            Assert.True(phone.WaitUntil(() => phone.TopPage is MyAddressListPage && phone.Screen.Contains("محل کار"), TestApp.Wait), phone.Screen);
+            phone.Item("LvAddressList", 1);
+            Assert.True(phone.WaitForText("خیابان فدائیان اسلام", TestApp.Wait), phone.Screen);
+            phone.Quit();
+
+            phone = TestApp.Start("09120000004", "reza1234");
+            AppUtility.MyProductBasket.AddToProductBasket(3, 6, new List<int>(), 1);
+            phone.Tap("BtnShoppingBag");
+            Assert.True(phone.WaitForText("رمان بینوایان", TestApp.Wait), phone.Screen);
+            phone.Tap("BtnSaveUserInfo");
+            Assert.True(phone.WaitUntil(() => phone.TopPage is MyAddressListPage, TestApp.Wait), phone.Screen);
+            Assert.Equal("تعریف حداقل یک آدرس الزامی می باشد!", UserDialogs.LastToast);
+            phone.Quit();
+        }
+
+        [Fact]
+        public async Task TheBackEndRefusesABuyItsRulesDoNotAllowAndOthersFactors()
+        {
+            var maryam = new AuthorizeCall { User = "09120000003", Pass = "maryam1234" };
+            ProductBasket Basket(int product, Send send, OrderType pay) => new ProductBasket
+            {
+                User = maryam, AddressBookId = 1, SendType = send, PaymentType = pay,
+                ProductBasketDetailesView = new List<ProductBasketDetailesView> { new ProductBasketDetailesView { Id = product, ShopId = 1, Count = 1, ItemId = new List<int>() } }
+            };
+            Assert.Equal("این نحوه پرداخت برای سفارش شما ممکن نیست", (await _services.BuyProductNewAsync(Basket(3, Send.عادی, OrderType.CashPayed))).Messages);
+            Assert.Equal("متاسفانه قادر به ارسال مرسوله فوق نمی باشیم", (await _services.BuyProductNewAsync(Basket(2, Send.اکسپرس, OrderType.OnlinePayed))).Messages);
+            var empty = Basket(3, Send.عادی, OrderType.OnlinePayed);
+            empty.ProductBasketDetailesView.Clear();
+            Assert.Equal("سبد خرید شما خالی می باشد", (await _services.BuyProductNewAsync(empty)).Messages);
+
+            var bought = await _services.BuyProductNewAsync(Basket(3, Send.عادی, OrderType.OnlinePayed));
+            var id = AppUtility.Deserialize<ProductBuyResult>(bought.ReturnData.ToString()).Id;
+            var others = await _services.ProductPayCallBackAsync(new AuthorizeCall { User = "09120000002", Pass = "ali1234" }, id);
+            Assert.Equal("فاکتور یافت نشد", others.ResultMessages.Single().Message);
+        }
+
+        /// <summary>
+        /// Signs the user in with one unit of the product in the basket and opens the checkout.
+        /// </summary>
+        private static Phone Checkout(string mobile, string password, int product)
+        {
+            var phone = TestApp.Start(mobile, password);
+            AppUtility.MyProductBasket.AddToProductBasket(product == 6 ? 3 : 1, product, new List<int>(), 1);
+            phone.Tap("BtnShoppingBag");
+            Assert.True(phone.WaitUntil(() => phone.Screen.Contains("BtnSaveUserInfo"), TestApp.Wait), phone.Screen);
+            phone.Tap("BtnSaveUserInfo");
+            Assert.True(phone.WaitUntil(() => phone.TopPage is BuyProductFinalPage && phone.Screen.Contains("مریم کریمی | 09120000003"), TestApp.Wait), phone.Screen);
+            return phone;
+        }
+
+        /// <summary>
+        /// The bank stand-in's call that marks the online factor paid.
+        /// </summary>
+        private void BankPays(string factor)
+        {
+            using (var web = new WebClient())
+            {
+                web.Headers["Content-Type"] = "text/xml; charset=utf-8";
+                web.Headers["SOAPAction"] = "\"http://tempuri.org/ProductBankPaid\"";
+                var reply = web.UploadString(_backend.Url + "/ShopData.asmx",
+                    "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><ProductBankPaid xmlns=\"http://tempuri.org/\">" +
+                    $"<str>{factor}</str></ProductBankPaid></s:Body></s:Envelope>");
+                Assert.Contains(">paid<", reply);
+            }
+        }
+    }
+}
