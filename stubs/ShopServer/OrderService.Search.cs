@@ -13,7 +13,7 @@ namespace BranoZa.ShopServer
         public string GetOrderSearchHint(string str) => Reply(() =>
         {
             var call = Arg<SearchOrderHintCallerDto>(str);
-            var shops = State.FoodShops(call.CityId);
+            var shops = State.SearchFoodShops(call.CityId);
             var foods = State.SearchFoods.Where(f => ShopState.Has(f.Name, call.Text) && shops.Any(s => s.id == f.ShopId)).ToList();
             var found = shops.Where(s => ShopState.Has(s.Name, call.Text) || foods.Any(f => f.ShopId == s.id)).ToList();
             return new ResultValue
@@ -50,7 +50,7 @@ namespace BranoZa.ShopServer
             var call = Arg<AdvancedSearchOrdersCallerDto>(str);
             var filter = call.Filter ?? new AdvancedSearchOrdersFilter();
             State.Searched(State.SignIn(call.AuthorizeCall), Part.Order, filter.Title);
-            var rows = State.FoodShops(filter.CityId).Where(s => (string.IsNullOrWhiteSpace(filter.Title) || ShopState.Has(s.Name, filter.Title)
+            var rows = State.SearchFoodShops(filter.CityId).Where(s => (string.IsNullOrWhiteSpace(filter.Title) || ShopState.Has(s.Name, filter.Title)
                     || State.SearchFoods.Any(f => f.ShopId == s.id && ShopState.Has(f.Name, filter.Title)))
                 && (filter.CatId == null || s.ProductCats?.Any(c => c.id == filter.CatId) == true));
             return new ResultValue

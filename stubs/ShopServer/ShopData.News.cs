@@ -29,6 +29,7 @@ namespace BranoZa.ShopServer
         public string SearchPart(string str) => Reply(() =>
         {
             var search = Arg<Search>(str);
+            if (search.Part == Part.Order) return OrderShopsPart(search);
             if (search.Part != Part.CafeNews) return null;
             var cats = search.Id == null ? null : State.NewsCatTree(search.Id.Value);
             var rows = State.News.Where(n => (cats == null || cats.Contains(n.ProductCatId))

@@ -51,7 +51,7 @@ namespace BranoZa.ShopServer
 
         public void ForgetSearches(User user, Part part) => SearchTerms.RemoveAll(t => t.UserId == user.id && t.Part == part);
 
-        public List<Shop> FoodShops(int cityId) => SearchShops.Where(s => s.OrderPanel && s.CityId == cityId).ToList();
+        public List<Shop> SearchFoodShops(int cityId) => SearchShops.Where(s => s.OrderPanel && s.CityId == cityId).ToList();
 
         public List<ProductCat> ShopCats(IEnumerable<Shop> shops) => shops.SelectMany(s => s.ProductCats ?? new List<ProductCat>()).DistinctBy(c => c.id).ToList();
 

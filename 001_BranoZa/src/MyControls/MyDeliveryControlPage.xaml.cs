@@ -240,6 +240,7 @@ namespace BranoZa.MyControls
                     };
                     Mores = new ObservableCollection<TimesList>(lstTimes);
                     PickerMore.ItemsSource = Mores;
+                    return;
                 }
             }
             else
@@ -255,6 +256,7 @@ namespace BranoZa.MyControls
                 };
                 Mores = new ObservableCollection<TimesList>(lstTimes);
                 PickerMore.ItemsSource = Mores;
+                return;
             }
 
             var lstTimes2 = new List<TimesList>()

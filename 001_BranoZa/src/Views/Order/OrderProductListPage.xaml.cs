@@ -258,7 +258,7 @@ namespace BranoZa.Views.Order
         private void MyStepper_OnDecreaseCountClicked(object sender, StepperValue e)
         {
             var id = AppUtility.GetAutomationId<int>(sender);
-            AppUtility.MyOrderBasket.RemoveFromOrderBasket(_shop.id, id, new List<int>(), e.DiffVal);
+            AppUtility.MyOrderBasket.RemoveFromOrderBasket(_shop.id, id, new List<int>(), -e.DiffVal);
             CheckOrderBasket();
         }
         private void CheckOrderBasket()
