@@ -45,9 +45,9 @@ namespace BranoZa.Views.MyOrdersHistory
         /// </summary>
         private void InitializeComponent()
         {
-            var boldFont = (string)Application.Current.Resources["BoldFont"];
-            var awasomeRegular = (string)Application.Current.Resources["AwasomeRegular"];
-            var awasomeSolid = (string)Application.Current.Resources["AwasomeSolid"];
+            var boldFont = (string)(OnPlatform<string>)Application.Current.Resources["BoldFont"];
+            var awasomeRegular = (string)(OnPlatform<string>)Application.Current.Resources["AwasomeRegular"];
+            var awasomeSolid = (string)(OnPlatform<string>)Application.Current.Resources["AwasomeSolid"];
 
             Title = "جزئیات سفارش";
             SetValue(Xamarin.Forms.PlatformConfiguration.iOSSpecific.Page.UseSafeAreaProperty, true);
@@ -486,15 +486,15 @@ namespace BranoZa.Views.MyOrdersHistory
             imageTap.Tapped += Img_OnTapped;
             image.GestureRecognizers.Add(imageTap);
 
-            var price = new Label { FontFamily = (string)Application.Current.Resources["BoldFont"], TextColor = Color.Red };
+            var price = new Label { FontFamily = (string)(OnPlatform<string>)Application.Current.Resources["BoldFont"], TextColor = Color.Red };
             price.SetBinding(Label.TextProperty, new Binding("Price", converter: new ValueConverters.ToPersianMoneyConverter(), stringFormat: "{0:N0} تومان"));
-            var count = new Label { FontFamily = (string)Application.Current.Resources["BoldFont"], HorizontalTextAlignment = TextAlignment.End, TextColor = Color.Black };
+            var count = new Label { FontFamily = (string)(OnPlatform<string>)Application.Current.Resources["BoldFont"], HorizontalTextAlignment = TextAlignment.End, TextColor = Color.Black };
             count.SetBinding(Label.TextProperty, new Binding("Count", converter: new ValueConverters.ToPersianNumberConverter(), stringFormat: "x {0}"));
 
             var info = new StackLayout { Margin = new Thickness(20, 0, 0, 0), HorizontalOptions = LayoutOptions.FillAndExpand, VerticalOptions = LayoutOptions.CenterAndExpand };
             foreach (var path in new[] { "Title", "Item[0]", "Seller" })
             {
-                var label = new Label { FontFamily = (string)Application.Current.Resources["NormalFont"] };
+                var label = new Label { FontFamily = (string)(OnPlatform<string>)Application.Current.Resources["NormalFont"] };
                 label.SetBinding(Label.TextProperty, path);
                 info.Children.Add(label);
             }

@@ -39,6 +39,7 @@ namespace BranoZa.Views.Profile
 			LblTitle.Text = res.ReturnData.Message;
 			// The spaces keep the name apart from the fixed text spans on either side.
 			SpnInviterName.Text = " " + res.ReturnData.FName + " " + res.ReturnData.LName + " ";
+			LblMessage.IsVisible = res.ReturnData.HaveInviter;
 		}
 
 		private void BtnPageBack_OnClicked(object sender, EventArgs e)

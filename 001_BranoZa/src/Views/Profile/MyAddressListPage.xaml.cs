@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using BranoZa.Library;
@@ -181,6 +181,8 @@ namespace BranoZa.Views.Profile
 
                 addressPage.BtnSaveClicked += (sender, args) =>
                 {
+                    // Saved: the address page closes and this list reloads as it appears.
+                    AppUtility.PopPage(addressPage);
                 };
 
                 // Pushed on the application's main page, so the address page opens from whatever

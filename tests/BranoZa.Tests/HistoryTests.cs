@@ -1,0 +1,204 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading.Tasks;
+using Acr.UserDialogs;
+using Android;
+using BranoZa.Droid.Services;
+using BranoZa.Library;
+using BranoZa.Models;
+using BranoZa.ViewModels;
+using BranoZa.ViewModels.OrderComments;
+using BranoZa.ViewModels.ProductComments;
+using BranoZa.Views.Comment.Order;
+using BranoZa.Views.Comment.Product;
+using BranoZa.Views.MyOrdersHistory;
+using BranoZa.Views.Product;
+using BranoZa.WebServices;
+using Xamarin.Forms;
+using Xunit;
+
+namespace BranoZa.Tests
+{
+    /// <summary>
+    /// Order history, my comments, product comments and order reviews. Tests that change the
+    /// seeded user's data start a back end of their own.
+    /// </summary>
+    [Collection("backend")]
+    public class HistoryTests
+    {
+        private static readonly AuthorizeCall Sara = new AuthorizeCall { User = "09120000001", Pass = "sara1234" };
+        private readonly ServiceManager _services = new ServiceManager(new ProductServiceClient(), new OrderServiceClient());
+
+        public HistoryTests(Backend backend)
+        {
+        }
+
+        [Fact]
+        public void MyOrdersListEachStatusShowDetailsRePayAndBuyAgain()
+        {
+            var phone = TestApp.Start("09120000001", "sara1234");
+            phone.Tap("پروفایل");
+            phone.Tap("سفارش های من");
+            Assert.True(phone.WaitForText("CO-203", TestApp.Wait), phone.Screen);
+            Assert.Equal(new[] { 201, 101 }, Factors(phone, "LvAwaitingPaymentFactorList"));
+            Assert.Equal(new[] { 102 }, Factors(phone, "LvInProcessFactorList"));
+            Assert.Equal(new[] { 202, 103 }, Factors(phone, "LvDeliveredFactorList"));
+            Assert.Equal(new[] { 104 }, Factors(phone, "LvReferredFactorList"));
+            Assert.Equal(new[] { 203 }, Factors(phone, "LvCanceledFactorList"));
+
+            var opened = ProfileTests.Printed(() => Click(phone, "BtnRePay_OnClicked", "LvAwaitingPaymentFactorList", 1));
+            Assert.Contains("Browser: https://shop.example/bank/pay?part=Product&id=101&amount=880000", opened);
+
+            Click(phone, "BtnAwaitingPaymentShowDetails_OnClicked", "LvAwaitingPaymentFactorList", 1);
+            Assert.True(phone.WaitForText("قاب گوشی", TestApp.Wait), phone.Screen);
+            Assert.Equal("پرداخت آنلاین", ((Label)phone.Find("LblPaymentType")).Text);
+            Assert.Equal("ارسال پستی", ((Label)phone.Find("LblSendType")).Text);
+            Assert.Equal("سارا احمدی  |  ۰۹۱۲۰۰۰۰۰۰۱", ((Label)phone.Find("LblReceiverName")).Text);
+            phone.Tap("BtnBuyAgain");
+            phone.Tap("بلی");
+            Assert.IsType<ProductBasketPage>(phone.TopPage);
+            var lines = AppUtility.MyProductBasket.GetProductBasket().ProductBasketDetailesView;
+            Assert.Equal(new[] { (1, 1), (2, 2) }, lines.Select(l => (l.Id, l.Count)));
+            phone.Quit();
+        }
+
+        [Fact]
+        public async Task RePayIsRefusedForAPaidACanceledOrAnotherUsersFactorAndDetailsOnlyForTheOwner()
+        {
+            var ali = new AuthorizeCall { User = "09120000002", Pass = "ali1234" };
+            Assert.Equal("این فاکتور قابل پرداخت نیست", (await _services.RePayAsync(Sara, new RePayVal { Id = 102 })).ErrorList);
+            Assert.Equal("این فاکتور قابل پرداخت نیست", (await _services.RePayAsync(Sara, new RePayVal { Id = 203, Part = FactorType.Order })).ErrorList);
+            Assert.Equal("فاکتور یافت نشد", (await _services.RePayAsync(ali, new RePayVal { Id = 101 })).ErrorList);
+            Assert.False((await _services.GetFactorDetailAsync(ali, new ServicesCall { Cat = 101 }, 0)).Result);
+            Assert.False((await _services.GetFactorDetailAsync(Sara, new ServicesCall { Cat = 101 }, 1)).Result);
+        }
+
+        [Fact]
+        public void MyCommentsListTheAwaitingItemsAndMyCommentsAndOpenTheRightReviewPage()
+        {
+            var phone = TestApp.Start("09120000001", "sara1234");
+            phone.Tap("پروفایل");
+            phone.Tap("نظرات من");
+            Assert.True(phone.WaitUntil(() => Mine(phone).Contains("ساعت"), TestApp.Wait), phone.Screen);
+            Assert.True(phone.TopPage.FindByName<VisualElement>("SklNoDataOrder").IsVisible);
+            Assert.Contains(1031, Awaiting(phone).Select(a => a.FactorItemId));
+
+            Review(phone, 1031);
+            Assert.IsType<NewProductCommentPage>(phone.TopPage);
+            phone.Back();
+            Review(phone, 202);
+            Assert.IsType<NewOrderCommentPage>(phone.TopPage);
+            phone.Quit();
+        }
+
+        [Fact]
+        public void AProductCommentNeedsAScoreARecommendationAndATextAndThenLeavesTheAwaitingList()
+        {
+            var phone = TestApp.Start("09120000001", "sara1234");
+            phone.Tap("پروفایل");
+            phone.Tap("نظرات من");
+            phone.WaitUntil(() => Awaiting(phone).Count > 0, TestApp.Wait);
+            Review(phone, 1032);
+            SetScore(phone, 0);
+            phone.Tap("BtnSaveComment");
+            Assert.Equal("لطفا امتیاز خود به این محصول را مشخص کنید", UserDialogs.LastToast);
+            SetScore(phone, 4);
+            phone.Tap("BtnSaveComment");
+            Assert.Equal("انتخاب نوع توصیه به دیگران الزامی می باشد", UserDialogs.LastToast);
+            phone.Tap("BtnRecommend");
+            phone.Tap("BtnSaveComment");
+            Assert.Equal("متن نظر الزامی می باشد", UserDialogs.LastToast);
+            phone.TypeText("TxtPosItem", "محکم");
+            Click(phone, "BtnAddPosItem_OnClicked");
+            phone.TypeText("TxtComment", "کابل خوبی است.");
+            phone.Tap("BtnSaveComment");
+            Assert.Equal("نظر شما ثبت شد و پس از تایید نمایش داده می شود", UserDialogs.LastToast);
+            Assert.True(phone.WaitUntil(() => Mine(phone).Contains("کابل شارژ"), TestApp.Wait), phone.Screen);
+            Assert.DoesNotContain(1032, Awaiting(phone).Select(a => a.FactorItemId));
+            phone.Quit();
+        }
+
+        [Fact]
+        public void AnOrderReviewNeedsAScoreAndATextAndIsReadOnlyOnceWritten()
+        {
+            using (new Backend())
+            {
+                var phone = TestApp.Start("09120000001", "sara1234");
+                phone.Tap("پروفایل");
+                phone.Tap("نظرات من");
+                phone.WaitUntil(() => Awaiting(phone).Count > 0, TestApp.Wait);
+                Review(phone, 202);
+                Assert.Contains("نوشابه", phone.Screen);
+                SetScore(phone, 0);
+                phone.Tap("BtnSaveComment");
+                Assert.Equal("لطفا امتیاز خود به این محصول را مشخص کنید", UserDialogs.LastToast);
+                SetScore(phone, 3);
+                phone.Tap("BtnSaveComment");
+                Assert.Equal("متن نظر الزامی می باشد", UserDialogs.LastToast);
+                phone.TypeText("TxtComment", "غذا گرم رسید.");
+                phone.Tap("BtnSaveComment");
+                Assert.Equal("نظر شما ثبت شد", UserDialogs.LastToast);
+                Assert.True(phone.WaitUntil(() => Mine(phone).Contains("فاکتور سفارشات CO-202"), TestApp.Wait), phone.Screen);
+                Assert.DoesNotContain(Awaiting(phone), a => a.Part == Part.Order);
+
+                phone.Loop.Post(() => phone.TopPage.Navigation.PushModalAsync(new NewOrderCommentPage(new Models.ProductComments.AwaitingCommentView { Part = Part.Order, FactorItemId = 202 })));
+                phone.RunUntilIdle();
+                Assert.Equal("غذا گرم رسید.", ((Editor)phone.Find("TxtComment")).Text);
+                Assert.False(((VisualElement)phone.Find("TxtComment")).IsEnabled);
+                Assert.DoesNotContain("BtnSaveComment", phone.Screen);
+                phone.Quit();
+            }
+        }
+
+        private static IEnumerable<int> Factors(Phone phone, string list) =>
+            ((OrderHistoryViewModel)((BindableObject)phone.Find(list)).BindingContext).FactorCollection.Select(f => f.Id);
+
+        /// <summary>
+        /// The titles in my product comments and my order comments.
+        /// </summary>
+        private static List<string> Mine(Phone phone) =>
+            ((ProductsCommentListViewModel)phone.TopPage.FindByName<BindableObject>("LvMyProductCommentList").BindingContext).MyCommentProductCollection.Select(c => c.Title)
+            .Concat(((OrdersCommentListViewModel)phone.TopPage.FindByName<BindableObject>("LvMyOrderCommentList").BindingContext).MyCommentOrderCollection.Select(c => c.Title)).ToList();
+
+        private static List<Models.ProductComments.AwaitingCommentView> Awaiting(Phone phone)
+        {
+            phone.RunUntilIdle();
+            return ((AwaitingProductCommentsViewModel)((BindableObject)phone.Find("LvAwaitingProductCommentList")).BindingContext).AwaitingProductCommentsCollection.ToList();
+        }
+
+        /// <summary>
+        /// Taps "ثبت نظر" on the awaiting item.
+        /// </summary>
+        private static void Review(Phone phone, int factorItemId) =>
+            Click(phone, "CreateNewComment_OnClicked", "LvAwaitingProductCommentList", Awaiting(phone).FindIndex(a => a.FactorItemId == factorItemId));
+
+        private static void SetScore(Phone phone, int score)
+        {
+            phone.Loop.Post(() => ((Slider)phone.Find("RangeSlider")).Value = score);
+            phone.RunUntilIdle();
+        }
+
+        /// <summary>
+        /// Clicks the first button (in the row of the list, if given) whose Clicked runs the
+        /// handler, as a tap on it does.
+        /// </summary>
+        internal static void Click(Phone phone, string handler, string list = null, int row = 0)
+        {
+            phone.Loop.Post(() =>
+            {
+                Element root = list == null ? phone.TopPage : ((Layout<View>)phone.Find(list)).Children[row];
+                ((IButtonController)Tree(root).First(e => (Handlers(e)?.GetValue(e) as Delegate)?.GetInvocationList().Any(d => d.Method.Name == handler) == true)).SendClicked();
+            });
+            phone.RunUntilIdle();
+        }
+
+        private static FieldInfo Handlers(Element e) => e is Button || e is ImageButton
+            ? (e is Button ? typeof(Button) : typeof(ImageButton)).GetField("Clicked", BindingFlags.Instance | BindingFlags.NonPublic)
+            : null;
+
+        internal static IEnumerable<Element> Tree(Element root) =>
+            new[] { root }.Concat(((IElementController)root).LogicalChildren.SelectMany(Tree));
+    }
+}
