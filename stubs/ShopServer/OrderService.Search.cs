@@ -24,7 +24,7 @@ namespace BranoZa.ShopServer
                     SearchOrderShops = found.Select(s => new SearchOrderHintShopDto { Id = s.id, Title = s.Name, Image = s.Image }).ToList(),
                     SearchOrderItems = foods.Select(f => new SearchOrderHintItemDto
                         { Id = f.id, ShopId = f.ShopId, ShopTitle = shops.First(s => s.id == f.ShopId).Name, Title = f.Name, Image = f.ImagesList.FirstOrDefault() }).ToList(),
-                    SearchOrderCats = State.ShopCats(shops).Where(c => State.ShopCats(found).Any(f => f.id == c.id) || ShopState.Has(c.Title, call.Text))
+                    SearchOrderCats = State.CatsOfShops(shops).Where(c => State.CatsOfShops(found).Any(f => f.id == c.id) || ShopState.Has(c.Title, call.Text))
                         .Select(c => new SearchOrderHintCatDto { Id = c.id, Title = c.Title }).ToList(),
                     NewYourSearch = State.Recent(State.SignIn(call.AuthorizeCall), Part.Order),
                     MostSearch = State.Most(Part.Order)

@@ -16,11 +16,12 @@ namespace BranoZa.ShopServer
         /// The categories under CatId (the top ones when it is null).
         /// </summary>
         [OperationContract]
-        public string GetCat(string str) => Reply(() => Arg<CatCall>(str) is { IsCafeNews: true } call ? NewsCats(call) : SubCats(Arg<CatCall>(str)?.CatId));
+        public string GetCat(string str) => Reply(() => Arg<CatCall>(str) is { IsCafeNews: true } call ? NewsCats(call)
+            : Arg<CatCall>(str) is { IsShop: true } shopCall ? ShopCatsOf(shopCall) : SubCats(Arg<CatCall>(str)?.CatId));
 
         [OperationContract]
         public string GetCatWithCustomImage(string str) => Reply(() => Arg<CatCall>(str) is { IsAdviser: true } call
-            ? AdviceCats(call) : new ResultValue { Status = true, ReturnData = SubCats(Arg<CatCall>(str)?.CatId) });
+            ? AdviceCats(call) : new ResultValue { Status = true, ReturnData = Arg<CatCall>(str) is { IsShop: true } shopCall ? ShopCatsOf(shopCall) : SubCats(Arg<CatCall>(str)?.CatId) });
 
         /// <summary>
         /// The slides of slider group Cat that are on now, in their order.

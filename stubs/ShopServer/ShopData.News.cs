@@ -30,6 +30,7 @@ namespace BranoZa.ShopServer
         {
             var search = Arg<Search>(str);
             if (search.Part == Part.Order) return OrderShopsPart(search);
+            if (search.Part == Part.Shop) return ShopsPart(search);
             if (search.Part != Part.CafeNews) return null;
             var cats = search.Id == null ? null : State.NewsCatTree(search.Id.Value);
             var rows = State.News.Where(n => (cats == null || cats.Contains(n.ProductCatId))

@@ -39,7 +39,7 @@ namespace BranoZa.ShopServer
             return Hint(new ShopSearchHintDto
             {
                 SearchShopItems = found.Select(s => new SearchShopHintItemDto { Id = s.id, Title = s.Name, Image = s.Image }).ToList(),
-                SearchShopCats = State.ShopCats(inCity).Where(c => State.ShopCats(found).Any(f => f.id == c.id) || ShopState.Has(c.Title, call.Text))
+                SearchShopCats = State.CatsOfShops(inCity).Where(c => State.CatsOfShops(found).Any(f => f.id == c.id) || ShopState.Has(c.Title, call.Text))
                     .Select(c => new SearchShopHintCatDto { Id = c.id, Title = c.Title }).ToList(),
                 NewYourSearch = State.Recent(State.SignIn(call.AuthorizeCall), Part.Shop),
                 MostSearch = State.Most(Part.Shop)

@@ -53,7 +53,7 @@ namespace BranoZa.ShopServer
 
         public List<Shop> SearchFoodShops(int cityId) => SearchShops.Where(s => s.OrderPanel && s.CityId == cityId).ToList();
 
-        public List<ProductCat> ShopCats(IEnumerable<Shop> shops) => shops.SelectMany(s => s.ProductCats ?? new List<ProductCat>()).DistinctBy(c => c.id).ToList();
+        public List<ProductCat> CatsOfShops(IEnumerable<Shop> shops) => shops.SelectMany(s => s.ProductCats ?? new List<ProductCat>()).DistinctBy(c => c.id).ToList();
 
         /// <summary>
         /// The page (from 1) of count rows, 20 when not asked.

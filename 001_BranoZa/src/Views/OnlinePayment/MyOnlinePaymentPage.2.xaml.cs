@@ -1,6 +1,7 @@
 using System;
 using BranoZa.Library;
 using BranoZa.Models;
+using BranoZa.ViewModels.OnlinePayment;
 using Microsoft.AppCenter.Crashes;
 using Syncfusion.XForms.Cards;
 using Xamarin.Forms;
@@ -14,6 +15,17 @@ namespace BranoZa.Views.OnlinePayment {
 
         public MyOnlinePaymentPage() {
             InitializeComponent();
+            LvMyPaymentListOk.BindingContext = PaymentVm(true, LvMyPaymentListOk, SklNoDataOk);
+            LvMyPaymentListNotOk.BindingContext = PaymentVm(false, LvMyPaymentListNotOk, SklNoDataNotOk);
+        }
+
+        /// <summary>
+        /// A tab's list, which gives way to its no-data panel while it is empty.
+        /// </summary>
+        private static MyOnlinePaymentViewModel PaymentVm(bool isOk, View list, View noData) {
+            var vm = new MyOnlinePaymentViewModel(isOk);
+            vm.LoadCompleted += (_, e) => noData.IsVisible = !(list.IsVisible = e.TotalLoadedRowCount > 0);
+            return vm;
         }
 
         private async void BtnSupportChat_OnClicked(object sender, EventArgs e) {
@@ -49,7 +61,7 @@ namespace BranoZa.Views.OnlinePayment {
         /// This reads the resource on every use, so a missing "BoldFont" key throws when the first
         /// row is built.
         /// </summary>
-        private static string BoldFont => (string)Application.Current.Resources["BoldFont"];
+        private static string BoldFont => (string)(OnPlatform<string>)Application.Current.Resources["BoldFont"];
 
         /// <summary>
         /// This builds a template cell that binds to the item's ShopName, InsertDateTime, Amount,

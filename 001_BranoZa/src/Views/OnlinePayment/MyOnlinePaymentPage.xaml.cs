@@ -266,8 +266,8 @@ namespace BranoZa.Views.OnlinePayment
             // Page resources take precedence; otherwise the application resources must contain the
             // key, or the indexer throws.
             if (Resources != null && Resources.TryGetValue(key, out var value))
-                return (string)value;
-            return (string)Application.Current.Resources[key];
+                return (string)(OnPlatform<string>)value;
+            return (string)(OnPlatform<string>)Application.Current.Resources[key];
         }
     }
 }

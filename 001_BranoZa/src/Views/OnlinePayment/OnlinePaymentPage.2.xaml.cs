@@ -17,6 +17,7 @@ namespace BranoZa.Views.OnlinePayment
         private CachedImage ImgShop;
         private Label LblTotalAmount, LblShopCode, LblShopName, LblShopAdmin, LblShopTel, LblShopAddress;
         private MyEntryBorderless TxtMab, TxtFullName, TxtTel, TxtDesc;
+        private ImageButton ImgBtnScanBarcode, ImgBtnSearchCode;
 
         #region InitializeComponent
 
@@ -146,11 +147,13 @@ namespace BranoZa.Views.OnlinePayment
                 "https://cdn.example/Content/files/app2/khadamat/onlin/scan.jpg",
                 " دوربین گوشی را روی بارکد مورد نظر نگه دارید.", BtnScanBarcode_OnClicked);
             searchGrid.Children.Add(scanLayout);
+            ImgBtnScanBarcode = (ImageButton)scanLayout.Children[1];
 
             var codeLayout = CreateSearchOption(1, "جستجو با کد پذیرنده",
                 "https://cdn.example/Content/files/app2/khadamat/onlin/cod.jpg",
                 "کد پذیرنده را وارد کنید.", BtnSearchCode);
             searchGrid.Children.Add(codeLayout);
+            ImgBtnSearchCode = (ImageButton)codeLayout.Children[1];
 
             var nameLayout = CreateSearchOption(2, "جستجو با نام پذیرنده",
                 "https://cdn.example/Content/files/app2/khadamat/onlin/name.jpg",

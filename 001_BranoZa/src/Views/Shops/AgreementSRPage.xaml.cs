@@ -26,10 +26,10 @@ namespace BranoZa.Views.Shops
             };
             
             // Closes this agreement page before the map opens, so the map is pushed from the
-            // navigation that remains.
+            // navigation that remains: the main page's, as this page's own has gone with it.
             this.PopPage();
 
-            await Navigation.PushModalAsync(page);
+            await Application.Current.MainPage.Navigation.PushModalAsync(page);
         }
 
         /// <summary>

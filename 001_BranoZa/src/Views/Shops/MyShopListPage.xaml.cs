@@ -16,13 +16,21 @@ namespace BranoZa.Views.Shops
         public MyShopListPage()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// Loads on every appearance, so a shop edited on the pages above shows its changes.
+        /// </summary>
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
             LoadShopData();
         }
 
 
         /// <summary>
-        /// Runs as async void from the constructor, so the page is shown before the shops arrive
-        /// and any exception here is not caught by the caller.
+        /// Runs as async void from OnAppearing, so the page is shown before the shops arrive and
+        /// any exception here is not caught by the caller.
         /// </summary>
         private async void LoadShopData()
         {

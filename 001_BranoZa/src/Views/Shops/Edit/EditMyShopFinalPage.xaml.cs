@@ -76,6 +76,8 @@ namespace BranoZa.Views.Shops.Edit
             _shop.Courier = SwhDelivery.IsOn == true ? Has.دارد : Has.ندارد;
             _shop.Parking = SwhParking.IsOn == true ? Has.دارد : Has.ندارد;
             _shop.MetaTag = TxtKeyWords.Text;
+            _shop.Lat = _position.Latitude;
+            _shop.Long = _position.Longitude;
 
             var loading = new MyLoading();
             var authorizeCall = AppUtility.GetAuthorizeCall();
