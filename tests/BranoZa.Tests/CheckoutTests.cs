@@ -36,8 +36,13 @@ namespace BranoZa.Tests
             Assert.True(phone.WaitForText("42,040,000 تومان", TestApp.Wait), phone.Screen);
             Assert.Equal("40,000 تومان", ((Xamarin.Forms.Label)phone.Find("LblSendPrice")).Text);
             phone.Tap("RdoInPlacePay");
+            var page = (BuyProductFinalPage)phone.TopPage;
             phone.Tap("پرداخت");
-            phone.Tap("خیر");
+            phone.Tap("بلی");
+            phone.TypeText("TxtSearch", "زنگ نزنید");
+            phone.Tap("ثبت");
+            Assert.Equal("زنگ نزنید", ((Xamarin.Forms.Span)page.FindByName("LblFactorDesc")).Text);
+            phone.Tap("پرداخت");
             Assert.True(phone.WaitUntil(() => phone.TopPage is BuyResultPage && phone.Screen.Contains("سفارش شما با موفقیت ثبت شد"), TestApp.Wait), phone.Screen);
             Assert.Matches("سفارش شما با شماره \\d+ ثبت شد", UserDialogs.LastToast);
             Assert.Contains("42,040,000 تومان", phone.Screen);
