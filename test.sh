@@ -7,11 +7,12 @@ if ! command -v mono >/dev/null; then
 fi
 dotnet build BranoZa.slnx -c Debug
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
+log=$(mktemp)
 set +e
-mono "$runner" tests/BranoZa.Tests/bin/Debug/net48/BranoZa.Tests.dll -noshadow -parallel none | tee /tmp/branoza-tests.log
+mono "$runner" tests/BranoZa.Tests/bin/Debug/net48/BranoZa.Tests.dll -noshadow -parallel none | tee "$log"
 status=${PIPESTATUS[0]}
 set -e
 # The plain closing line: "N passed, N failed, N skipped".
-sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\), Skipped: \([0-9]*\).*/\1 \2 \3 \4/p' /tmp/branoza-tests.log | tail -1 |
+sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\), Skipped: \([0-9]*\).*/\1 \2 \3 \4/p' "$log" | tail -1 |
   { read -r total errors failed skipped && echo "$((total - failed - skipped)) passed, $((failed + errors)) failed, $skipped skipped"; }
 exit "$status"
