@@ -16,12 +16,16 @@ namespace BranoZa.ShopServer
         /// The categories under CatId (the top ones when it is null).
         /// </summary>
         [OperationContract]
-        public string GetCat(string str) => Reply(() => Arg<CatCall>(str) is { IsCafeNews: true } call ? NewsCats(call)
-            : Arg<CatCall>(str) is { IsShop: true } shopCall ? ShopCatsOf(shopCall) : SubCats(Arg<CatCall>(str)?.CatId));
+        public string GetCat(string str) => Reply(() => Arg<CatCall>(str) is var call && call?.IsCafeNews == true ? NewsCats(call) : Cats(call));
 
         [OperationContract]
-        public string GetCatWithCustomImage(string str) => Reply(() => Arg<CatCall>(str) is { IsAdviser: true } call
-            ? AdviceCats(call) : new ResultValue { Status = true, ReturnData = Arg<CatCall>(str) is { IsShop: true } shopCall ? ShopCatsOf(shopCall) : SubCats(Arg<CatCall>(str)?.CatId) });
+        public string GetCatWithCustomImage(string str) => Reply(() => Arg<CatCall>(str) is var call && call?.IsAdviser == true
+            ? AdviceCats(call) : new ResultValue { Status = true, ReturnData = Cats(call) });
+
+        /// <summary>
+        /// The shop categories when the call asks for them, else the product ones.
+        /// </summary>
+        private object Cats(CatCall call) => call?.IsShop == true ? ShopCatsOf(call) : SubCats(call?.CatId);
 
         /// <summary>
         /// The slides of slider group Cat that are on now, in their order.

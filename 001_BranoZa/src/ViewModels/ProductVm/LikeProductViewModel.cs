@@ -1,61 +1,18 @@
-using System;
-using System.ComponentModel;
-using MvvmHelpers;
-using BranoZa.Library;
+using System.Collections.Generic;
+using System.Threading.Tasks;
 using BranoZa.Models;
 
 namespace BranoZa.ViewModels.ProductVm
 {
     /// <summary>
-    /// Products like the one whose id is sent as Cat.
+    /// Products like the one whose id is sent as Cat; loaded and shown as the random ones are.
     /// </summary>
-    public class LikeProductViewModel : INotifyPropertyChanged
+    public class LikeProductViewModel : RandomProductViewModel
     {
-        private readonly ServicesCall _servicesCall;
-        private ObservableRangeCollection<Product> _productCollection = new ObservableRangeCollection<Product>();
-
-        public LikeProductViewModel(ServicesCall servicesCall)
+        public LikeProductViewModel(ServicesCall servicesCall) : base(servicesCall)
         {
-            try
-            {
-                _servicesCall = servicesCall;
-                GenerateSource();
-            }
-            catch (Exception e)
-            {
-                Console.WriteLine(e);
-            }
         }
 
-        public ObservableRangeCollection<Product> ProductCollection
-        {
-            get => _productCollection;
-            set
-            {
-                _productCollection = value;
-                OnPropertyChanged(nameof(ProductCollection));
-            }
-        }
-
-        public event PropertyChangedEventHandler PropertyChanged;
-
-        public void OnPropertyChanged(string name)
-        {
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name));
-        }
-
-        public async void GenerateSource()
-        {
-            var load = new MyLoading();
-
-            load.Show();
-
-            var products = await App.ServiceManager.GetLikeProductsAsync(_servicesCall);
-
-            load.Dismiss();
-
-            if (products == null) return;
-            ProductCollection = new ObservableRangeCollection<Product>(products);
-        }
+        protected override Task<List<Product>> LoadProducts(ServicesCall servicesCall) => App.ServiceManager.GetLikeProductsAsync(servicesCall);
     }
 }

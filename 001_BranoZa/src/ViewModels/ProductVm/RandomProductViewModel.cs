@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
 using System.ComponentModel;
 using MvvmHelpers;
 using BranoZa.Library;
@@ -50,12 +52,14 @@ namespace BranoZa.ViewModels.ProductVm
 
             load.Show();
 
-            var products = await App.ServiceManager.GetRandomProductsAsync(_servicesCall);
+            var products = await LoadProducts(_servicesCall);
 
             load.Dismiss();
 
             if (products == null) return;
             ProductCollection = new ObservableRangeCollection<Product>(products);
         }
+
+        protected virtual Task<List<Product>> LoadProducts(ServicesCall servicesCall) => App.ServiceManager.GetRandomProductsAsync(servicesCall);
     }
 }
