@@ -14,7 +14,7 @@ namespace BranoZa.ShopServer
         {
             var call = Arg<SearchOrderHintCallerDto>(str);
             var shops = State.SearchFoodShops(call.CityId);
-            var foods = State.SearchFoods.Where(f => ShopState.Has(f.Name, call.Text) && shops.Any(s => s.id == f.ShopId)).ToList();
+            var foods = State.MenuItems.Where(f => ShopState.Has(f.Name, call.Text) && shops.Any(s => s.id == f.ShopId)).ToList();
             var found = shops.Where(s => ShopState.Has(s.Name, call.Text) || foods.Any(f => f.ShopId == s.id)).ToList();
             return new ResultValue
             {
@@ -24,7 +24,7 @@ namespace BranoZa.ShopServer
                     SearchOrderShops = found.Select(s => new SearchOrderHintShopDto { Id = s.id, Title = s.Name, Image = s.Image }).ToList(),
                     SearchOrderItems = foods.Select(f => new SearchOrderHintItemDto
                         { Id = f.id, ShopId = f.ShopId, ShopTitle = shops.First(s => s.id == f.ShopId).Name, Title = f.Name, Image = f.ImagesList.FirstOrDefault() }).ToList(),
-                    SearchOrderCats = State.CatsOfShops(shops).Where(c => State.CatsOfShops(found).Any(f => f.id == c.id) || ShopState.Has(c.Title, call.Text))
+                    SearchOrderCats = State.OrderCats.Where(c => shops.Any(s => s.OrderCatIds.Contains(c.id)) && (found.Any(s => s.OrderCatIds.Contains(c.id)) || ShopState.Has(c.Title, call.Text)))
                         .Select(c => new SearchOrderHintCatDto { Id = c.id, Title = c.Title }).ToList(),
                     NewYourSearch = State.Recent(State.SignIn(call.AuthorizeCall), Part.Order),
                     MostSearch = State.Most(Part.Order)
@@ -51,8 +51,8 @@ namespace BranoZa.ShopServer
             var filter = call.Filter ?? new AdvancedSearchOrdersFilter();
             State.Searched(State.SignIn(call.AuthorizeCall), Part.Order, filter.Title);
             var rows = State.SearchFoodShops(filter.CityId).Where(s => (string.IsNullOrWhiteSpace(filter.Title) || ShopState.Has(s.Name, filter.Title)
-                    || State.SearchFoods.Any(f => f.ShopId == s.id && ShopState.Has(f.Name, filter.Title)))
-                && (filter.CatId == null || s.ProductCats?.Any(c => c.id == filter.CatId) == true));
+                    || State.MenuItems.Any(f => f.ShopId == s.id && ShopState.Has(f.Name, filter.Title)))
+                && (filter.CatId == null || s.OrderCatIds.Contains(filter.CatId.Value)));
             return new ResultValue
             {
                 Status = true,

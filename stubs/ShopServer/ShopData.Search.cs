@@ -15,9 +15,8 @@ namespace BranoZa.ShopServer
         public string GetProductSearchHint(string str) => Reply(() =>
         {
             var call = Arg<SearchProductHintCallerDto>(str);
-            var found = State.SearchProducts.Where(p => ShopState.Has(p.Title, call.Text)).ToList();
-            var cats = State.SearchProducts.Select(p => p.ProductCat).DistinctBy(c => c.id)
-                .Where(c => found.Any(p => p.ProductCatId == c.id) || ShopState.Has(c.Title, call.Text));
+            var found = State.CatalogProducts.Where(p => ShopState.Has(p.Title, call.Text)).ToList();
+            var cats = State.CatalogCats.Where(c => found.Any(p => p.ProductCatId == c.id) || ShopState.Has(c.Title, call.Text));
             return Hint(new ProductSearchHintDto
             {
                 SearchProductItems = found.Select(p => new SearchProductHintItemDto { Id = p.id, Title = p.Title, Image = p.ImagesList.FirstOrDefault() }).ToList(),
@@ -34,12 +33,12 @@ namespace BranoZa.ShopServer
         public string GetShopSearchHint(string str) => Reply(() =>
         {
             var call = Arg<SearchShopHintCallerDto>(str);
-            var inCity = State.SearchShops.Where(s => s.CityId == call.CityId).ToList();
+            var inCity = State.Shops.Where(s => s.isActive && s.CityId == call.CityId).ToList();
             var found = inCity.Where(s => ShopState.Has(s.Name, call.Text)).ToList();
             return Hint(new ShopSearchHintDto
             {
                 SearchShopItems = found.Select(s => new SearchShopHintItemDto { Id = s.id, Title = s.Name, Image = s.Image }).ToList(),
-                SearchShopCats = State.CatsOfShops(inCity).Where(c => State.CatsOfShops(found).Any(f => f.id == c.id) || ShopState.Has(c.Title, call.Text))
+                SearchShopCats = State.ShopCats.Where(c => inCity.Any(s => s.CatIds.Contains(c.id)) && (found.Any(s => s.CatIds.Contains(c.id)) || ShopState.Has(c.Title, call.Text)))
                     .Select(c => new SearchShopHintCatDto { Id = c.id, Title = c.Title }).ToList(),
                 NewYourSearch = State.Recent(State.SignIn(call.AuthorizeCall), Part.Shop),
                 MostSearch = State.Most(Part.Shop)
@@ -55,9 +54,8 @@ namespace BranoZa.ShopServer
             var call = Arg<AdvancedSearchShopsCallerDto>(str);
             var filter = call.Filter ?? new AdvancedSearchShopsFilter();
             State.Searched(State.SignIn(call.AuthorizeCall), Part.Shop, filter.Title);
-            return Hint(ShopState.Page(State.SearchShops.Where(s => s.CityId == filter.CityId
-                    && (string.IsNullOrWhiteSpace(filter.Title) || ShopState.Has(s.Name, filter.Title))
-                    && (filter.CatId == null || s.ProductCats?.Any(c => c.id == filter.CatId) == true))
+            return Hint(ShopState.Page(State.Shops.Where(s => s.isActive && s.CityId == filter.CityId
+                    && (string.IsNullOrWhiteSpace(filter.Title) || ShopState.Has(s.Name, filter.Title)) && State.ShopInCat(s, filter.CatId))
                 .Select(s => new AdvancedSearchShopsDto { Id = s.id, Title = s.Name, Address = s.Address, Tel = s.Tel, Point = (int)s.Rate, Image = s.Image })
                 .ToList(), call.Page, call.Count));
         });

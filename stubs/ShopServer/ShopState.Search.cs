@@ -1,5 +1,6 @@
-// Stand-in for the shop's back end: what the search parts search (products, shops with the food
-// shops' menus) and the terms each user searched, with the rules the hints and result pages share.
+// Stand-in for the shop's back end: the terms each user searched, with the rules the hints and
+// result pages share; the parts search the catalogue, the food shops with their menus, the
+// business directory and the news.
 using BranoZa.Library;
 using BranoZa.Models;
 using BranoZa.Models.Paging;
@@ -18,12 +19,6 @@ namespace BranoZa.ShopServer
 
     public partial class ShopState
     {
-        public List<Product> SearchProducts { get; set; } = new List<Product>();
-        /// <summary>
-        /// Business shops; those with OrderPanel are food shops with a menu in SearchFoods.
-        /// </summary>
-        public List<Shop> SearchShops { get; set; } = new List<Shop>();
-        public List<Order> SearchFoods { get; set; } = new List<Order>();
         public List<SearchTerm> SearchTerms { get; set; } = new List<SearchTerm>();
 
         /// <summary>
@@ -51,9 +46,7 @@ namespace BranoZa.ShopServer
 
         public void ForgetSearches(User user, Part part) => SearchTerms.RemoveAll(t => t.UserId == user.id && t.Part == part);
 
-        public List<Shop> SearchFoodShops(int cityId) => SearchShops.Where(s => s.OrderPanel && s.CityId == cityId).ToList();
-
-        public List<ProductCat> CatsOfShops(IEnumerable<Shop> shops) => shops.SelectMany(s => s.ProductCats ?? new List<ProductCat>()).DistinctBy(c => c.id).ToList();
+        public List<FoodShop> SearchFoodShops(int cityId) => FoodShops.Where(s => s.OrderPanel && s.CityId == cityId).ToList();
 
         /// <summary>
         /// The page (from 1) of count rows, 20 when not asked.

@@ -1,7 +1,18 @@
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using BranoZa.Droid.Services;
+using BranoZa.Library;
+using BranoZa.Models.OrderSearch;
+using BranoZa.Models.Paging;
+using BranoZa.Models.ShopSearch;
+using BranoZa.MyControls;
 using BranoZa.Views.News;
+using BranoZa.Views.Product;
 using BranoZa.Views.Search;
 using BranoZa.Views.Shops;
+using BranoZa.WebServices;
 using Xunit;
 
 namespace BranoZa.Tests
@@ -23,25 +34,35 @@ namespace BranoZa.Tests
                 var phone = TestApp.Start("09120000001", "sara1234");
                 phone.Tap("ImgBtnSearch");
                 phone.TypeText("TxtSearch", "گوشی");
-                Assert.True(phone.WaitForText("گوشی موبایل شیائومی نوت 12", TestApp.Wait), phone.Screen);
+                Assert.True(phone.WaitForText("گوشی شیائومی نوت 12", TestApp.Wait), phone.Screen);
                 phone.Enter("TxtSearch");
                 Assert.True(phone.WaitForText("۲ کالا", TestApp.Wait), phone.Screen);
                 phone.Back();
-
-                phone.Tap("سفارش غذا");
-                phone.TypeText("TxtSearch", "قهوه");
-                Assert.True(phone.WaitForText("قهوه اسپرسو", TestApp.Wait), phone.Screen);
-                Assert.DoesNotContain("قهوه ترک", phone.Screen);
-                phone.Tap("BtnSearch");
-                Assert.True(phone.WaitForText("کافه رز", TestApp.Wait) && phone.Screen.Contains("۱ مورد"), phone.Screen);
+                phone.Item("LvSimilarItemProduct", 0);
+                Assert.True(phone.WaitUntil(() => phone.TopPage is ProductPage && phone.Screen.Contains("دیجی پارس"), TestApp.Wait), phone.Screen);
                 phone.Back();
 
+                phone.Tap("سفارش غذا");
+                phone.TypeText("TxtSearch", "پیتزا");
+                Assert.True(phone.WaitForText("پیتزا پپرونی", TestApp.Wait), phone.Screen);
+                phone.Tap("BtnSearch");
+                Assert.True(phone.WaitForText("پیتزا ایتالیایی", TestApp.Wait) && phone.Screen.Contains("۱ مورد"), phone.Screen);
+                phone.Back();
+                phone.Item("LvSimilarItemOrder", 0);
+                Assert.True(phone.WaitUntil(() => phone.TopPage is MyDeliveryControlPage, TestApp.Wait), phone.Screen);
+                phone.Tap("انصراف");
+                Assert.Contains("پیتزا ایتالیایی", phone.Screen);
+                phone.Back();
+                phone.Tap("بلی");
+
                 phone.Tap("مشاغل");
-                phone.TypeText("TxtSearch", "کافه");
-                Assert.True(phone.WaitForText("کافه رز", TestApp.Wait), phone.Screen);
-                Assert.DoesNotContain("کافه نقش جهان", phone.Screen);
+                phone.TypeText("TxtSearch", "تعمیرگاه");
+                Assert.True(phone.WaitForText("تعمیرگاه امید", TestApp.Wait), phone.Screen);
                 phone.Enter("TxtSearch");
                 Assert.True(phone.WaitUntil(() => phone.TopPage is ShopSearchPage && phone.Screen.Contains("۱ مورد"), TestApp.Wait), phone.Screen);
+                phone.Back();
+                phone.Item("LvSimilarItemShop", 0);
+                Assert.True(phone.WaitUntil(() => phone.TopPage is ShopPage && phone.Screen.Contains("امید کریمی"), TestApp.Wait), phone.Screen);
                 phone.Back();
 
                 phone.Tap("اخبار");
@@ -65,9 +86,9 @@ namespace BranoZa.Tests
             Assert.True(phone.WaitUntil(() => !phone.Screen.Contains("جستجوهای اخیر شما"), TestApp.Wait), phone.Screen);
 
             phone.TypeText("TxtSearch", "هد ");
-            Assert.DoesNotContain("هدفون بی‌سیم", phone.Screen);
+            Assert.DoesNotContain("هدفون بی سیم", phone.Screen);
             phone.TypeText("TxtSearch", "هدف");
-            Assert.True(phone.WaitForText("هدفون بی‌سیم", TestApp.Wait), phone.Screen);
+            Assert.True(phone.WaitForText("هدفون بی سیم", TestApp.Wait), phone.Screen);
             phone.Enter("TxtSearch");
             Assert.True(phone.WaitForText("۱ کالا", TestApp.Wait), phone.Screen);
             phone.Back();
@@ -88,6 +109,25 @@ namespace BranoZa.Tests
             phone.Tap("لغو");
             Assert.IsType<FullSearchPage>(phone.TopPage);
             phone.Quit();
+        }
+
+        [Fact]
+        public async Task ResultsAndHintsKeepToTheCityTheCategoryAndTheApprovedShops()
+        {
+            var services = new ServiceManager(new ProductServiceClient(), new OrderServiceClient());
+            // Fast food is served in Tehran and Isfahan; a city lists only its own.
+            var orders = await services.AdvancedSearchOrderAsync(new AdvancedSearchOrdersCallerDto { Filter = new AdvancedSearchOrdersFilter { CityId = 3, CatId = 3 } });
+            Assert.Equal(new[] { "برگر اصفهان" }, AppUtility.Deserialize<PagingResultDto<List<AdvancedSearchOrdersDto>>>(orders.ReturnData.ToString()).Data.Select(o => o.Title));
+            var hint = await services.GetOrderSearchHintAsync(new SearchOrderHintCallerDto { CityId = 1, Text = "کباب" });
+            var foods = AppUtility.Deserialize<OrderSearchHintDto>(hint.ReturnData.ToString());
+            Assert.Equal((2, "کبابی سنتی"), (foods.SearchOrderItems.Single().ShopId, foods.SearchOrderShops.Single().Title));
+            Assert.Equal(new[] { "ایرانی" }, foods.SearchOrderCats.Select(c => c.Title));
+
+            // A group takes its fields' shops; a shop waiting for approval is not found.
+            var shops = await services.AdvancedSearchShopsAsync(new AdvancedSearchShopsCallerDto { Filter = new AdvancedSearchShopsFilter { CityId = 1, CatId = 100 } });
+            Assert.Equal(2, AppUtility.Deserialize<PagingResultDto<List<AdvancedSearchShopsDto>>>(shops.ReturnData.ToString()).TotalCount);
+            var hidden = await services.GetShopSearchHintAsync(new SearchShopHintCallerDto { CityId = 2, Text = "مزون" });
+            Assert.Empty(AppUtility.Deserialize<ShopSearchHintDto>(hidden.ReturnData.ToString()).SearchShopItems);
         }
     }
 }
