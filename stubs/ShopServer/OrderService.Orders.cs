@@ -1,6 +1,7 @@
 // Stand-in for the shop's order back end: food order categories and shops, a shop's menu, settings,
 // hours and delivery slots, the basket priced with discount codes and coupons, placing an order
-// (cash, or online through the bank stand-in, which leaves it unpaid) and the order's result.
+// (cash, or online through the bank stand-in, which leaves it unpaid; either is listed in the
+// buyer's history) and the order's result.
 using System.Globalization;
 using System.ServiceModel;
 using BranoZa.Library;
@@ -166,6 +167,19 @@ namespace BranoZa.ShopServer
             State.OrderFactors.Add(factor);
             State.DiscountCode(priced.DiscountCode, priced.ShopId)?.UsedBy.Add(user.id);
             var cash = basket.PaymentType == OrderPaymentType.CashPayment;
+            var lines = State.BasketLines(basket);
+            State.Listed(new HistoryFactor
+            {
+                Id = factor.Id, UserId = user.id, FactorType = FactorType.Order, Date = factor.Date, Price = priced.SumPrice, OffPrice = priced.Discount,
+                TransferPrice = priced.SendPrice, SendType = (int)basket.DeliveryType, PaymentType = (int)basket.PaymentType,
+                ReceiverFullName = user.FName + " " + user.LName, ReceiverMobile = user.Mobil, ReceiverAddress = State.Addresses.FirstOrDefault(a => a.Id == basket.AddressBookId)?.Address,
+                Images = lines.Select(l => l.Image).ToList(),
+                Items = lines.Select(l => new HistoryLine
+                {
+                    Id = l.id, Title = l.Name, Fie = l.XPriceWithOff, Price = l.XMabWithOff, Count = l.OrderBasketViewDetails.OrderCount,
+                    Seller = State.FoodShop(basket.ShopId)?.Name, ShopId = basket.ShopId, Image = l.Image, Item = new List<string> { l.VarietyName }
+                }).ToList()
+            }, !cash);
             return new ResultValue
             {
                 Status = true,

@@ -88,6 +88,15 @@ namespace BranoZa.ShopServer
             if (code != null && !code.Used && basket.Discount > 0) code.Used = true;
             var factor = new ProductFactor { Id = State.ProductFactors.Select(f => f.Id).DefaultIfEmpty(1000).Max() + 1, UserId = user.id, Date = DateTime.Now, Basket = basket };
             State.ProductFactors.Add(factor);
+            State.Listed(new HistoryFactor
+            {
+                Id = factor.Id, UserId = user.id, FactorType = FactorType.Product, Date = factor.Date, Price = basket.SumPrice, OffPrice = basket.Discount,
+                SpDiscountPrice = basket.SpDiscount, TransferPrice = basket.SendPrice, SendType = (int)basket.SendType, PaymentType = (int)basket.PaymentType,
+                ReceiverFullName = address.FName + " " + address.LName, ReceiverMobile = address.Mobil, ReceiverAddress = address.Address,
+                Images = lines.Select(l => l.Image).ToList(),
+                Items = lines.Select((l, i) => new HistoryLine
+                    { FactorItemId = factor.Id * 100 + i + 1, Id = l.Id, Title = l.Title, Fie = l.Fie, Price = l.Price, Count = l.Count, Seller = l.ShopName, ShopId = l.ShopId, Image = l.Image, Item = l.Item, ItemId = l.ItemId }).ToList()
+            }, basket.PaymentType == OrderType.OnlinePayed);
             return new ResultValue
             {
                 Status = true,
@@ -127,6 +136,7 @@ namespace BranoZa.ShopServer
             {
                 var factor = State.ProductFactors.FirstOrDefault(f => f.Id.ToString() == str && f.Basket.PaymentType == OrderType.OnlinePayed);
                 if (factor != null) factor.Paid = true;
+                if (factor != null) State.HistoryPaid(FactorType.Product, factor.Id);
                 return factor != null ? "paid" : "unknown factor";
             }
         }

@@ -1,5 +1,5 @@
 // Stand-in for the shop's back end: the users' factors (product and food-order invoices) with their
-// lines, and the comments and reviews written on them.
+// lines, seeded and from the buys placed, and the comments and reviews written on them.
 using BranoZa.Library;
 using BranoZa.Models;
 using BranoZa.Models.ProductComments;
@@ -47,6 +47,34 @@ namespace BranoZa.ShopServer
     {
         public List<HistoryFactor> HistoryFactors { get; set; } = new List<HistoryFactor>();
         public List<HistoryComment> HistoryComments { get; set; } = new List<HistoryComment>();
+
+        /// <summary>
+        /// Lists a placed buy in its buyer's history, unpaid: awaiting payment when it is paid
+        /// online, else in process.
+        /// </summary>
+        public void Listed(HistoryFactor factor, bool online)
+        {
+            factor.PaymentState = PaymentState.UnPayed;
+            HistoryFactors.Add(InStatus(factor, online ? FactorStatus.AwaitingPayment : FactorStatus.InProcess));
+        }
+
+        /// <summary>
+        /// The bank's word that the listed factor is paid: it goes on to be processed.
+        /// </summary>
+        public void HistoryPaid(FactorType type, int id)
+        {
+            var factor = HistoryFactors.FirstOrDefault(f => f.FactorType == type && f.Id == id);
+            if (factor == null) return;
+            factor.PaymentState = PaymentState.Payed;
+            InStatus(factor, FactorStatus.InProcess);
+        }
+
+        private static HistoryFactor InStatus(HistoryFactor factor, FactorStatus status)
+        {
+            factor.FactorStatus = status;
+            (factor.Status, factor.StatusColor) = status == FactorStatus.AwaitingPayment ? ("در انتظار پرداخت", "#FF9800") : ("در حال پردازش", "#2196F3");
+            return factor;
+        }
 
         /// <summary>
         /// What the user may still comment on: each line of a delivered product factor and each

@@ -10,10 +10,13 @@ using Android;
 using BranoZa.Droid.Services;
 using BranoZa.Library;
 using BranoZa.Models;
+using BranoZa.Models.Paging;
+using BranoZa.ViewModels;
 using BranoZa.Views;
 using BranoZa.Views.Product;
 using BranoZa.Views.Profile;
 using BranoZa.WebServices;
+using Xamarin.Forms;
 using Xunit;
 
 namespace BranoZa.Tests
@@ -72,7 +75,7 @@ namespace BranoZa.Tests
         }
 
         [Fact]
-        public void AnOnlineBuyOpensTheBankAndItsResultShowsUnpaidUntilTheBankSaysPaid()
+        public async Task AnOnlineBuyOpensTheBankAndItsResultAndMyOrdersShowItUnpaidUntilTheBankSaysPaid()
         {
             var phone = Checkout("09120000003", "maryam1234", 3);
             phone.Tap("RdoOnlinePay");
@@ -90,9 +93,16 @@ namespace BranoZa.Tests
             phone.OpenLink(link);
             Assert.True(phone.WaitForText("پرداخت انجام نشد", TestApp.Wait), phone.Screen);
             phone.Back();
+            // My orders lists the unpaid buy, with its pay button.
+            phone.Tap("پروفایل");
+            phone.Tap("سفارش های من");
+            Assert.True(phone.WaitForText("CM-" + factor, TestApp.Wait), phone.Screen);
+            Assert.True(((OrderHistoryViewModel)((BindableObject)phone.Find("LvAwaitingPaymentFactorList")).BindingContext).FactorCollection.Single(f => f.Id.ToString() == factor).IsUnPayed);
             BankPays(factor);
             phone.OpenLink(link);
             Assert.True(phone.WaitForText("پرداخت با موفقیت انجام شد", TestApp.Wait), phone.Screen);
+            var processed = await _services.GetFactorsNewAsync(new AuthorizeCall { User = "09120000003", Pass = "maryam1234" }, new FactorJoinCall { Page = 1, Count = 20, FactorStatus = FactorStatus.InProcess });
+            Assert.Contains(int.Parse(factor), AppUtility.Deserialize<PagingResultDto<List<FactorJoinView>>>(processed.ReturnData.ToString()).Data.Select(f => f.Id));
             phone.Quit();
         }
 

@@ -1,11 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Acr.UserDialogs;
 using Android;
 using BranoZa.Library;
+using BranoZa.Models;
 using BranoZa.MyControls;
+using BranoZa.ViewModels;
 using BranoZa.Views;
 using BranoZa.Views.Order;
 using Xamarin.Forms;
@@ -88,6 +91,11 @@ namespace BranoZa.Tests
             Assert.True(phone.WaitForText("سفارش شما ثبت شد و مبلغ آن در محل پرداخت می شود", TestApp.Wait), phone.Screen);
             Assert.IsType<BuyResultPage>(phone.TopPage);
             Assert.Null(AppUtility.MyOrderBasket.GetOrdersBasket());
+            phone.Back();
+            phone.Tap("پروفایل");
+            phone.Tap("سفارش های من");
+            var inProcess = (OrderHistoryViewModel)((BindableObject)phone.Find("LvInProcessFactorList")).BindingContext;
+            Assert.True(phone.WaitUntil(() => inProcess.FactorCollection.Any(f => f.FactorType == FactorType.Order && f.FinalPrice == 185000), TestApp.Wait), phone.Screen);
             phone.Quit();
         }
 
