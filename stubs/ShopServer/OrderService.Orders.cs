@@ -43,9 +43,8 @@ namespace BranoZa.ShopServer
         {
             var search = Arg<ProductOrderSearch>(str);
             var basket = Arg<OrderBasketView>(str2);
-            int page = search.Page > 0 ? search.Page.Value : 1, count = search.Count > 0 ? search.Count.Value : 20;
-            var items = State.MenuItems.Where(o => o.ShopId == search.Shop && (search.CatId == null || o.OrderShopCatId == search.CatId))
-                .Skip((page - 1) * count).Take(count).Select(CloneHelper.Clone).ToList();
+            var items = ShopState.Paged(State.MenuItems.Where(o => o.ShopId == search.Shop && (search.CatId == null || o.OrderShopCatId == search.CatId)).ToList(),
+                search.Page, search.Count).Data.Select(CloneHelper.Clone).ToList();
             foreach (var item in items)
             {
                 var detail = item.OrderDetails.First();
@@ -167,7 +166,7 @@ namespace BranoZa.ShopServer
             State.OrderFactors.Add(factor);
             State.DiscountCode(priced.DiscountCode, priced.ShopId)?.UsedBy.Add(user.id);
             var cash = basket.PaymentType == OrderPaymentType.CashPayment;
-            var lines = State.BasketLines(basket);
+            var (lines, shop) = (State.BasketLines(basket), State.FoodShop(basket.ShopId)?.Name);
             State.Listed(new HistoryFactor
             {
                 Id = factor.Id, UserId = user.id, FactorType = FactorType.Order, Date = factor.Date, Price = priced.SumPrice, OffPrice = priced.Discount,
@@ -177,7 +176,7 @@ namespace BranoZa.ShopServer
                 Items = lines.Select(l => new HistoryLine
                 {
                     Id = l.id, Title = l.Name, Fie = l.XPriceWithOff, Price = l.XMabWithOff, Count = l.OrderBasketViewDetails.OrderCount,
-                    Seller = State.FoodShop(basket.ShopId)?.Name, ShopId = basket.ShopId, Image = l.Image, Item = new List<string> { l.VarietyName }
+                    Seller = shop, ShopId = basket.ShopId, Image = l.Image, Item = new List<string> { l.VarietyName }
                 }).ToList()
             }, !cash);
             return new ResultValue

@@ -56,7 +56,7 @@ namespace BranoZa.ShopServer
             return new ResultValue
             {
                 Status = true,
-                ReturnData = ShopState.Page(rows.Select(s => new AdvancedSearchOrdersDto { Id = s.id, Title = s.Name, Address = s.Address, Tel = s.Tel, Point = (int)s.Rate, Image = s.OrderImage ?? s.Image }).ToList(), call.Page, call.Count)
+                ReturnData = ShopState.Paged(rows.Select(s => new AdvancedSearchOrdersDto { Id = s.id, Title = s.Name, Address = s.Address, Tel = s.Tel, Point = (int)s.Rate, Image = s.OrderImage ?? s.Image }).ToList(), call.Page, call.Count)
             };
         });
     }

@@ -135,9 +135,10 @@ namespace BranoZa.ShopServer
             lock (State)
             {
                 var factor = State.ProductFactors.FirstOrDefault(f => f.Id.ToString() == str && f.Basket.PaymentType == OrderType.OnlinePayed);
-                if (factor != null) factor.Paid = true;
-                if (factor != null) State.HistoryPaid(FactorType.Product, factor.Id);
-                return factor != null ? "paid" : "unknown factor";
+                if (factor == null) return "unknown factor";
+                factor.Paid = true;
+                State.HistoryPaid(FactorType.Product, factor.Id);
+                return "paid";
             }
         }
     }

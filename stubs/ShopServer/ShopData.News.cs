@@ -36,7 +36,7 @@ namespace BranoZa.ShopServer
             var rows = State.News.Where(n => (cats == null || cats.Contains(n.ProductCatId))
                     && (string.IsNullOrWhiteSpace(search.Title) || ShopState.Has(n.Title, search.Title)))
                 .OrderByDescending(n => n.Pin).ThenByDescending(n => n.AddTime).Select(State.NewsView).ToList();
-            return ShopState.Page(rows, search.Page, search.Count).Data;
+            return ShopState.Paged(rows, search.Page, search.Count).Data;
         });
 
         /// <summary>
@@ -80,7 +80,7 @@ namespace BranoZa.ShopServer
                     Id = q.id, Title = q.Title, Comment = q.Comment, Date = q.insertDateTime, Adviser = Name(q.AdviserId), User = Name(q.UserId),
                     Priority = q.Priority.ToString(), Status = q.Status, StatusName = StatusNames[(int)q.Status], StatusColor = StatusColors[(int)q.Status]
                 }).ToList();
-            return LoginResult(true, JsonConvert.SerializeObject(ShopState.Page(rows, call?.Page, call?.Count).Data));
+            return LoginResult(true, JsonConvert.SerializeObject(ShopState.Paged(rows, call?.Page, call?.Count).Data));
         }
     }
 }

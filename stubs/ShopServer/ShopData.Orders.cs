@@ -13,11 +13,7 @@ namespace BranoZa.ShopServer
         /// A page of the food shops listed in order category Id (all when null) in City (any when
         /// null).
         /// </summary>
-        private object OrderShopsPart(Search search)
-        {
-            int page = search.Page > 0 ? search.Page.Value : 1, count = search.Count > 0 ? search.Count.Value : 20;
-            return State.FoodShops.Where(s => (search.Id == null || s.OrderCatIds.Contains(search.Id.Value)) && (search.City == null || s.CityId == search.City))
-                .Skip((page - 1) * count).Take(count).ToList();
-        }
+        private object OrderShopsPart(Search search) => ShopState.Paged(State.FoodShops
+            .Where(s => (search.Id == null || s.OrderCatIds.Contains(search.Id.Value)) && (search.City == null || s.CityId == search.City)).ToList(), search.Page, search.Count).Data;
     }
 }

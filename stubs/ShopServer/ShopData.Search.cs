@@ -54,7 +54,7 @@ namespace BranoZa.ShopServer
             var call = Arg<AdvancedSearchShopsCallerDto>(str);
             var filter = call.Filter ?? new AdvancedSearchShopsFilter();
             State.Searched(State.SignIn(call.AuthorizeCall), Part.Shop, filter.Title);
-            return Hint(ShopState.Page(State.Shops.Where(s => s.isActive && s.CityId == filter.CityId
+            return Hint(ShopState.Paged(State.Shops.Where(s => s.isActive && s.CityId == filter.CityId
                     && (string.IsNullOrWhiteSpace(filter.Title) || ShopState.Has(s.Name, filter.Title)) && State.ShopInCat(s, filter.CatId))
                 .Select(s => new AdvancedSearchShopsDto { Id = s.id, Title = s.Name, Address = s.Address, Tel = s.Tel, Point = (int)s.Rate, Image = s.Image })
                 .ToList(), call.Page, call.Count));
@@ -85,7 +85,7 @@ namespace BranoZa.ShopServer
             var filter = call.Filter ?? new AdvancedSearchCafeNewsFilter();
             var cats = filter.CatId == null ? null : State.NewsCatTree(filter.CatId.Value);
             State.Searched(State.SignIn(call.AuthorizeCall), Part.CafeNews, filter.Title);
-            return Hint(ShopState.Page(State.News.Where(n => (string.IsNullOrWhiteSpace(filter.Title) || ShopState.Has(n.Title, filter.Title))
+            return Hint(ShopState.Paged(State.News.Where(n => (string.IsNullOrWhiteSpace(filter.Title) || ShopState.Has(n.Title, filter.Title))
                     && (cats == null || cats.Contains(n.ProductCatId))).OrderByDescending(n => n.AddTime)
                 .Select(n => new AdvancedSearchCafeNewsDto
                 {

@@ -194,11 +194,7 @@ namespace BranoZa.ShopServer
             return State.Cities.Any(c => c.id == shop.CityId) ? null : "لطفا شهرستان خود را انتخاب کنید";
         }
 
-        private static List<T> ShopsPage<T>(IEnumerable<T> rows, int? page, int? count)
-        {
-            int p = page > 0 ? page.Value : 1, n = count > 0 ? count.Value : 20;
-            return rows.Skip((p - 1) * n).Take(n).ToList();
-        }
+        private static List<T> ShopsPage<T>(IEnumerable<T> rows, int? page, int? count) => ShopState.Paged(rows.ToList(), page, count).Data;
 
         private static string PersianNow()
         {

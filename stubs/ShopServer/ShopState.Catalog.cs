@@ -75,6 +75,9 @@ namespace BranoZa.ShopServer
 
         public int Sold(int productId) => ProductFactors.SelectMany(f => f.Basket.ProductBasketDetailesView).Where(l => l.Id == productId).Sum(l => l.Count);
 
+        /// <summary>
+        /// The page (from 1) of count rows, 20 when not asked.
+        /// </summary>
         public static PagingResultDto<List<T>> Paged<T>(List<T> rows, int? page, int? count)
         {
             int p = page > 0 ? page.Value : 1, c = count > 0 ? count.Value : 20;

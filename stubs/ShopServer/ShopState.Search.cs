@@ -3,7 +3,6 @@
 // business directory and the news.
 using BranoZa.Library;
 using BranoZa.Models;
-using BranoZa.Models.Paging;
 
 namespace BranoZa.ShopServer
 {
@@ -47,14 +46,5 @@ namespace BranoZa.ShopServer
         public void ForgetSearches(User user, Part part) => SearchTerms.RemoveAll(t => t.UserId == user.id && t.Part == part);
 
         public List<FoodShop> SearchFoodShops(int cityId) => FoodShops.Where(s => s.OrderPanel && s.CityId == cityId).ToList();
-
-        /// <summary>
-        /// The page (from 1) of count rows, 20 when not asked.
-        /// </summary>
-        public static PagingResultDto<List<T>> Page<T>(List<T> rows, int? page, int? count)
-        {
-            int p = page > 0 ? page.Value : 1, c = count > 0 ? count.Value : 20;
-            return new PagingResultDto<List<T>> { CurrentPage = p, PageSize = c, TotalCount = rows.Count, Data = rows.Skip((p - 1) * c).Take(c).ToList() };
-        }
     }
 }
