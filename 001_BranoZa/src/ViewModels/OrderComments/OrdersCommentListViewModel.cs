@@ -1,130 +1,23 @@
-using System;
-using System.ComponentModel;
+using System.Collections.Generic;
+using System.Threading.Tasks;
 using MvvmHelpers;
 using BranoZa.Library;
 using BranoZa.Models;
-using BranoZa.Models.MyModels;
 using BranoZa.Models.Paging;
 using BranoZa.Models.OrderComments;
-using Xamarin.Forms;
 
 namespace BranoZa.ViewModels.OrderComments
 {
-    public class OrdersCommentListViewModel : INotifyPropertyChanged
+    public class OrdersCommentListViewModel : PagedListViewModel<MyCommentOrderView>
     {
-        #region Members
-
-        private readonly int _count = 20;
-        private bool _isBusy;
-        private int _page = 1;
-
-        private ObservableRangeCollection<MyCommentOrderView> _myCommentOrderCollection = new ObservableRangeCollection<MyCommentOrderView>();
-
-        #endregion
-
-        #region Constructors
-
         public OrdersCommentListViewModel()
         {
-            try
-            {
-                MyCommentOrderCollection = new ObservableRangeCollection<MyCommentOrderView>();
-
-                GetDataFromService(_page, _count);
-                LoadMoreItemsCommand = new Command<object>(LoadMoreItems);
-            }
-            catch (Exception e)
-            {
-                Console.WriteLine(e);
-            }
+            LoadFirstPage();
         }
 
-        #endregion
+        public ObservableRangeCollection<MyCommentOrderView> MyCommentOrderCollection => Rows;
 
-        #region -- Public properties --
-
-        public bool IsBusy
-        {
-            get => _isBusy;
-            set
-            {
-                _isBusy = value;
-                OnPropertyChanged(nameof(IsBusy));
-            }
-        }
-
-        public Command<object> LoadMoreItemsCommand { get; set; }
-
-        public ObservableRangeCollection<MyCommentOrderView> MyCommentOrderCollection
-        {
-            get => _myCommentOrderCollection;
-            set
-            {
-                _myCommentOrderCollection = value;
-                OnPropertyChanged(nameof(MyCommentOrderCollection));
-            }
-        }
-
-        #endregion
-
-        #region Events
-
-        public event PropertyChangedEventHandler PropertyChanged;
-        public event EventHandler<VmLoadCompleted> LoadCompleted;
-
-        #endregion
-
-        #region Methods
-
-        public void OnPropertyChanged(string name)
-        {
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name));
-        }
-
-        private void LoadMoreItems(object obj)
-        {
-            try
-            {
-                IsBusy = true;
-
-                _page++;
-
-                GetDataFromService(_page, _count);
-            }
-            catch
-            {
-                // ignored
-            }
-            finally
-            {
-                IsBusy = false;
-            }
-        }
-
-        private async void GetDataFromService(int page, int count)
-        {
-            var pagingCallerDto = new PagingCallerDto<AuthorizeCall>
-            {
-                Page = page,
-                PageCount = count,
-                ExtraData = AppUtility.GetAuthorizeCall()
-            };
-
-            var load = new MyLoading();
-
-            load.Show();
-
-            var result = await App.ServiceManager.GetMyOrderCommentsAsync(pagingCallerDto);
-
-            load.Dismiss();
-
-            if (result?.Data == null) return;
-
-            MyCommentOrderCollection.AddRange(result.Data);
-
-            LoadCompleted?.Invoke(this, new VmLoadCompleted { LastLoadedRowCount = result.Data.Count, TotalLoadedRowCount = MyCommentOrderCollection.Count, LastLoadedPage = page });
-        }
-
-        #endregion
+        protected override async Task<List<MyCommentOrderView>> GetPage(int page, int count) =>
+            (await App.ServiceManager.GetMyOrderCommentsAsync(new PagingCallerDto<AuthorizeCall> { Page = page, PageCount = count, ExtraData = AppUtility.GetAuthorizeCall() }))?.Data;
     }
 }
