@@ -9,7 +9,8 @@ dotnet build BranoZa.slnx -c Debug
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
 log=$(mktemp)
 set +e
-mono "$runner" tests/BranoZa.Tests/bin/Debug/net48/BranoZa.Tests.dll -noshadow -parallel none | tee "$log"
+# In the runner's own AppDomain: unloading a test AppDomain can hang Mono at the end of the run.
+timeout -k 30 2400 mono "$runner" tests/BranoZa.Tests/bin/Debug/net48/BranoZa.Tests.dll -noshadow -parallel none -appdomains denied | tee "$log"
 status=${PIPESTATUS[0]}
 set -e
 # The plain closing line: "N passed, N failed, N skipped".

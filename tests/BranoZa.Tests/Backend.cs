@@ -30,7 +30,7 @@ namespace BranoZa.Tests
         /// </summary>
         internal Backend(string data)
         {
-            var root = AppDomain.CurrentDomain.BaseDirectory;
+            var root = Path.GetDirectoryName(typeof(Backend).Assembly.Location);
             while (!File.Exists(Path.Combine(root, "BranoZa.slnx"))) root = Path.GetDirectoryName(root);
             Root = root;
             var listener = new TcpListener(IPAddress.Loopback, 0);
@@ -48,10 +48,12 @@ namespace BranoZa.Tests
             }
             _server = Process.Start(new ProcessStartInfo("dotnet", $"stubs/ShopServer/bin/Debug/net10.0/ShopServer.dll --urls {Url}{dataArg}")
             {
-                WorkingDirectory = root, UseShellExecute = false, RedirectStandardOutput = true
+                WorkingDirectory = root, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true
             });
             _server.OutputDataReceived += (s, e) => { lock (_output) if (e.Data != null) _output.Add(e.Data); };
+            _server.ErrorDataReceived += (s, e) => { lock (_output) if (e.Data != null) _output.Add(e.Data); };
             _server.BeginOutputReadLine();
+            _server.BeginErrorReadLine();
             Assert.True(WaitFor(() => Output.Any(l => l.StartsWith("ShopServer listening"))), "the back end did not start");
 
             _previous = Environment.GetEnvironmentVariable("BRANOZA_BACKEND");
