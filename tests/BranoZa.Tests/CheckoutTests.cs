@@ -36,9 +36,9 @@ namespace BranoZa.Tests
         public void ACashBuyCreatesTheFactorClearsTheBasketAndShowsTheResult()
         {
             var phone = Checkout("09120000003", "maryam1234", 5);
+            phone.Tap("RdoInPlacePay");
             Assert.True(phone.WaitForText("42,040,000 تومان", TestApp.Wait), phone.Screen);
             Assert.Equal("40,000 تومان", ((Xamarin.Forms.Label)phone.Find("LblSendPrice")).Text);
-            phone.Tap("RdoInPlacePay");
             var page = (BuyProductFinalPage)phone.TopPage;
             phone.Tap("پرداخت");
             phone.Tap("بلی");
@@ -161,6 +161,9 @@ namespace BranoZa.Tests
             Assert.True(phone.WaitUntil(() => phone.Screen.Contains("BtnSaveUserInfo"), TestApp.Wait), phone.Screen);
             phone.Tap("BtnSaveUserInfo");
             Assert.True(phone.WaitUntil(() => phone.TopPage is BuyProductFinalPage && phone.Screen.Contains("مریم کریمی | 09120000003"), TestApp.Wait), phone.Screen);
+            // The page asks the price once for each send type it checks while loading; the replies come back in any order,
+            // so the totals shown are those of the last reply until the next recalculation.
+            phone.RunUntilIdle();
             return phone;
         }
 
