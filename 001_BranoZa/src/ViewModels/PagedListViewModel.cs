@@ -10,8 +10,9 @@ using Xamarin.Forms;
 namespace BranoZa.ViewModels
 {
     /// <summary>
-    /// A list the server gives 20 rows a page, the next page loaded when the list asks for more.
-    /// A view model names its rows and fetches a page; LoadCompleted tells what each load added.
+    /// A list the server gives 20 rows a page, the next page loaded when the list asks for more
+    /// (with oneLoadAtATime, only when no page is loading). A view model names its rows and
+    /// fetches a page; LoadCompleted tells what each load added.
     /// </summary>
     public abstract class PagedListViewModel<T> : INotifyPropertyChanged
     {
@@ -25,9 +26,9 @@ namespace BranoZa.ViewModels
 
         #region Constructors
 
-        protected PagedListViewModel()
+        protected PagedListViewModel(bool oneLoadAtATime = false)
         {
-            LoadMoreItemsCommand = new Command<object>(LoadMoreItems);
+            LoadMoreItemsCommand = oneLoadAtATime ? new Command<object>(LoadMoreItemsInTurn) : new Command<object>(LoadMoreItems);
         }
 
         #endregion
@@ -90,11 +91,32 @@ namespace BranoZa.ViewModels
         }
 
         /// <summary>
+        /// Busy until the next page has come; asked again meanwhile, it loads nothing.
+        /// </summary>
+        private async void LoadMoreItemsInTurn(object obj)
+        {
+            if (IsBusy) return;
+
+            try
+            {
+                IsBusy = true;
+                _page++;
+                await LoadPage(_page, _count);
+            }
+            finally
+            {
+                IsBusy = false;
+            }
+        }
+
+        /// <summary>
         /// Loads the first page; a view model calls it once its own fields are set.
         /// </summary>
         protected void LoadFirstPage() => GetDataFromService(_page, _count);
 
-        private async void GetDataFromService(int page, int count)
+        private async void GetDataFromService(int page, int count) => await LoadPage(page, count);
+
+        private async Task LoadPage(int page, int count)
         {
             var load = new MyLoading();
 

@@ -1,102 +1,39 @@
-using System;
-using System.ComponentModel;
+using System.Collections.Generic;
 using System.Threading.Tasks;
 using MvvmHelpers;
 using BranoZa.Library;
 using BranoZa.Models;
 using BranoZa.Models.CafeNews;
-using Xamarin.Forms;
 
 namespace BranoZa.ViewModels.NewsVm
 {
     /// <summary>
     /// News of a category, page by page, optionally limited to a city and its state.
     /// </summary>
-    public class CafeNewsListViewModel : INotifyPropertyChanged
+    public class CafeNewsListViewModel : PagedListViewModel<CafeNews>
     {
         private readonly Search _search;
-        private bool _isBusy;
-        private ObservableRangeCollection<CafeNews> _cafeNewsCollection = new ObservableRangeCollection<CafeNews>();
 
         public CafeNewsListViewModel(int? catId, City city)
-            : this(new Search { Id = catId, City = city?.id, State = city?.StateId, Part = Part.CafeNews, Page = 1, Count = 20 })
+            : this(new Search { Id = catId, City = city?.id, State = city?.StateId, Part = Part.CafeNews })
         {
         }
 
-        public CafeNewsListViewModel(Search search)
+        public CafeNewsListViewModel(Search search) : base(true)
         {
-            try
-            {
-                _search = search;
+            _search = search;
 
-                _ = GetDataFromService();
-
-                LoadMoreItemsCommand = new Command<object>(LoadMoreItems);
-            }
-            catch (Exception e)
-            {
-                Console.WriteLine(e);
-            }
+            LoadFirstPage();
         }
 
-        public bool IsBusy
+        public ObservableRangeCollection<CafeNews> CafeNewsCollection => Rows;
+
+        protected override Task<List<CafeNews>> GetPage(int page, int count)
         {
-            get => _isBusy;
-            set
-            {
-                _isBusy = value;
-                OnPropertyChanged(nameof(IsBusy));
-            }
-        }
+            _search.Page = page;
+            _search.Count = count;
 
-        public Command<object> LoadMoreItemsCommand { get; set; }
-
-        public ObservableRangeCollection<CafeNews> CafeNewsCollection
-        {
-            get => _cafeNewsCollection;
-            set
-            {
-                _cafeNewsCollection = value;
-                OnPropertyChanged(nameof(CafeNewsCollection));
-            }
-        }
-
-        public event PropertyChangedEventHandler PropertyChanged;
-
-        public void OnPropertyChanged(string name)
-        {
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name));
-        }
-
-        private async void LoadMoreItems(object obj)
-        {
-            if (IsBusy) return;
-
-            try
-            {
-                IsBusy = true;
-                _search.Page++;
-                await GetDataFromService();
-            }
-            finally
-            {
-                IsBusy = false;
-            }
-        }
-
-        private async Task GetDataFromService()
-        {
-            var load = new MyLoading();
-
-            load.Show();
-
-            var news = await App.ServiceManager.SearchPartAsync<CafeNews>(_search);
-
-            load.Dismiss();
-
-            if (news == null) return;
-
-            CafeNewsCollection.AddRange(news);
+            return App.ServiceManager.SearchPartAsync<CafeNews>(_search);
         }
     }
 }
