@@ -75,28 +75,27 @@ namespace BranoZa.Tests
             phone.Tap("مشاغل");
             Assert.True(phone.WaitForText("جشنواره", TestApp.Wait), phone.Screen);
             Assert.DoesNotContain("تمام شده", phone.Screen);
-            var console = Console.Out;
-            var printed = new StringWriter();
-            Console.SetOut(printed);
             // Each slide's page shows what its id names before the stack goes back to the tabs.
             var shown = new[] { "هدفون بی سیم", "لپ تاپ ایسوس ویووبوک", null, "زمان تحویل", "افتتاح کتابخانه مرکزی شهر", "امید کریمی" };
-            for (var i = 0; i < shown.Length; i++)
+            var printed = TestApp.Printed(() =>
             {
-                phone.Item("LvSlideShopTop", i);
-                if (shown[i] != null) Assert.True(phone.WaitUntil(() => pushed.Count > 0 && phone.Screen.Contains(shown[i]), TestApp.Wait), phone.Screen);
-                if (i == 3)
+                for (var i = 0; i < shown.Length; i++)
                 {
-                    // The order shop asks for a delivery time, then shows its menu.
-                    phone.Tap("فردا");
-                    phone.Item("PickerTomorrow", 0);
-                    phone.Tap("تایید");
-                    Assert.True(phone.WaitForText("پیتزا مخصوص", TestApp.Wait), phone.Screen);
+                    phone.Item("LvSlideShopTop", i);
+                    if (shown[i] != null) Assert.True(phone.WaitUntil(() => pushed.Count > 0 && phone.Screen.Contains(shown[i]), TestApp.Wait), phone.Screen);
+                    if (i == 3)
+                    {
+                        // The order shop asks for a delivery time, then shows its menu.
+                        phone.Tap("فردا");
+                        phone.Item("PickerTomorrow", 0);
+                        phone.Tap("تایید");
+                        Assert.True(phone.WaitForText("پیتزا مخصوص", TestApp.Wait), phone.Screen);
+                    }
+                    phone.Loop.Post(() => Application.Current.MainPage.Navigation.PopToRootAsync(false));
+                    phone.RunUntilIdle();
                 }
-                phone.Loop.Post(() => Application.Current.MainPage.Navigation.PopToRootAsync(false));
-                phone.RunUntilIdle();
-            }
-            Console.SetOut(console);
-            Assert.Contains("Browser: https://shop.example/festival", printed.ToString());
+            });
+            Assert.Contains("Browser: https://shop.example/festival", printed);
             Assert.Collection(pushed, p => Assert.IsType<ProductPage>(p), p => Assert.Equal("لپ تاپ", ((ProductListPage)p).FindByName<MyControls.MyLineLabel>("MyLabelTitle").TitleText),
                 p => Assert.IsType<Views.Order.OrderProductListPage>(p), p => Assert.IsType<Views.News.NewsPage>(p), p => Assert.IsType<Views.Shops.ShopPage>(p));
             Assert.True(phone.WaitUntil(() => new[] { 11, 12, 13, 14, 15, 16 }.All(id => _backend.Output.Any(l => l.StartsWith($"Slide {id} clicks: "))), TestApp.Wait));
@@ -113,12 +112,7 @@ namespace BranoZa.Tests
             Assert.True(phone.WaitForText("۱۱,۰۰۰,۰۰۰ تومان", TestApp.Wait), phone.Screen);
             Assert.Contains("دیجی پارس", phone.Screen);
             Assert.Contains("گوشی شیائومی نوت 12", phone.Screen);
-            var console = Console.Out;
-            var shared = new StringWriter();
-            Console.SetOut(shared);
-            phone.TapHandler("BtnShareProduct_OnClicked");
-            Console.SetOut(console);
-            Assert.Contains("https://shop.example/Product/Index/1", shared.ToString());
+            Assert.Contains("https://shop.example/Product/Index/1", TestApp.Printed(() => phone.TapHandler("BtnShareProduct_OnClicked")));
 
             phone.Item("LvProductPropertyItem", 1);
             Assert.True(phone.WaitForText("۱۱,۵۰۰,۰۰۰ تومان", TestApp.Wait), phone.Screen);

@@ -79,13 +79,12 @@ namespace BranoZa.Tests
         {
             var phone = Checkout("09120000003", "maryam1234", 3);
             phone.Tap("RdoOnlinePay");
-            var console = Console.Out;
-            var printed = new StringWriter();
-            Console.SetOut(printed);
-            phone.Tap("پرداخت");
-            phone.Tap("خیر");
-            Console.SetOut(console);
-            var factor = Regex.Match(printed.ToString(), @"Browser: https://bank\.shop\.example/pay\?factor=(\d+)").Groups[1].Value;
+            var printed = TestApp.Printed(() =>
+            {
+                phone.Tap("پرداخت");
+                phone.Tap("خیر");
+            });
+            var factor = Regex.Match(printed, @"Browser: https://bank\.shop\.example/pay\?factor=(\d+)").Groups[1].Value;
             Assert.NotEmpty(factor);
             Assert.IsType<MainPage>(phone.TopPage);
 

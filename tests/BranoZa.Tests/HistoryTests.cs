@@ -48,7 +48,7 @@ namespace BranoZa.Tests
             Assert.Equal(new[] { 104 }, Factors(phone, "LvReferredFactorList"));
             Assert.Equal(new[] { 203 }, Factors(phone, "LvCanceledFactorList"));
 
-            var opened = ProfileTests.Printed(() => Click(phone, "BtnRePay_OnClicked", "LvAwaitingPaymentFactorList", 1));
+            var opened = TestApp.Printed(() => Click(phone, "BtnRePay_OnClicked", "LvAwaitingPaymentFactorList", 1));
             Assert.Contains("Browser: https://shop.example/bank/pay?part=Product&id=101&amount=880000", opened);
 
             Click(phone, "BtnAwaitingPaymentShowDetails_OnClicked", "LvAwaitingPaymentFactorList", 1);

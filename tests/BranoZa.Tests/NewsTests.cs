@@ -15,19 +15,6 @@ namespace BranoZa.Tests
         {
         }
 
-        /// <summary>
-        /// What the app opened through the device stand-in (it writes each on the console).
-        /// </summary>
-        private static string Opened(Action action)
-        {
-            var console = Console.Out;
-            var output = new StringWriter();
-            Console.SetOut(output);
-            try { action(); }
-            finally { Console.SetOut(console); }
-            return output.ToString();
-        }
-
         [Fact]
         public void TheNewsTabShowsNewsPerCategoryAndANewsItemWithItsPlace()
         {
@@ -42,7 +29,7 @@ namespace BranoZa.Tests
             phone.Item("LvNewsList", 0);
             Assert.True(phone.WaitForText("نویسنده : سارا احمدی", TestApp.Wait), phone.Screen);
             Assert.Contains("۱۴۰۳/۰۲/۳۱", phone.Screen);
-            Assert.Contains("geo:0,0?q=32.6539,51.666(هتل پارس بازسازی شد)", Opened(() => phone.Tap("BtnLocation")));
+            Assert.Contains("geo:0,0?q=32.6539,51.666(هتل پارس بازسازی شد)", TestApp.Printed(() => phone.Tap("BtnLocation")));
             phone.Back();
 
             phone.Tap("اخبار");
@@ -66,7 +53,7 @@ namespace BranoZa.Tests
             var phone = TestApp.Start("09120000001", "sara1234");
             phone.Tap("پروفایل");
             Assert.True(phone.WaitForText("مشاوره حقوقی", TestApp.Wait), phone.Screen);
-            Assert.Contains("https://portal.example/AdviserGroup/Index/601", Opened(() => phone.Tap("مشاوره حقوقی")));
+            Assert.Contains("https://portal.example/AdviserGroup/Index/601", TestApp.Printed(() => phone.Tap("مشاوره حقوقی")));
             phone.Tap("پنل مشاور");
             Assert.Equal("این بخش مخصوص مشاوران نمونه‌گستر می باشد", UserDialogs.LastToast);
             phone.Tap("درخواست های مشاوره من");

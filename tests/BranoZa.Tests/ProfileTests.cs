@@ -198,7 +198,7 @@ namespace BranoZa.Tests
             Assert.Equal("معرف شما با موفقیت ثبت شد", UserDialogs.LastToast);
             Assert.Contains("علی رضایی", phone.Screen);
             Assert.DoesNotContain("TxtInviterId", phone.Screen);
-            Assert.Contains("Share: آوا نما | https://shop.example/invite", Printed(() => phone.Tap("ارسال لینک دعوت")));
+            Assert.Contains("Share: آوا نما | https://shop.example/invite", TestApp.Printed(() => phone.Tap("ارسال لینک دعوت")));
             phone.Quit();
         }
 
@@ -214,7 +214,7 @@ namespace BranoZa.Tests
             phone.Back();
             phone.Tap("ارتباط با ما");
             Assert.Equal("1.0", ((Label)phone.Find("LblVersion")).Text);
-            var opened = Printed(() =>
+            var opened = TestApp.Printed(() =>
             {
                 foreach (var button in new[] { "BtnTelegram", "BtnInstagram", "BtnYoutube", "BtnFacebook", "چت با ما", "تماس با ما" })
                     phone.Tap(button);
@@ -250,19 +250,6 @@ namespace BranoZa.Tests
         {
             phone.RunUntilIdle();
             return ((SfListView)phone.Find("LvAddressList")).DataSource.DisplayItems.Cast<AddressBookDto>().ToArray();
-        }
-
-        /// <summary>
-        /// What the device stand-in printed (browser, dialer, share) while the action ran.
-        /// </summary>
-        internal static string Printed(Action action)
-        {
-            var previous = Console.Out;
-            var output = new StringWriter();
-            Console.SetOut(output);
-            try { action(); }
-            finally { Console.SetOut(previous); }
-            return output.ToString();
         }
     }
 }

@@ -20,19 +20,6 @@ namespace BranoZa.Tests
 
         public ShopsTests(Backend backend) => _backend = backend;
 
-        /// <summary>
-        /// What the app opened through the device stand-in (it writes each on the console).
-        /// </summary>
-        private static string Opened(Action action)
-        {
-            var console = Console.Out;
-            var output = new StringWriter();
-            Console.SetOut(output);
-            try { action(); }
-            finally { Console.SetOut(console); }
-            return output.ToString();
-        }
-
         private static void Wait(Phone phone, string text) => Assert.True(phone.WaitForText(text, TestApp.Wait), phone.Screen);
 
         [Fact]
@@ -61,9 +48,9 @@ namespace BranoZa.Tests
             Assert.DoesNotContain("TxtProFax", phone.Screen);
             Assert.Contains("BtnOpenOnlinePay", phone.Screen);
             Assert.DoesNotContain("BtnOpenOrder", phone.Screen);
-            Assert.Contains("Dialer: 02144445555\n", Opened(() => phone.Tap("TxtProTel")));
-            Assert.Contains("http://instagram.com/omid_repair", Opened(() => phone.Tap("BtnInsta")));
-            Assert.Contains("https://belnerix.com/Shops/Index?shop=5000", Opened(() => phone.Tap("BtnShare")));
+            Assert.Contains("Dialer: 02144445555\n", TestApp.Printed(() => phone.Tap("TxtProTel")));
+            Assert.Contains("http://instagram.com/omid_repair", TestApp.Printed(() => phone.Tap("BtnInsta")));
+            Assert.Contains("https://belnerix.com/Shops/Index?shop=5000", TestApp.Printed(() => phone.Tap("BtnShare")));
             phone.Tap("BtnPos");
             Assert.Equal("کارت خوان دارد", phone.Toasts.Last());
             Assert.Throws<ArgumentException>(() => phone.Tap("BtnParking"));
@@ -90,7 +77,7 @@ namespace BranoZa.Tests
             phone.Tap("جستجو");
             Wait(phone, "کد پذیرنده : 5000");
             phone.TypeText("TxtMab", "150,000");
-            Assert.Contains("Browser: https://bank.shop.example/pay?shopPay=", Opened(() => phone.Tap("تایید و پرداخت")));
+            Assert.Contains("Browser: https://bank.shop.example/pay?shopPay=", TestApp.Printed(() => phone.Tap("تایید و پرداخت")));
             phone.Back();
 
             phone.Item("LvShopCat", 0);

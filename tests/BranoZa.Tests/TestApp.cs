@@ -29,5 +29,18 @@ namespace BranoZa.Tests
             phone.WaitUntil(() => AppUtility.AppSetting?.AndroidVersion > 0 && (mobile == null || AppUtility.MyUser != null), Wait);
             return phone;
         }
+
+        /// <summary>
+        /// What the device stand-in printed (browser, dialer, share) while the action ran.
+        /// </summary>
+        public static string Printed(Action action)
+        {
+            var previous = Console.Out;
+            var output = new StringWriter();
+            Console.SetOut(output);
+            try { action(); }
+            finally { Console.SetOut(previous); }
+            return output.ToString();
+        }
     }
 }
