@@ -45,8 +45,7 @@ namespace BranoZa.ShopServer
         public AddressBookDto WithCity(AddressBookDto address)
         {
             var copy = CloneHelper.Clone(address);
-            copy.City = CloneHelper.Clone(Cities.FirstOrDefault(c => c.id == address.City?.id));
-            if (copy.City != null) copy.City.State = States.FirstOrDefault(s => s.id == copy.City.StateId);
+            copy.City = CityWithState(address.City?.id ?? 0);
             return copy;
         }
 

@@ -38,8 +38,7 @@ namespace BranoZa.ShopServer
         public Shop ShopView(DirectoryShop shop)
         {
             var copy = CloneHelper.Clone(shop);
-            copy.City = CloneHelper.Clone(Cities.FirstOrDefault(c => c.id == shop.CityId));
-            if (copy.City != null) copy.City.State = States.FirstOrDefault(s => s.id == copy.City.StateId);
+            copy.City = CityWithState(shop.CityId ?? 0);
             return copy;
         }
 
