@@ -16,17 +16,12 @@ namespace BranoZa.ShopServer
             var call = Arg<PagingCallerDto<AuthorizeCall>>(str);
             var user = State.SignIn(call?.ExtraData);
             var mine = State.HistoryComments.Where(c => user != null && c.UserId == user.id && c.Part == Part.Order).Reverse()
-                .Select(c => (c, f: State.HistoryFactors.First(f => f.Id == c.FactorId && f.FactorType == FactorType.Order))).ToList();
-            var size = Math.Max(1, call?.PageCount ?? 0);
-            return new PagingResultDto<List<MyCommentOrderView>>
-            {
-                CurrentPage = call?.Page ?? 1, PageSize = size, TotalCount = mine.Count,
-                Data = mine.Skip((Math.Max(1, call?.Page ?? 1) - 1) * size).Take(size).Select(x => new MyCommentOrderView
+                .Select(c => (c, f: State.HistoryFactors.First(f => f.Id == c.FactorId && f.FactorType == FactorType.Order))).Select(x => new MyCommentOrderView
                 {
                     Id = x.c.Id, Title = x.f.FactorIdName, Image = x.f.Images?.FirstOrDefault(), ShopName = x.f.Items.FirstOrDefault()?.Seller,
                     ProductPrice = x.f.FinalPrice, Message = x.c.Comment, Score = x.c.Score
-                }).ToList()
-            };
+                }).ToList();
+            return ShopState.Paged(mine, call?.Page, call?.PageCount);
         });
 
         /// <summary>

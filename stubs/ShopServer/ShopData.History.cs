@@ -22,17 +22,8 @@ namespace BranoZa.ShopServer
             var call = Arg<FactorJoinCall>(str2);
             if (user == null || call == null) return new ResultValue { Messages = SignInFirst };
             var mine = State.HistoryFactors.Where(f => f.UserId == user.id && f.FactorStatus == call.FactorStatus)
-                .OrderByDescending(f => f.Date).ToList();
-            var size = Math.Max(1, call.Count);
-            return new ResultValue
-            {
-                Status = true,
-                ReturnData = new PagingResultDto<List<FactorJoinView>>
-                {
-                    CurrentPage = call.Page, PageSize = size, TotalCount = mine.Count,
-                    Data = mine.Skip((Math.Max(1, call.Page) - 1) * size).Take(size).Select(f => CloneHelper.Clone<FactorJoinView>(f)).ToList()
-                }
-            };
+                .OrderByDescending(f => f.Date).Select(f => CloneHelper.Clone<FactorJoinView>(f)).ToList();
+            return new ResultValue { Status = true, ReturnData = ShopState.Paged(mine, call.Page, call.Count) };
         });
 
         /// <summary>
@@ -84,17 +75,12 @@ namespace BranoZa.ShopServer
             var user = State.SignIn(call?.ExtraData);
             var lines = State.HistoryFactors.SelectMany(f => f.Items).ToList();
             var mine = State.HistoryComments.Where(c => user != null && c.UserId == user.id && c.Part == Part.Product).Reverse()
-                .Select(c => (c, l: lines.First(l => l.FactorItemId == c.FactorItemId))).ToList();
-            var size = Math.Max(1, call?.PageCount ?? 0);
-            return new PagingResultDto<List<MyCommentProductView>>
-            {
-                CurrentPage = call?.Page ?? 1, PageSize = size, TotalCount = mine.Count,
-                Data = mine.Skip((Math.Max(1, call?.Page ?? 1) - 1) * size).Take(size).Select(x => new MyCommentProductView
+                .Select(c => (c, l: lines.First(l => l.FactorItemId == c.FactorItemId))).Select(x => new MyCommentProductView
                 {
                     Id = x.c.Id, Title = x.l.Title, Image = x.l.Image, ShopName = x.l.Seller, ProductPrice = x.l.Price,
                     Message = x.c.Comment, Score = x.c.Score, PromoterState = x.c.PromoterState
-                }).ToList()
-            };
+                }).ToList();
+            return ShopState.Paged(mine, call?.Page, call?.PageCount);
         });
 
         /// <summary>
