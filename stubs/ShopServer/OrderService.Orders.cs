@@ -13,7 +13,6 @@ namespace BranoZa.ShopServer
     public partial class OrderService
     {
         private const string NoShop = "فروشگاه یافت نشد";
-        private const string SignIn = "ابتدا وارد حساب کاربری خود شوید";
 
         /// <summary>
         /// The order categories right under CatId (the top ones when null), in ReturnData.
@@ -117,7 +116,7 @@ namespace BranoZa.ShopServer
         {
             var basket = Arg<OrderBasketView>(str);
             var user = State.SignIn(basket?.Customer);
-            return user == null ? No(SignIn) : Ok(State.PriceBasket(basket, user));
+            return user == null ? No(SignInFirst) : Ok(State.PriceBasket(basket, user));
         });
 
         /// <summary>
@@ -129,7 +128,7 @@ namespace BranoZa.ShopServer
         {
             var user = State.SignIn(Arg<AuthorizeCall>(str));
             var basket = Arg<OrderBasketView>(str2);
-            if (user == null) return No(SignIn);
+            if (user == null) return No(SignInFirst);
             var code = State.DiscountCode(Text(str3), basket.ShopId);
             if (code == null) return No("کد تخفیف وارد شده معتبر نیست");
             if (code.UsedBy.Contains(user.id)) return No("این کد تخفیف قبلا استفاده شده است");
@@ -147,7 +146,7 @@ namespace BranoZa.ShopServer
         {
             var basket = Arg<OrderBasketView>(str);
             var user = State.SignIn(basket?.Customer);
-            if (user == null) return new ResultValue { Messages = SignIn };
+            if (user == null) return new ResultValue { Messages = SignInFirst };
             var setting = State.FoodShopSetting(basket.ShopId);
             var priced = State.PriceBasket(basket, user);
             var error = priced.SumPrice == 0 ? "سبد خرید شما خالی است"

@@ -36,7 +36,7 @@ namespace BranoZa.ShopServer
         public string DeleteOrderSearchHint(string str) => Reply(() =>
         {
             var user = State.SignIn(Arg<AuthorizeCall>(str));
-            if (user == null) return new ResultValue { Messages = "ابتدا وارد حساب کاربری خود شوید" };
+            if (user == null) return new ResultValue { Messages = SignInFirst };
             State.ForgetSearches(user, Part.Order);
             return new ResultValue { Status = true };
         });

@@ -14,8 +14,6 @@ namespace BranoZa.ShopServer
     [ServiceContract(Namespace = "http://tempuri.org/")]
     public partial class ShopData(ShopState state) : SoapService(state)
     {
-        private const string SignInFirst = "ابتدا وارد حساب کاربری خود شوید";
-
         [OperationContract]
         public string GetSetting() => Reply(() => State.Setting);
 

@@ -9,6 +9,8 @@ namespace BranoZa.ShopServer
     {
         private static readonly MyEncryptor Encryptor = new MyEncryptor();
 
+        protected const string SignInFirst = "ابتدا وارد حساب کاربری خود شوید";
+
         protected ShopState State { get; } = state;
 
         protected static string Text(string arg) => arg == null ? null : Encryptor.Decrypt(arg);
