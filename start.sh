@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Starts the app as a user runs it: the back-end stand-in on 127.0.0.1, then the head's main
-# activity on the phone stand-in in this terminal (commands: show, tap, type, enter, item, back,
-# open, wait, quit). The SMS codes the back end would text appear in this terminal too.
+# activity on the phone stand-in in this terminal (commands: show, tap, type, enter, item, swipe,
+# back, open, wait, quit). The SMS codes the back end would text appear in this terminal too.
 set -euo pipefail
 cd "$(dirname "$0")"
 if ! command -v mono >/dev/null; then

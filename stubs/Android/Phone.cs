@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -18,7 +19,7 @@ namespace Android
 {
     public class Phone
     {
-        static readonly string[] Shown = { "Text", "Detail", "Title", "Placeholder", "IsChecked", "IsToggled" };
+        static readonly string[] Shown = { "Text", "Detail", "Title", "Placeholder", "IsChecked", "IsToggled", "Value" };
         static readonly ConditionalWeakTable<object, View> ItemViews = new ConditionalWeakTable<object, View>();
 
         readonly List<object> dialogs = new List<object>();
@@ -104,24 +105,26 @@ namespace Android
         internal void ShowToast(string text) { lock (Toasts) Toasts.Add(text); }
         void Open(object dialog) { lock (dialogs) dialogs.Add(dialog); }
 
-        // One command line: show, tap, type, enter, item, back, open, wait, quit. Returns the screen.
+        // One command line: show, tap, type, enter, item, swipe, back, open, wait, quit. Returns the screen.
         public string Run(string line)
         {
             var words = line.Trim().Split(new[] { ' ' }, 2);
             var rest = words.Length > 1 ? words[1].Trim() : "";
             var pair = rest.Split(new[] { ' ' }, 2);
+            var row = (pair.Length > 1 ? pair[1] : "").Split(new[] { ' ' }, 2);
             switch (words[0])
             {
                 case "show": Loop.RunUntilIdle(); break;
                 case "tap": Tap(rest); break;
                 case "type": TypeText(pair[0], pair.Length > 1 ? pair[1] : ""); break;
                 case "enter": Enter(rest); break;
-                case "item": Item(pair[0], int.Parse(pair.Length > 1 ? pair[1] : "")); break;
+                case "item": Item(pair[0], int.Parse(row[0]), row.Length > 1 ? row[1].Trim() : null); break;
+                case "swipe": Swipe(pair[0], int.Parse(row[0])); break;
                 case "back": Back(); break;
                 case "open": OpenLink(rest); break;
                 case "wait": Loop.RunFor(TimeSpan.FromSeconds(double.Parse(rest))); break;
                 case "quit": Quit(); break;
-                default: throw new ArgumentException("commands: show, tap, type, enter, item, back, open, wait, quit");
+                default: throw new ArgumentException("commands: show, tap, type, enter, item, swipe, back, open, wait, quit");
             }
             return Screen;
         }
@@ -140,25 +143,29 @@ namespace Android
         }
 
         // A button, a view with a tap gesture (or one inside it), a check box or switch, a list row,
-        // a toolbar item, a tab, or a button of the open dialog.
+        // a toolbar item, a tab, or a button of the open dialog. Of several views that the target
+        // names, the first that does something when tapped.
         public void Tap(string target) => Do(() =>
         {
             if (dialogs.Count > 0) { Answer(target); return; }
             var tool = Chain().SelectMany(p => p.ToolbarItems).FirstOrDefault(t => t.Text == target);
             var tab = Chain().OfType<MultiPage<Page>>().FirstOrDefault(m => m.Children.Any(c => c.Title == target));
-            var element = Find(target, tool != null || tab != null);
-            if (element == null && tool != null) ((IMenuItemController)tool).Activate();
-            else if (element == null && tab != null) tab.CurrentPage = tab.Children.First(c => c.Title == target);
-            else Activate(element, target);
+            var found = Matches(TopPage, target);
+            if (found.Count == 0 && tool != null) ((IMenuItemController)tool).Activate();
+            else if (found.Count == 0 && tab != null) tab.CurrentPage = tab.Children.First(c => c.Title == target);
+            else Activate(found, target);
         });
 
+        // Sets an entry's text, or a slider's or rating's value.
         public void TypeText(string target, string text) => Do(() =>
         {
             if (dialogs.LastOrDefault() is PromptArguments) { promptText = text; return; }
             var element = Find(target);
             var property = element.GetType().GetProperty("Text", typeof(string));
-            if (property?.CanWrite != true) throw new ArgumentException($"'{target}' takes no text");
-            property.SetValue(element, text);
+            var value = element.GetType().GetProperty("Value", typeof(double));
+            if (property?.CanWrite == true) property.SetValue(element, text);
+            else if (value?.CanWrite == true) value.SetValue(element, double.Parse(text, CultureInfo.InvariantCulture));
+            else throw new ArgumentException($"'{target}' takes no text");
         });
 
         public void Enter(string target) => Do(() =>
@@ -169,47 +176,87 @@ namespace Android
             else throw new ArgumentException($"'{target}' is no entry");
         });
 
-        // Taps row `index` of a ListView, selects it in a CollectionView, picks it in a Picker, or calls
-        // TapItem(int) on any other list view.
-        public void Item(string target, int index) => Do(() =>
+        // Picks item `index` in a Picker, or taps row `index` of a list (the first list in the view
+        // that the target names, if it is none): the row as the list takes a tap (a ListView's row, a
+        // CollectionView's selection, an SfListView's item) or else the row's own view, such as a
+        // carousel's slide; or, given `inside`, the view in that row that it names, as tap does.
+        public void Item(string target, int index, string inside = null) => Do(() =>
         {
-            var element = Find(target);
-            if (element is ListView list)
-                list.NotifyRowTapped(index, ((ITemplatedItemsView<Cell>)list).TemplatedItems[index]);
-            else if (element is SelectableItemsView items)
-                items.SelectedItem = items.ItemsSource.Cast<object>().ElementAt(index);
-            else if (element is Picker picker)
-                picker.SelectedIndex = index < picker.Items.Count ? index : throw new ArgumentException($"'{target}' has no item {index}");
-            else
+            var list = FindList(target);
+            if (list is Picker picker && inside == null)
             {
-                var tapItem = element.GetType().GetMethod("TapItem", new[] { typeof(int) });
-                if (tapItem == null) throw new ArgumentException($"'{target}' is no list");
-                tapItem.Invoke(element, new object[] { index });
+                picker.SelectedIndex = index < picker.Items.Count ? index : throw new ArgumentException($"'{target}' has no item {index}");
+                return;
             }
+            var row = Rows(list).ElementAtOrDefault(index) ?? throw new ArgumentException($"'{target}' has no item {index}");
+            if (inside != null) Activate(Matches(row, inside), inside);
+            else if (!TapRow(list, row)) Activate(new List<Element> { row }, target);
         });
 
-        void Activate(Element element, string target)
+        // Swipes row `index` of a list that allows it, which then shows its swipe view there.
+        public void Swipe(string target, int index) => Do(() =>
+        {
+            var list = FindList(target);
+            var swipe = list.GetType().GetMethod("SwipeItem", new[] { typeof(int) }) ?? throw new ArgumentException($"'{target}' can't be swiped");
+            if (Rows(list).Count <= index) throw new ArgumentException($"'{target}' has no item {index}");
+            swipe.Invoke(list, new object[] { index });
+        });
+
+        Element FindList(string target)
+        {
+            var found = Find(target);
+            return Walk(found, 0, null).Select(x => x.Element).FirstOrDefault(e => e is Picker || Items(e) != null)
+                ?? throw new ArgumentException($"'{target}' is no list");
+        }
+
+        // Taps the first of the views that does something when tapped: a view's ancestors take the tap
+        // up to the first that handles it.
+        void Activate(List<Element> found, string target)
+        {
+            if (found.Count == 0) throw new ArgumentException($"no '{target}' on the screen");
+            string error = null;
+            foreach (var element in found)
+            {
+                var answer = Activate(element, target);
+                if (answer == null) return;
+                error = error ?? answer;
+            }
+            throw new ArgumentException(error);
+        }
+
+        // Null when the tap did something, else why not.
+        string Activate(Element element, string target)
         {
             for (var e = element; e != null && !(e is Page); e = e.Parent)
             {
-                if (e is VisualElement visual && !visual.IsEnabled) throw new ArgumentException($"'{target}' is disabled");
-                if (e is IButtonController button) { button.SendClicked(); return; }
+                if (e is VisualElement visual && !visual.IsEnabled) return $"'{target}' is disabled";
+                if (e is IButtonController button) { button.SendClicked(); return null; }
                 var taps = (e as View)?.GestureRecognizers.OfType<TapGestureRecognizer>().ToList();
-                if (taps?.Count > 0) { taps.ForEach(t => t.SendTapped((View)e)); return; }
-                if (e is Cell cell && cell.Parent is ListView list)
-                {
-                    list.NotifyRowTapped(((ITemplatedItemsView<Cell>)list).TemplatedItems.IndexOf(cell), cell);
-                    return;
-                }
+                if (taps?.Count > 0) { taps.ForEach(t => t.SendTapped((View)e)); return null; }
+                if (e.Parent != null && TapRow(e.Parent, e)) return null;
                 foreach (var name in new[] { "IsChecked", "IsToggled" })
                 {
                     var property = e.GetType().GetProperty(name, typeof(bool));
                     if (property?.CanWrite != true) continue;
                     property.SetValue(e, e.GetType().Name.Contains("Radio") || !(bool)property.GetValue(e));
-                    return;
+                    return null;
                 }
             }
-            throw new ArgumentException($"'{target}' does nothing when tapped");
+            return $"'{target}' does nothing when tapped";
+        }
+
+        // A tap on a row as its list takes it: a ListView's row tap, a CollectionView's selection or
+        // TapItem(int) on any other list view. False when the list takes none.
+        static bool TapRow(Element list, Element row)
+        {
+            var index = Rows(list).IndexOf(row);
+            var tapItem = list.GetType().GetMethod("TapItem", new[] { typeof(int) });
+            if (index < 0) return false;
+            if (list is ListView listView) listView.NotifyRowTapped(index, (Cell)row);
+            else if (list is SelectableItemsView items && items.SelectionMode != SelectionMode.None) items.SelectedItem = row.BindingContext;
+            else if (tapItem != null) tapItem.Invoke(list, new object[] { index });
+            else return false;
+            return true;
         }
 
         void Answer(string text)
@@ -284,18 +331,20 @@ namespace Android
 
         public Page TopPage => Popup() ?? Chain().LastOrDefault();
 
-        // Finds a visible element on the top page by x:Name, then by its text, placeholder or title.
-        public Element Find(string target) => Find(target, false);
+        // Finds a visible element on the top page by x:Name, then by its text, placeholder or title,
+        // then by its image.
+        public Element Find(string target) =>
+            Matches(TopPage, target).FirstOrDefault() ?? throw new ArgumentException($"no '{target}' on the screen");
 
-        Element Find(string target, bool optional)
+        // The visible elements under root that the target names, in the order Find takes them.
+        static List<Element> Matches(Element root, string target)
         {
-            var all = Walk(TopPage, 0, null).Select(x => x.Element).ToList();
+            var all = Walk(root, 0, null).Select(x => x.Element).ToList();
             var names = Names(all);
-            var found = all.FirstOrDefault(e => names.TryGetValue(e, out var n) && n == target)
-                ?? all.FirstOrDefault(e => new[] { "Text", "Placeholder", "Title" }.Any(p => Value(e, p) as string == target))
-                ?? all.FirstOrDefault(e => string.Equals((Value(e, "Text") as string)?.Trim(), target, StringComparison.OrdinalIgnoreCase));
-            if (found == null && !optional) throw new ArgumentException($"no '{target}' on the screen");
-            return found;
+            return all.Where(e => names.TryGetValue(e, out var n) && n == target)
+                .Concat(all.Where(e => new[] { "Text", "Placeholder", "Title" }.Any(p => Value(e, p) as string == target)))
+                .Concat(all.Where(e => string.Equals((Value(e, "Text") as string)?.Trim(), target, StringComparison.OrdinalIgnoreCase)))
+                .Concat(all.Where(e => Image(e) == target)).Distinct().ToList();
         }
 
         public string Screen
@@ -349,6 +398,7 @@ namespace Android
                 if (value is string s) text.Append($" {property}=\"{s.Replace("\n", "\\n")}\"");
                 else if (value != null) text.Append($" {property}={value}");
             }
+            if (Image(element) is string image && image.Length > 0) text.Append($" Image=\"{image}\"");
             if (element is Picker picker && picker.SelectedItem != null) text.Append($" SelectedItem=\"{picker.SelectedItem}\"");
             if (element is VisualElement visual && !visual.IsEnabled) text.Append(" disabled");
             if (element is Page page && page.IsBusy) text.Append(" busy");
@@ -361,16 +411,41 @@ namespace Android
             catch (TargetInvocationException) { return null; }
         }
 
-        // The visible elements under root in order, with their depth and, for an items view's item
-        // views, their index in its ItemsSource.
+        // The image a view shows: its file, its address or its font glyph, where an icon font's own
+        // character is written U+XXXX.
+        static string Image(Element element)
+        {
+            switch (Value(element, "Source"))
+            {
+                case FileImageSource file: return file.File;
+                case UriImageSource uri: return uri.Uri?.ToString();
+                case FontImageSource font: return string.Concat((font.Glyph ?? "").Select(c =>
+                    char.GetUnicodeCategory(c) == UnicodeCategory.PrivateUse ? $"U+{(int)c:X4}" : c.ToString()));
+                default: return null;
+            }
+        }
+
+        // The items of a list: an items view's ItemsSource or a layout's BindableLayout items.
+        static List<object> Items(Element element) =>
+            ((Value(element, "ItemsSource") ?? BindableLayout.GetItemsSource(element)) as IEnumerable)?.Cast<object>().ToList();
+
+        // A list's shown rows in order: its children that stand for one of its items.
+        static List<Element> Rows(Element list)
+        {
+            var items = Items(list);
+            return items == null ? new List<Element>() : Children(list).Where(c => items.Contains(c.BindingContext)).ToList();
+        }
+
+        // The visible elements under root in order, with their depth and, for a list's rows, their
+        // index among its shown rows.
         static IEnumerable<(Element Element, int Depth, int? Row)> Walk(Element root, int depth, int? row)
         {
             if (root == null || root is VisualElement v && !v.IsVisible) yield break;
             yield return (root, depth, row);
-            var items = (Value(root, "ItemsSource") as IEnumerable)?.Cast<object>().ToList();
+            var rows = Rows(root);
             foreach (var child in Children(root))
             {
-                var index = items?.IndexOf(child.BindingContext) ?? -1;
+                var index = rows.IndexOf(child);
                 foreach (var x in Walk(child, depth + 1, index >= 0 ? index : (int?)null))
                     yield return x;
             }

@@ -1,5 +1,6 @@
 // Stand-in for Rg.Plugins.Popup: a popup is a ContentPage kept on a stack of its own over the
-// app's pages; the phone's screen shows the top one and back closes it. Animations only hold their settings.
+// app's pages; the phone's screen shows the top one and back closes it,
+// unless its OnBackButtonPressed keeps it. Animations only hold their settings.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,6 +17,9 @@ namespace Rg.Plugins.Popup.Pages
     {
         public bool CloseWhenBackgroundIsClicked { get; set; } = true;
         public IPopupAnimation Animation { get; set; }
+
+        // Back closes a popup unless the popup's own handler keeps it by returning true.
+        protected override bool OnBackButtonPressed() => false;
     }
 }
 

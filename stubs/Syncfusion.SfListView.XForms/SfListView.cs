@@ -1,6 +1,7 @@
 // Stand-in for Syncfusion's SfListView (Syncfusion.SfListView.XForms): realizes each shown item
 // through ItemTemplate as a child view bound to the item, follows the source's changes, filters
-// through DataSource, and raises ItemTapped/SelectionChanged when an item is tapped (TapItem).
+// through DataSource, raises ItemTapped/SelectionChanged when an item is tapped (TapItem) and shows
+// RightSwipeTemplate on a swiped item (SwipeItem).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -52,7 +53,7 @@ namespace Syncfusion.ListView.XForms
         DataTemplate _itemTemplate, _selectedItemTemplate;
         Orientation _orientation;
         LayoutManager _layoutManager;
-        bool _loading;
+        bool _loading, _swiped;
 
         public SfListView()
         {
@@ -136,11 +137,30 @@ namespace Syncfusion.ListView.XForms
 
         public void RefreshView() => Refresh();
 
-        public void ResetSwipe(bool animate) { }
+        // Swipes the index-th shown item as a user would: its row shows RightSwipeTemplate, bound to the
+        // item, until ResetSwipe.
+        public void SwipeItem(int index)
+        {
+            if (!AllowSwiping || RightSwipeTemplate == null) return;
+            var row = Children[index];
+            var view = (View)RightSwipeTemplate.CreateContent();
+            view.BindingContext = row.BindingContext;
+            SetRow(view, GetRow(row));
+            SetColumn(view, GetColumn(row));
+            Children.RemoveAt(index);
+            Children.Insert(index, view);
+            _swiped = true;
+        }
+
+        public void ResetSwipe(bool animate)
+        {
+            if (_swiped) Refresh();
+        }
 
         void Refresh()
         {
             IsLoadingDependingOnCachedItems = true;
+            _swiped = false;
             Children.Clear();
             var span = Math.Max(1, (LayoutManager as GridLayout)?.SpanCount ?? 1);
             var horizontal = Orientation == Orientation.Horizontal;

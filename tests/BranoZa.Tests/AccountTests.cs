@@ -194,28 +194,6 @@ namespace BranoZa.Tests
         }
 
         [Fact]
-        public void LegalInfoIsSavedToTheBackEndAndPrefilledFromIt()
-        {
-            using (new Backend())
-            {
-                var phone = TestApp.Start("09120000001", "sara1234");
-                void Open() => phone.Loop.Post(() => Application.Current.MainPage.Navigation.PushModalAsync(new EditLegalInfoPage()));
-                Open();
-                phone.RunUntilIdle();
-                Assert.Equal("", ((Entry)phone.Find("TxtLegalName")).Text ?? "");
-                phone.TypeText("TxtLegalName", "شرکت نمونه");
-                phone.TypeText("TxtNationalId", "10101010101");
-                phone.Tap("BtnSaveUserInfo");
-                Assert.True(phone.WaitUntil(() => phone.TopPage is MainPage, TestApp.Wait), phone.Screen);
-
-                Open();
-                Assert.True(phone.WaitUntil(() => phone.TopPage is EditLegalInfoPage && ((Entry)phone.Find("TxtLegalName")).Text == "شرکت نمونه", TestApp.Wait), phone.Screen);
-                Assert.Equal("10101010101", ((Entry)phone.Find("TxtNationalId")).Text);
-                phone.Quit();
-            }
-        }
-
-        [Fact]
         public void SignOutFromSettingsForgetsTheUserAndShowsTheGuestHeader()
         {
             var phone = TestApp.Start("09120000001", "sara1234");

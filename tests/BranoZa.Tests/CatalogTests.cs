@@ -99,6 +99,15 @@ namespace BranoZa.Tests
             Assert.Collection(pushed, p => Assert.IsType<ProductPage>(p), p => Assert.Equal("لپ تاپ", ((ProductListPage)p).FindByName<MyControls.MyLineLabel>("MyLabelTitle").TitleText),
                 p => Assert.IsType<Views.Order.OrderProductListPage>(p), p => Assert.IsType<Views.News.NewsPage>(p), p => Assert.IsType<Views.Shops.ShopPage>(p));
             Assert.True(phone.WaitUntil(() => new[] { 11, 12, 13, 14, 15, 16 }.All(id => _backend.Output.Any(l => l.StartsWith($"Slide {id} clicks: "))), TestApp.Wait));
+
+            // The products tab's two top banners: a product and a category's list.
+            phone.Tap("فروشگاه");
+            Assert.True(phone.WaitForText("slides/s2.jpg", TestApp.Wait), phone.Screen);
+            phone.Item("MyRotator1", 0);
+            Assert.True(phone.WaitUntil(() => phone.TopPage is ProductPage, TestApp.Wait), phone.Screen);
+            phone.Back();
+            phone.Item("MyRotator2", 0);
+            Assert.True(phone.WaitUntil(() => phone.TopPage is ProductListPage, TestApp.Wait), phone.Screen);
             phone.Quit();
         }
 
@@ -112,24 +121,30 @@ namespace BranoZa.Tests
             Assert.True(phone.WaitForText("۱۱,۰۰۰,۰۰۰ تومان", TestApp.Wait), phone.Screen);
             Assert.Contains("دیجی پارس", phone.Screen);
             Assert.Contains("گوشی شیائومی نوت 12", phone.Screen);
-            Assert.Contains("https://shop.example/Product/Index/1", TestApp.Printed(() => phone.TapHandler("BtnShareProduct_OnClicked")));
+            Assert.Contains("https://shop.example/Product/Index/1", TestApp.Printed(() => phone.Tap("U+F1E0")));
 
             phone.Item("LvProductPropertyItem", 1);
             Assert.True(phone.WaitForText("۱۱,۵۰۰,۰۰۰ تومان", TestApp.Wait), phone.Screen);
+            phone.Tap("256 گیگابایت");
+            Assert.True(phone.WaitForText("۱۳,۰۰۰,۰۰۰ تومان", TestApp.Wait), phone.Screen);
             phone.Tap("+");
             phone.Tap("+");
             var line = AppUtility.MyProductBasket.GetProductBasket().ProductBasketDetailesView.Single();
-            Assert.Equal((1, 2, "102,103"), (line.Id, line.Count, line.JoinedItem));
+            Assert.Equal((1, 2, "102,104"), (line.Id, line.Count, line.JoinedItem));
 
             phone.Tap("LblMultiSeller");
             Assert.True(phone.WaitForText("موبایل سنتر", TestApp.Wait), phone.Screen);
             Assert.Contains("2 فروشنده".ToPersianString(), phone.Screen);
+            phone.Item("LvProductShopList", 1, "+");
+            Assert.Equal(new[] { 1, 2 }, AppUtility.MyProductBasket.GetProductBasket().ProductBasketDetailesView.Select(l => l.ShopId));
+            phone.Item("LvProductShopList", 1, "-");
             phone.Back();
             phone.Tap("مشخصات بیشتر");
             Assert.True(phone.WaitUntil(() => phone.TopPage is WebBrowserPage && phone.Screen.Contains("مشخصات گوشی سامسونگ A54"), TestApp.Wait), phone.Screen);
             phone.Back();
             // Coming back reloads the page with the first options; the basket line is the other one.
             phone.Item("LvProductPropertyItem", 1);
+            phone.Tap("256 گیگابایت");
             phone.Tap("-");
             phone.Tap("-");
             Assert.Equal(0, AppUtility.MyProductBasket.GetProductBasketCountAll());
@@ -148,7 +163,7 @@ namespace BranoZa.Tests
             Assert.Contains("3,000,000 تومان", phone.Screen);
             Assert.Equal(3, AppUtility.MyProductBasket.GetProductBasketCountAll());
 
-            phone.TapHandler("BtnDelAll_OnClicked");
+            phone.Tap("U+F014");
             phone.Tap("بلی");
             Assert.Equal(0, AppUtility.MyProductBasket.GetProductBasketCountAll());
             Assert.IsType<MainPage>(phone.TopPage);
@@ -226,39 +241,15 @@ namespace BranoZa.Tests
     }
 
     /// <summary>
-    /// What the tests do on the phone that its commands can't: tap a view that has no name or text
-    /// by its handler, and open a page as a link from elsewhere would.
+    /// What the tests do on the phone that its commands can't: open a page as a link from
+    /// elsewhere would.
     /// </summary>
     internal static class PhoneSteps
     {
-        public static void TapHandler(this Phone phone, string handler)
-        {
-            View found = null;
-            phone.Loop.Post(() =>
-            {
-                found = Views(phone.TopPage).FirstOrDefault(v => Handles(v, "Clicked", handler) || v.GestureRecognizers.Any(g => Handles(g, "Tapped", handler)));
-                if (found is ImageButton button) ((IButtonController)button).SendClicked();
-                else found?.GestureRecognizers.OfType<TapGestureRecognizer>().First(g => Handles(g, "Tapped", handler)).SendTapped(found);
-            });
-            phone.RunUntilIdle();
-            Assert.True(found != null, "nothing on the screen runs " + handler);
-        }
-
         public static void Show(this Phone phone, Func<Page> page)
         {
             phone.Loop.Post(() => Application.Current.MainPage.Navigation.PushAsync(page()));
             phone.RunUntilIdle();
-        }
-
-        private static IEnumerable<View> Views(Element root) =>
-            ((IElementController)root).LogicalChildren.SelectMany(c => c is View v && !v.IsVisible ? Enumerable.Empty<View>() : (c is View view ? new[] { view } : new View[0]).Concat(Views(c)));
-
-        private static bool Handles(object target, string eventName, string handler)
-        {
-            for (var type = target.GetType(); type != null; type = type.BaseType)
-                if (type.GetField(eventName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(target) is Delegate d)
-                    return d.GetInvocationList().Any(x => x.Method.Name == handler);
-            return false;
         }
     }
 }

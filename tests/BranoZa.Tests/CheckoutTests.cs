@@ -54,22 +54,40 @@ namespace BranoZa.Tests
         }
 
         [Fact]
+        public void TheCheckoutsLegalInfoIsSavedToTheBackEndAndPrefilledFromIt()
+        {
+            var phone = Checkout("09120000003", "maryam1234", 5);
+            phone.Tap("EditLineIcon.png");
+            Assert.True(phone.WaitUntil(() => phone.TopPage is EditLegalInfoPage, TestApp.Wait), phone.Screen);
+            Assert.Equal("", ((Entry)phone.Find("TxtLegalName")).Text ?? "");
+            phone.TypeText("TxtLegalName", "شرکت نمونه");
+            phone.TypeText("TxtNationalId", "10101010101");
+            phone.Tap("BtnSaveUserInfo");
+            Assert.True(phone.WaitUntil(() => phone.TopPage is BuyProductFinalPage, TestApp.Wait), phone.Screen);
+
+            phone.Tap("EditLineIcon.png");
+            Assert.True(phone.WaitUntil(() => phone.TopPage is EditLegalInfoPage && ((Entry)phone.Find("TxtLegalName")).Text == "شرکت نمونه", TestApp.Wait), phone.Screen);
+            Assert.Equal("10101010101", ((Entry)phone.Find("TxtNationalId")).Text);
+            phone.Quit();
+        }
+
+        [Fact]
         public void ADiscountCodeLowersTheTotalUntilItIsDeleted()
         {
             var phone = Checkout("09120000003", "maryam1234", 5);
-            phone.TapHandler("BtnDiscountCode_OnClicked");
+            phone.Tap("AcceptIcon.png");
             Assert.Equal("کد وارد شده نامعتبر می باشد", UserDialogs.LastToast);
             foreach (var (code, message) in new[] { ("NOPE", "کد تخفیف معتبر نمی باشد"), ("USED20", "این کد تخفیف قبلا استفاده شده است") })
             {
                 phone.TypeText("TxtDiscountCode", code);
-                phone.TapHandler("BtnDiscountCode_OnClicked");
+                phone.Tap("AcceptIcon.png");
                 Assert.Equal(message, UserDialogs.LastToast);
             }
 
             phone.TypeText("TxtDiscountCode", "OFF10");
-            phone.TapHandler("BtnDiscountCode_OnClicked");
+            phone.Tap("AcceptIcon.png");
             Assert.True(phone.WaitForText("40,040,000 تومان", TestApp.Wait), phone.Screen);
-            phone.TapHandler("BtnDelDiscountCode_OnClicked");
+            phone.Tap("CancelIcon.png");
             Assert.True(phone.WaitForText("42,040,000 تومان", TestApp.Wait), phone.Screen);
             phone.Quit();
         }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
 using Android;
@@ -48,10 +47,10 @@ namespace BranoZa.Tests
             Assert.Equal(new[] { 104 }, Factors(phone, "LvReferredFactorList"));
             Assert.Equal(new[] { 203 }, Factors(phone, "LvCanceledFactorList"));
 
-            var opened = TestApp.Printed(() => Click(phone, "BtnRePay_OnClicked", "LvAwaitingPaymentFactorList", 1));
+            var opened = TestApp.Printed(() => phone.Item("LvAwaitingPaymentFactorList", 1, "پرداخت"));
             Assert.Contains("Browser: https://shop.example/bank/pay?part=Product&id=101&amount=880000", opened);
 
-            Click(phone, "BtnAwaitingPaymentShowDetails_OnClicked", "LvAwaitingPaymentFactorList", 1);
+            phone.Item("LvAwaitingPaymentFactorList", 1, "جزئیات");
             Assert.True(phone.WaitForText("قاب گوشی", TestApp.Wait), phone.Screen);
             Assert.Equal("پرداخت آنلاین", ((Label)phone.Find("LblPaymentType")).Text);
             Assert.Equal("ارسال پستی", ((Label)phone.Find("LblSendType")).Text);
@@ -101,17 +100,17 @@ namespace BranoZa.Tests
             phone.Tap("نظرات من");
             phone.WaitUntil(() => Awaiting(phone).Count > 0, TestApp.Wait);
             Review(phone, 1032);
-            SetScore(phone, 0);
+            phone.TypeText("RangeSlider", "0");
             phone.Tap("BtnSaveComment");
             Assert.Equal("لطفا امتیاز خود به این محصول را مشخص کنید", UserDialogs.LastToast);
-            SetScore(phone, 4);
+            phone.TypeText("RangeSlider", "4");
             phone.Tap("BtnSaveComment");
             Assert.Equal("انتخاب نوع توصیه به دیگران الزامی می باشد", UserDialogs.LastToast);
             phone.Tap("BtnRecommend");
             phone.Tap("BtnSaveComment");
             Assert.Equal("متن نظر الزامی می باشد", UserDialogs.LastToast);
             phone.TypeText("TxtPosItem", "محکم");
-            Click(phone, "BtnAddPosItem_OnClicked");
+            phone.Tap("+");
             phone.TypeText("TxtComment", "کابل خوبی است.");
             phone.Tap("BtnSaveComment");
             Assert.Equal("نظر شما ثبت شد و پس از تایید نمایش داده می شود", UserDialogs.LastToast);
@@ -131,10 +130,10 @@ namespace BranoZa.Tests
                 phone.WaitUntil(() => Awaiting(phone).Count > 0, TestApp.Wait);
                 Review(phone, 202);
                 Assert.Contains("نوشابه", phone.Screen);
-                SetScore(phone, 0);
+                phone.TypeText("RangeSlider", "0");
                 phone.Tap("BtnSaveComment");
                 Assert.Equal("لطفا امتیاز خود به این محصول را مشخص کنید", UserDialogs.LastToast);
-                SetScore(phone, 3);
+                phone.TypeText("RangeSlider", "3");
                 phone.Tap("BtnSaveComment");
                 Assert.Equal("متن نظر الزامی می باشد", UserDialogs.LastToast);
                 phone.TypeText("TxtComment", "غذا گرم رسید.");
@@ -172,33 +171,6 @@ namespace BranoZa.Tests
         /// Taps "ثبت نظر" on the awaiting item.
         /// </summary>
         private static void Review(Phone phone, int factorItemId) =>
-            Click(phone, "CreateNewComment_OnClicked", "LvAwaitingProductCommentList", Awaiting(phone).FindIndex(a => a.FactorItemId == factorItemId));
-
-        private static void SetScore(Phone phone, int score)
-        {
-            phone.Loop.Post(() => ((Slider)phone.Find("RangeSlider")).Value = score);
-            phone.RunUntilIdle();
-        }
-
-        /// <summary>
-        /// Clicks the first button (in the row of the list, if given) whose Clicked runs the
-        /// handler, as a tap on it does.
-        /// </summary>
-        internal static void Click(Phone phone, string handler, string list = null, int row = 0)
-        {
-            phone.Loop.Post(() =>
-            {
-                Element root = list == null ? phone.TopPage : ((Layout<View>)phone.Find(list)).Children[row];
-                ((IButtonController)Tree(root).First(e => (Handlers(e)?.GetValue(e) as Delegate)?.GetInvocationList().Any(d => d.Method.Name == handler) == true)).SendClicked();
-            });
-            phone.RunUntilIdle();
-        }
-
-        private static FieldInfo Handlers(Element e) => e is Button || e is ImageButton
-            ? (e is Button ? typeof(Button) : typeof(ImageButton)).GetField("Clicked", BindingFlags.Instance | BindingFlags.NonPublic)
-            : null;
-
-        internal static IEnumerable<Element> Tree(Element root) =>
-            new[] { root }.Concat(((IElementController)root).LogicalChildren.SelectMany(Tree));
+            phone.Item("LvAwaitingProductCommentList", Awaiting(phone).FindIndex(a => a.FactorItemId == factorItemId), "ثبت نظر");
     }
 }

@@ -64,6 +64,10 @@ namespace BranoZa.Tests
         {
             var phone = OpenMenu();
             Assert.Contains("فردا ۱۰:۰۰ تا ۱۱:۰۰", phone.Screen);
+            phone.Tap("BtnSelectDeliveryTime");
+            Assert.IsType<MyDeliveryControlPage>(phone.TopPage);
+            phone.Back();
+            Assert.IsType<OrderProductListPage>(phone.TopPage);
             phone.Tap("+");
             phone.Tap("+");
             phone.Tap("-");
@@ -87,6 +91,8 @@ namespace BranoZa.Tests
             phone.Tap("RdoInPlacePay");
             Assert.True(phone.WaitUntil(() => Sum(phone) == "185,000 تومان", TestApp.Wait), Sum(phone));
             phone.Tap("پرداخت");
+            phone.Back();
+            Assert.IsType<MyPopup>(phone.TopPage);
             phone.Tap("خیر");
             Assert.True(phone.WaitForText("سفارش شما ثبت شد و مبلغ آن در محل پرداخت می شود", TestApp.Wait), phone.Screen);
             Assert.IsType<BuyResultPage>(phone.TopPage);

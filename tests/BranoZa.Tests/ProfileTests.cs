@@ -14,7 +14,6 @@ using Syncfusion.ListView.XForms;
 using Syncfusion.XForms.BadgeView;
 using Xamarin.Forms;
 using Xunit;
-using static BranoZa.Tests.HistoryTests;
 
 namespace BranoZa.Tests
 {
@@ -83,7 +82,7 @@ namespace BranoZa.Tests
                 var phone = TestApp.Start("09120000001", "sara1234");
                 phone.Tap("پروفایل");
                 phone.Tap("آدرس های من");
-                Click(phone, "BtnAddNewAddress_OnClicked");
+                phone.Tap("+");
                 phone.TypeText("lat,lon", "32.66,51.68");
                 phone.Enter("lat,lon");
                 phone.Tap("BtnCommitLoc");
@@ -96,25 +95,19 @@ namespace BranoZa.Tests
                 Assert.IsType<MyAddressListPage>(phone.TopPage);
                 Assert.Equal(new[] { "خانه", "محل کار", "خانه پدری" }, Addresses(phone).Select(a => a.Title));
 
-                Click(phone, "BtnEditAddress_OnClicked", "LvAddressList", 2);
+                phone.Item("LvAddressList", 2, "✏");
                 phone.Tap("BtnCommitLoc");
                 Assert.Equal("مریم", ((Entry)phone.Find("TxtFName")).Text);
                 phone.TypeText("TxtTitle", "خانه مادربزرگ");
                 phone.Tap("BtnSaveAddress");
                 Assert.Equal("خانه مادربزرگ", Addresses(phone)[2].Title);
 
-                phone.Loop.Post(() =>
-                {
-                    var list = (SfListView)phone.Find("LvAddressList");
-                    var swipe = (View)list.RightSwipeTemplate.CreateContent();
-                    swipe.BindingContext = Addresses(phone)[2];
-                    ((IButtonController)Tree(swipe).OfType<ImageButton>().Single()).SendClicked();
-                });
-                phone.RunUntilIdle();
+                phone.Swipe("LvAddressList", 2);
+                phone.Item("LvAddressList", 2, "⭐");
                 phone.Tap("بلی");
                 Assert.Equal(new[] { false, false, true }, Addresses(phone).Select(a => a.IsDefault));
 
-                Click(phone, "BtnDelAddressItem_OnClicked", "LvAddressList", 0);
+                phone.Item("LvAddressList", 0, "U+F014");
                 phone.Tap("بلی");
                 Assert.Equal(new[] { "محل کار", "خانه مادربزرگ" }, Addresses(phone).Select(a => a.Title));
 
@@ -142,7 +135,7 @@ namespace BranoZa.Tests
             phone.Tap("پروفایل");
             phone.Tap("آدرس های من");
             Assert.Empty(Addresses(phone));
-            Click(phone, "BtnAddNewAddress_OnClicked");
+            phone.Tap("+");
             phone.TypeText("lat,lon", "10,10");
             phone.Enter("lat,lon");
             phone.Tap("BtnCommitLoc");
