@@ -144,13 +144,16 @@ namespace Android
 
         // A button, a view with a tap gesture (or one inside it), a check box or switch, a list row,
         // a toolbar item, a tab, or a button of the open dialog. Of several views that the target
-        // names, the first that does something when tapped.
+        // names, the first that does something when tapped; "<target> <n>" taps the n-th of them.
         public void Tap(string target) => Do(() =>
         {
             if (dialogs.Count > 0) { Answer(target); return; }
             var tool = Chain().SelectMany(p => p.ToolbarItems).FirstOrDefault(t => t.Text == target);
             var tab = Chain().OfType<MultiPage<Page>>().FirstOrDefault(m => m.Children.Any(c => c.Title == target));
             var found = Matches(TopPage, target);
+            var last = target.LastIndexOf(' ');
+            if (found.Count == 0 && last > 0 && int.TryParse(target.Substring(last + 1), out var n) && n > 0)
+                found = Matches(TopPage, target.Substring(0, last)).Skip(n - 1).Take(1).ToList();
             if (found.Count == 0 && tool != null) ((IMenuItemController)tool).Activate();
             else if (found.Count == 0 && tab != null) tab.CurrentPage = tab.Children.First(c => c.Title == target);
             else Activate(found, target);

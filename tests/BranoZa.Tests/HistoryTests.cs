@@ -111,6 +111,9 @@ namespace BranoZa.Tests
             Assert.Equal("متن نظر الزامی می باشد", UserDialogs.LastToast);
             phone.TypeText("TxtPosItem", "محکم");
             phone.Tap("+");
+            phone.TypeText("TxtNegItem", "کوتاه");
+            phone.Tap("+ 2");
+            Assert.True(phone.Screen.Contains("[0] Label Text=\"کوتاه\""), phone.Screen);
             phone.TypeText("TxtComment", "کابل خوبی است.");
             phone.Tap("BtnSaveComment");
             Assert.Equal("نظر شما ثبت شد و پس از تایید نمایش داده می شود", UserDialogs.LastToast);
