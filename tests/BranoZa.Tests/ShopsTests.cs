@@ -93,6 +93,8 @@ namespace BranoZa.Tests
             phone.Tap("Scan");
             Wait(phone, "کد پذیرنده : 5002");
             Assert.Contains("پوشاک آرین", phone.Screen);
+            phone.Tap("U+F03A");
+            Assert.True(phone.WaitUntil(() => phone.TopPage is MyOnlinePaymentPage, TestApp.Wait), phone.Screen);
             phone.Quit();
         }
 
