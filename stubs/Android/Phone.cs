@@ -152,10 +152,11 @@ namespace Android
             var tab = Chain().OfType<MultiPage<Page>>().FirstOrDefault(m => m.Children.Any(c => c.Title == target));
             var found = Matches(TopPage, target);
             var last = target.LastIndexOf(' ');
-            if (found.Count == 0 && last > 0 && int.TryParse(target.Substring(last + 1), out var n) && n > 0)
-                found = Matches(TopPage, target.Substring(0, last)).Skip(n - 1).Take(1).ToList();
-            if (found.Count == 0 && tool != null) ((IMenuItemController)tool).Activate();
-            else if (found.Count == 0 && tab != null) tab.CurrentPage = tab.Children.First(c => c.Title == target);
+            if (!found.Any() && last > 0 && int.TryParse(target.Substring(last + 1), out var n) && n > 0)
+                found = Matches(TopPage, target.Substring(0, last)).Skip(n - 1).Take(1);
+            var none = !found.Any();
+            if (none && tool != null) ((IMenuItemController)tool).Activate();
+            else if (none && tab != null) tab.CurrentPage = tab.Children.First(c => c.Title == target);
             else Activate(found, target);
         });
 
@@ -193,7 +194,7 @@ namespace Android
             }
             var row = Rows(list).ElementAtOrDefault(index) ?? throw new ArgumentException($"'{target}' has no item {index}");
             if (inside != null) Activate(Matches(row, inside), inside);
-            else if (!TapRow(list, row)) Activate(new List<Element> { row }, target);
+            else if (!TapRow(list, row)) Activate(new[] { row }, target);
         });
 
         // Swipes row `index` of a list that allows it, which then shows its swipe view there.
@@ -214,9 +215,8 @@ namespace Android
 
         // Taps the first of the views that does something when tapped: a view's ancestors take the tap
         // up to the first that handles it.
-        void Activate(List<Element> found, string target)
+        void Activate(IEnumerable<Element> found, string target)
         {
-            if (found.Count == 0) throw new ArgumentException($"no '{target}' on the screen");
             string error = null;
             foreach (var element in found)
             {
@@ -224,7 +224,7 @@ namespace Android
                 if (answer == null) return;
                 error = error ?? answer;
             }
-            throw new ArgumentException(error);
+            throw new ArgumentException(error ?? $"no '{target}' on the screen");
         }
 
         // Null when the tap did something, else why not.
@@ -253,8 +253,8 @@ namespace Android
         static bool TapRow(Element list, Element row)
         {
             var index = Rows(list).IndexOf(row);
-            var tapItem = list.GetType().GetMethod("TapItem", new[] { typeof(int) });
             if (index < 0) return false;
+            var tapItem = list.GetType().GetMethod("TapItem", new[] { typeof(int) });
             if (list is ListView listView) listView.NotifyRowTapped(index, (Cell)row);
             else if (list is SelectableItemsView items && items.SelectionMode != SelectionMode.None) items.SelectedItem = row.BindingContext;
             else if (tapItem != null) tapItem.Invoke(list, new object[] { index });
@@ -339,15 +339,16 @@ namespace Android
         public Element Find(string target) =>
             Matches(TopPage, target).FirstOrDefault() ?? throw new ArgumentException($"no '{target}' on the screen");
 
-        // The visible elements under root that the target names, in the order Find takes them.
-        static List<Element> Matches(Element root, string target)
+        // The visible elements under root that the target names, in the order Find takes them; the
+        // later kinds of match are only looked for when the earlier ones are used up.
+        static IEnumerable<Element> Matches(Element root, string target)
         {
             var all = Walk(root, 0, null).Select(x => x.Element).ToList();
             var names = Names(all);
             return all.Where(e => names.TryGetValue(e, out var n) && n == target)
                 .Concat(all.Where(e => new[] { "Text", "Placeholder", "Title" }.Any(p => Value(e, p) as string == target)))
                 .Concat(all.Where(e => string.Equals((Value(e, "Text") as string)?.Trim(), target, StringComparison.OrdinalIgnoreCase)))
-                .Concat(all.Where(e => Image(e) == target)).Distinct().ToList();
+                .Concat(all.Where(e => Image(e) == target)).Distinct();
         }
 
         public string Screen
