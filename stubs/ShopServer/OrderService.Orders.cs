@@ -171,7 +171,7 @@ namespace BranoZa.ShopServer
                 Id = factor.Id, UserId = user.id, FactorType = FactorType.Order, Date = factor.Date, Price = priced.SumPrice, OffPrice = priced.Discount,
                 TransferPrice = priced.SendPrice, SendType = (int)basket.DeliveryType, PaymentType = (int)basket.PaymentType,
                 ReceiverFullName = user.FName + " " + user.LName, ReceiverMobile = user.Mobil, ReceiverAddress = State.Addresses.FirstOrDefault(a => a.Id == basket.AddressBookId)?.Address,
-                Images = lines.Select(l => l.Image).ToList(),
+                Description = basket.Description, Images = lines.Select(l => l.Image).ToList(),
                 Items = lines.Select(l => new HistoryLine
                 {
                     Id = l.id, Title = l.Name, Fie = l.XPriceWithOff, Price = l.XMabWithOff, Count = l.OrderBasketViewDetails.OrderCount,

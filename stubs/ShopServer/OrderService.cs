@@ -1,5 +1,5 @@
-// Stand-in for the shop's order back end (orderservice.asmx). Its operations come with the order
-// jobs; until then every call gets a SOAP fault.
+// Stand-in for the shop's order back end (orderservice.asmx): its operations, the food orders,
+// their search and their reviews, are in the OrderService.*.cs files.
 using System.ServiceModel;
 
 namespace BranoZa.ShopServer

@@ -1,6 +1,7 @@
 // Stand-in for the shop's back end (ShopData.asmx, orderservice.asmx): SoapCore services over
-// in-memory state seeded from data.json, served on a loopback address only (--urls, default
-// http://127.0.0.1:5080). The SMS gateway prints the codes it would send on this console.
+// in-memory state seeded from data.json, or kept in the file that --state names, served on a
+// loopback address only (--urls, default http://127.0.0.1:5080). The SMS gateway prints the codes
+// it would send on this console.
 using System.Net;
 using BranoZa.ShopServer;
 using SoapCore;
@@ -13,7 +14,7 @@ foreach (var url in urls.Split(';'))
 builder.WebHost.UseUrls(urls);
 builder.Logging.SetMinimumLevel(LogLevel.Warning);
 builder.Services.AddSoapCore();
-builder.Services.AddSingleton(ShopState.Load(builder.Configuration["data"] ?? Path.Combine(AppContext.BaseDirectory, "data.json")));
+builder.Services.AddSingleton(ShopState.Load(builder.Configuration["data"] ?? Path.Combine(AppContext.BaseDirectory, "data.json"), builder.Configuration["state"]));
 builder.Services.AddSingleton<ShopData>();
 builder.Services.AddSingleton<OrderService>();
 

@@ -93,9 +93,9 @@ namespace BranoZa.ShopServer
                 Id = factor.Id, UserId = user.id, FactorType = FactorType.Product, Date = factor.Date, Price = basket.SumPrice, OffPrice = basket.Discount,
                 SpDiscountPrice = basket.SpDiscount, TransferPrice = basket.SendPrice, SendType = (int)basket.SendType, PaymentType = (int)basket.PaymentType,
                 ReceiverFullName = address.FName + " " + address.LName, ReceiverMobile = address.Mobil, ReceiverAddress = address.Address,
-                Images = lines.Select(l => l.Image).ToList(),
+                Description = basket.Description, Images = lines.Select(l => l.Image).ToList(),
                 Items = lines.Select((l, i) => new HistoryLine
-                    { FactorItemId = factor.Id * 100 + i + 1, Id = l.Id, Title = l.Title, Fie = l.Fie, Price = l.Price, Count = l.Count, Seller = l.ShopName, ShopId = l.ShopId, Image = l.Image, Item = l.Item, ItemId = l.ItemId }).ToList()
+                    { FactorItemId = factor.Id * 100 + i + 1, Id = l.Id, Title = l.Title, Fie = l.FieWithoutOff, Price = l.PriceWithoutOff, Count = l.Count, Seller = l.ShopName, ShopId = l.ShopId, Image = l.Image, Item = l.Item, ItemId = l.ItemId }).ToList()
             }, basket.PaymentType == OrderType.OnlinePayed);
             return new ResultValue
             {

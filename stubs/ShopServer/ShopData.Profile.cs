@@ -37,7 +37,7 @@ namespace BranoZa.ShopServer
             if (State.UsablePoints(user) < reward.Score) return new LoginResult { ErrorList = "امتیاز شما برای این جایزه کافی نیست" };
             State.Points.Add(new PointEntry { UserId = user.id, Title = "تبدیل به کد تخفیف", Score = -reward.Score, Enabled = true });
             var code = "PT" + Random.Shared.Next(100000, 1000000);
-            State.ProfileDiscountCodes.Add(code);
+            State.DiscountCodes.Add(new DiscountCode { Code = code, Percent = 100, MaxAmount = reward.Amount });
             return new LoginResult { Result = true, ErrorList = $"{reward.Title}\nکد تخفیف شما: {code}" };
         });
 
@@ -157,7 +157,8 @@ namespace BranoZa.ShopServer
         });
 
         /// <summary>
-        /// Records the owner of the referral code as the user's inviter, once.
+        /// Records the owner of the referral code (its digits Latin or Persian) as the user's inviter,
+        /// once.
         /// </summary>
         [OperationContract]
         public string SetInviter(string str) => Reply(() =>
@@ -167,7 +168,7 @@ namespace BranoZa.ShopServer
             if (user == null) return new ResultValue { Messages = SignInFirst };
             var invite = State.Invite(user);
             if (invite.InviterId != null) return new ResultValue { Messages = "معرف شما قبلا ثبت شده است" };
-            var owner = State.ProfileInvites.FirstOrDefault(i => string.Equals(i.Code, call.ReferralCode?.Trim(), StringComparison.OrdinalIgnoreCase));
+            var owner = State.ProfileInvites.FirstOrDefault(i => string.Equals(i.Code, call.ReferralCode?.Trim().ToEnglishString(), StringComparison.OrdinalIgnoreCase));
             if (owner == null || owner.UserId == user.id) return new ResultValue { Messages = "کد معرف معتبر نیست" };
             invite.InviterId = owner.UserId;
             return new ResultValue { Status = true, Messages = "معرف شما با موفقیت ثبت شد" };

@@ -1,11 +1,19 @@
-// Stand-in for the shop's back end: the rewards points convert to, the discount codes they gave, the
-// users' address books, referral codes, the places the map lookup knows and the web pages' addresses.
+// Stand-in for the shop's back end: the rewards points convert to, the users' address books,
+// referral codes, the places the map lookup knows and the web pages' addresses.
 using BranoZa.Library;
 using BranoZa.Models;
 using BranoZa.Models.AddressBook;
 
 namespace BranoZa.ShopServer
 {
+    /// <summary>
+    /// A reward that points convert to: a discount code of Amount toman.
+    /// </summary>
+    public class ProfileReward : CtPointToDiscountCodeView
+    {
+        public int Amount { get; set; }
+    }
+
     /// <summary>
     /// A user's referral code and the user who invited them, if any.
     /// </summary>
@@ -39,8 +47,7 @@ namespace BranoZa.ShopServer
 
     public partial class ShopState
     {
-        public List<CtPointToDiscountCodeView> ProfileRewards { get; set; } = new List<CtPointToDiscountCodeView>();
-        public List<string> ProfileDiscountCodes { get; set; } = new List<string>();
+        public List<ProfileReward> ProfileRewards { get; set; } = new List<ProfileReward>();
         public List<ProfileInvite> ProfileInvites { get; set; } = new List<ProfileInvite>();
         public List<ProfilePlace> ProfilePlaces { get; set; } = new List<ProfilePlace>();
         public List<ProfilePage> ProfilePages { get; set; } = new List<ProfilePage>();

@@ -1,5 +1,5 @@
-// Stand-in for the shop's back end: its data, held in memory and seeded from data.json, with the
-// rules that sign-in and the SMS codes follow.
+// Stand-in for the shop's back end: its data, held in memory and seeded from data.json, or kept in
+// a state file across runs, with the rules that sign-in and the SMS codes follow.
 using BranoZa.Library;
 using BranoZa.Models;
 using Newtonsoft.Json;
@@ -29,9 +29,32 @@ namespace BranoZa.ShopServer
         /// <summary>
         /// The SMS codes each user has signed in with; they stay valid as passwords on that device.
         /// </summary>
-        private readonly Dictionary<int, HashSet<string>> signInCodes = new Dictionary<int, HashSet<string>>();
+        [JsonProperty]
+        private Dictionary<int, HashSet<string>> signInCodes = new Dictionary<int, HashSet<string>>();
 
-        public static ShopState Load(string path) => JsonConvert.DeserializeObject<ShopState>(File.ReadAllText(path));
+        private string statePath, saved;
+
+        /// <summary>
+        /// The state kept in statePath when there is one, else the seed; Save keeps it there.
+        /// </summary>
+        public static ShopState Load(string seedPath, string statePath = null)
+        {
+            var state = JsonConvert.DeserializeObject<ShopState>(File.ReadAllText(statePath != null && File.Exists(statePath) ? statePath : seedPath));
+            state.statePath = statePath;
+            return state;
+        }
+
+        /// <summary>
+        /// Writes the state to its file when it has one and the state has changed.
+        /// </summary>
+        public void Save()
+        {
+            if (statePath == null) return;
+            var text = JsonConvert.SerializeObject(this);
+            if (text == saved) return;
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(statePath)));
+            File.WriteAllText(statePath, saved = text);
+        }
 
         public User FindUser(string mobile) => mobile == null ? null : Users.FirstOrDefault(u => u.Mobil == mobile.Trim());
 

@@ -18,12 +18,17 @@ namespace BranoZa.ShopServer
         protected static T Arg<T>(string arg) => arg == null ? default : JsonConvert.DeserializeObject<T>(Text(arg));
 
         /// <summary>
-        /// Runs one operation on the state, one request at a time, and encrypts its JSON reply.
+        /// Runs one operation on the state, one request at a time, keeps the state and encrypts its
+        /// JSON reply.
         /// </summary>
         protected string Reply(Func<object> operation)
         {
             lock (State)
-                return Encryptor.Encrypt(JsonConvert.SerializeObject(operation()));
+            {
+                var reply = JsonConvert.SerializeObject(operation());
+                State.Save();
+                return Encryptor.Encrypt(reply);
+            }
         }
     }
 }

@@ -100,7 +100,10 @@ namespace BranoZa.Tests
             var printed = TestApp.Printed(() =>
             {
                 phone.Tap("پرداخت");
-                phone.Tap("خیر");
+                phone.Tap("بلی");
+                phone.TypeText("TxtSearch", "تحویل به نگهبانی");
+                phone.Tap("ثبت");
+                phone.Tap("پرداخت");
             });
             var factor = Regex.Match(printed, @"Browser: https://bank\.shop\.example/pay\?factor=(\d+)").Groups[1].Value;
             Assert.NotEmpty(factor);
@@ -115,6 +118,12 @@ namespace BranoZa.Tests
             phone.Tap("سفارش های من");
             Assert.True(phone.WaitForText("CM-" + factor, TestApp.Wait), phone.Screen);
             Assert.True(((OrderHistoryViewModel)((BindableObject)phone.Find("LvAwaitingPaymentFactorList")).BindingContext).FactorCollection.Single(f => f.Id.ToString() == factor).IsUnPayed);
+            // Its details show the buy's total, the special discount taken once, and its description.
+            phone.Item("LvAwaitingPaymentFactorList", 0, "جزئیات");
+            Assert.True(phone.WaitForText("۱,۰۳۰,۰۰۰ تومان", TestApp.Wait), phone.Screen);
+            Assert.Contains("CM-" + factor, phone.Screen);
+            Assert.Equal("تحویل به نگهبانی", ((Label)phone.Find("LblFactorDesc")).Text);
+            phone.Back();
             BankPays(factor);
             phone.OpenLink(link);
             Assert.True(phone.WaitForText("پرداخت با موفقیت انجام شد", TestApp.Wait), phone.Screen);

@@ -51,7 +51,7 @@ namespace BranoZa.Tests
             Assert.Contains("Browser: https://shop.example/bank/pay?part=Product&id=101&amount=880000", opened);
 
             phone.Item("LvAwaitingPaymentFactorList", 1, "جزئیات");
-            Assert.True(phone.WaitForText("قاب گوشی", TestApp.Wait), phone.Screen);
+            Assert.True(phone.WaitForText("شارژر سریع", TestApp.Wait), phone.Screen);
             Assert.Equal("پرداخت آنلاین", ((Label)phone.Find("LblPaymentType")).Text);
             Assert.Equal("ارسال پستی", ((Label)phone.Find("LblSendType")).Text);
             Assert.Equal("سارا احمدی  |  ۰۹۱۲۰۰۰۰۰۰۱", ((Label)phone.Find("LblReceiverName")).Text);
@@ -59,7 +59,7 @@ namespace BranoZa.Tests
             phone.Tap("بلی");
             Assert.IsType<ProductBasketPage>(phone.TopPage);
             var lines = AppUtility.MyProductBasket.GetProductBasket().ProductBasketDetailesView;
-            Assert.Equal(new[] { (1, 1), (2, 2) }, lines.Select(l => (l.Id, l.Count)));
+            Assert.Equal(new[] { (1, 1), (4, 2) }, lines.Select(l => (l.Id, l.Count)));
             phone.Quit();
         }
 
@@ -80,7 +80,7 @@ namespace BranoZa.Tests
             var phone = TestApp.Start("09120000001", "sara1234");
             phone.Tap("پروفایل");
             phone.Tap("نظرات من");
-            Assert.True(phone.WaitUntil(() => Mine(phone).Contains("ساعت"), TestApp.Wait), phone.Screen);
+            Assert.True(phone.WaitUntil(() => Mine(phone).Contains("لپ تاپ ایسوس ویووبوک"), TestApp.Wait), phone.Screen);
             Assert.True(phone.TopPage.FindByName<VisualElement>("SklNoDataOrder").IsVisible);
             Assert.Contains(1031, Awaiting(phone).Select(a => a.FactorItemId));
 
@@ -114,10 +114,10 @@ namespace BranoZa.Tests
             phone.TypeText("TxtNegItem", "کوتاه");
             phone.Tap("+ 2");
             Assert.True(phone.Screen.Contains("[0] Label Text=\"کوتاه\""), phone.Screen);
-            phone.TypeText("TxtComment", "کابل خوبی است.");
+            phone.TypeText("TxtComment", "شارژر خوبی است.");
             phone.Tap("BtnSaveComment");
             Assert.Equal("نظر شما ثبت شد و پس از تایید نمایش داده می شود", UserDialogs.LastToast);
-            Assert.True(phone.WaitUntil(() => Mine(phone).Contains("کابل شارژ"), TestApp.Wait), phone.Screen);
+            Assert.True(phone.WaitUntil(() => Mine(phone).Contains("شارژر سریع"), TestApp.Wait), phone.Screen);
             Assert.DoesNotContain(1032, Awaiting(phone).Select(a => a.FactorItemId));
             phone.Quit();
         }

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Acr.UserDialogs;
 using Android;
 using BranoZa.Library;
@@ -40,7 +42,7 @@ namespace BranoZa.Tests
                 phone.Tap("BtnUsePoints");
                 phone.Item("LvCtPointToDc", 0);
                 phone.Tap("BtnUsePoints");
-                Assert.Contains("کد تخفیف شما: PT", phone.Screen);
+                var code = Regex.Match(phone.Screen, "PT[0-9]+").Value;
                 phone.Tap("تایید");
                 Assert.IsType<UsePointPage>(phone.TopPage);
 
@@ -52,6 +54,20 @@ namespace BranoZa.Tests
                 phone.Back();
                 phone.Tap("امتیازات من");
                 Assert.Equal(30, Usable(phone));
+
+                // The code takes its 10,000 toman off a buy.
+                phone.Back();
+                AppUtility.MyProductBasket.AddToProductBasket(1, 3, new List<int>(), 1);
+                phone.Tap("BtnShoppingBag");
+                phone.Tap("BtnSaveUserInfo");
+                phone.TypeText("TxtNCode", "0012345678");
+                phone.TypeText("TxtTel", "02188776655");
+                phone.Tap("BtnSaveUserInfo");
+                phone.Tap("BtnSaveUserInfo");
+                Assert.True(phone.WaitUntil(() => phone.Screen.Contains("TxtDiscountCode"), TestApp.Wait), phone.Screen);
+                phone.TypeText("TxtDiscountCode", code);
+                phone.Tap("AcceptIcon.png");
+                Assert.True(phone.WaitForText("(%1) 10,000 تومان", TestApp.Wait), phone.Screen);
                 phone.Quit();
             }
         }
@@ -186,7 +202,7 @@ namespace BranoZa.Tests
             phone.TypeText("TxtInviterId", "SARA1000");
             phone.Tap("ثبت معرف");
             Assert.Equal("کد معرف معتبر نیست", UserDialogs.LastToast);
-            phone.TypeText("TxtInviterId", "ALI2000");
+            phone.TypeText("TxtInviterId", "ALI۲۰۰۰");
             phone.Tap("ثبت معرف");
             Assert.Equal("معرف شما با موفقیت ثبت شد", UserDialogs.LastToast);
             Assert.Contains("علی رضایی", phone.Screen);
