@@ -45,8 +45,20 @@ namespace BranoZa
             CheckInternet();
         }
 
-        private void CheckInternet()
+        /// <summary>
+        /// Tries the network three times, a second apart, and then shows the no-internet page.
+        /// </summary>
+        private async void CheckInternet()
         {
+            if (await AppUtility.Tools.IsInternet()) return;
+            if (++_netRetryCount < 3)
+            {
+                await Task.Delay(1000);
+                CheckInternet();
+                return;
+            }
+            _noInternet = new Views.NoInternetPage();
+            await Navigation.PushModalAsync(_noInternet);
         }
 
         /// <summary>

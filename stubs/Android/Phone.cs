@@ -403,6 +403,7 @@ namespace Android
                 else if (value != null) text.Append($" {property}={value}");
             }
             if (Image(element) is string image && image.Length > 0) text.Append($" Image=\"{image}\"");
+            if (element is WebView web && web.Source is HtmlWebViewSource html) text.Append($" Html=\"{html.Html?.Replace("\n", "\\n")}\"");
             if (element is Picker picker && picker.SelectedItem != null) text.Append($" SelectedItem=\"{picker.SelectedItem}\"");
             if (element is VisualElement visual && !visual.IsEnabled) text.Append(" disabled");
             if (element is Page page && page.IsBusy) text.Append(" busy");

@@ -10,6 +10,9 @@ namespace BranoZa.ShopServer
 {
     public partial class OrderService
     {
+        /// <summary>
+        /// The user's order reviews, newest first, each with its factor's id as Id.
+        /// </summary>
         [OperationContract]
         public string GetMyOrderComments(string str) => Reply(() =>
         {
@@ -18,7 +21,7 @@ namespace BranoZa.ShopServer
             var mine = State.HistoryComments.Where(c => user != null && c.UserId == user.id && c.Part == Part.Order).Reverse()
                 .Select(c => (c, f: State.HistoryFactors.First(f => f.Id == c.FactorId && f.FactorType == FactorType.Order))).Select(x => new MyCommentOrderView
                 {
-                    Id = x.c.Id, Title = x.f.FactorIdName, Image = x.f.Images?.FirstOrDefault(), ShopName = x.f.Items.FirstOrDefault()?.Seller,
+                    Id = x.f.Id, Title = x.f.FactorIdName, Image = x.f.Images?.FirstOrDefault(), ShopName = x.f.Items.FirstOrDefault()?.Seller,
                     ProductPrice = x.f.FinalPrice, Message = x.c.Comment, Score = x.c.Score
                 }).ToList();
             return ShopState.Paged(mine, call?.Page, call?.PageCount);

@@ -68,6 +68,9 @@ namespace BranoZa.ShopServer
             };
         });
 
+        /// <summary>
+        /// The user's product comments, newest first, each with its line's FactorItemId as Id.
+        /// </summary>
         [OperationContract]
         public string GetMyProductComments(string str) => Reply(() =>
         {
@@ -77,15 +80,16 @@ namespace BranoZa.ShopServer
             var mine = State.HistoryComments.Where(c => user != null && c.UserId == user.id && c.Part == Part.Product).Reverse()
                 .Select(c => (c, l: lines.First(l => l.FactorItemId == c.FactorItemId))).Select(x => new MyCommentProductView
                 {
-                    Id = x.c.Id, Title = x.l.Title, Image = x.l.Image, ShopName = x.l.Seller, ProductPrice = x.l.Price,
+                    Id = x.c.FactorItemId, Title = x.l.Title, Image = x.l.Image, ShopName = x.l.Seller, ProductPrice = x.l.Price,
                     Message = x.c.Comment, Score = x.c.Score, PromoterState = x.c.PromoterState
                 }).ToList();
             return ShopState.Paged(mine, call?.Page, call?.PageCount);
         });
 
         /// <summary>
-        /// Saves the user's comment on a delivered line not yet commented; it earns the comment
-        /// points once approved (not usable until then).
+        /// Saves the user's comment on a delivered line not yet commented, or writes the user's
+        /// comment on the line again; a new one earns the comment points once approved (not usable
+        /// until then).
         /// </summary>
         [OperationContract]
         public string SetProductCommentNew(string str) => Reply(() =>
@@ -93,17 +97,19 @@ namespace BranoZa.ShopServer
             var trans = Arg<ProductCommentTransNew>(str);
             var user = State.SignIn(trans?.AuthorizeCall);
             if (user == null) return new ResultValue { Messages = SignInFirst };
-            if (!State.Awaiting(user).Any(a => a.Line?.FactorItemId == trans.FactorItemId))
+            var written = State.HistoryComments.FirstOrDefault(c => c.UserId == user.id && c.Part == Part.Product && c.FactorItemId == trans.FactorItemId);
+            if (written == null && !State.Awaiting(user).Any(a => a.Line?.FactorItemId == trans.FactorItemId))
                 return new ResultValue { Messages = "این کالا در انتظار نظر شما نیست" };
             if (trans.Score < 1 || trans.Score > 5) return new ResultValue { Messages = "امتیاز باید بین ۱ تا ۵ باشد" };
             if (string.IsNullOrWhiteSpace(trans.Comment)) return new ResultValue { Messages = "متن نظر الزامی می باشد" };
+            State.HistoryComments.Remove(written);
             State.HistoryComments.Add(new HistoryComment
             {
-                Id = State.HistoryComments.Count + 1, UserId = user.id, Part = Part.Product, FactorItemId = trans.FactorItemId,
+                Id = written?.Id ?? State.HistoryComments.Count + 1, UserId = user.id, Part = Part.Product, FactorItemId = trans.FactorItemId,
                 Score = trans.Score, PromoterState = trans.PromoterState, Title = trans.Title, Comment = trans.Comment.Trim(),
                 PositiveItems = trans.PositiveItems, NegativeItems = trans.NegativeItems
             });
-            State.Points.Add(new PointEntry { UserId = user.id, Title = "نظر", Score = State.Setting.PointPerComment });
+            if (written == null) State.Points.Add(new PointEntry { UserId = user.id, Title = "نظر", Score = State.Setting.PointPerComment });
             return new ResultValue { Status = true, Messages = "نظر شما ثبت شد و پس از تایید نمایش داده می شود" };
         });
     }

@@ -159,11 +159,17 @@ namespace BranoZa.Tests
             phone.Tap("مرحله بعد");
             Assert.IsType<ShopRegisterFinalPage>(phone.TopPage);
             phone.TypeText("TxtTel", "03133330000");
+            phone.TypeText("TxtDesc", "نان تازه هر صبح");
             phone.Tap("ثبت");
             Assert.True(phone.WaitUntil(() => !(phone.TopPage is ShopRegisterFinalPage || phone.TopPage is ShopRegisterPage), TestApp.Wait), phone.Screen);
 
             phone.Tap("کسب و کارهای من");
             Wait(phone, "نانوایی سنگک");
+            // Its edit form shows the description it was registered with.
+            phone.Tap("نانوایی سنگک");
+            phone.Tap("BtnCommitLoc");
+            phone.Tap("مرحله بعد");
+            Assert.Equal("نان تازه هر صبح", ((Editor)phone.Find("TxtDesc")).Text);
             phone.Quit();
         }
 

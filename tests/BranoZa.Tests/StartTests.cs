@@ -1,5 +1,7 @@
+using System;
 using System.IO;
 using BranoZa.Library;
+using BranoZa.Views;
 using BranoZa.Views.Profile;
 using Xunit;
 
@@ -23,6 +25,27 @@ namespace BranoZa.Tests
             Assert.Contains("سارا احمدی", phone.Screen);
             Assert.Contains("09120000001", phone.Screen);
             phone.Quit();
+        }
+
+        [Fact]
+        public void WithoutANetworkTheNoInternetPageShowsAndItsRetryClosesItOnceTheNetworkIsBack()
+        {
+            Environment.SetEnvironmentVariable("PHONE_NETWORK", "none");
+            try
+            {
+                var phone = TestApp.Start();
+                Assert.True(phone.WaitUntil(() => phone.TopPage is NoInternetPage, TestApp.Wait), phone.Screen);
+                phone.Tap("BtnRefresh");
+                Assert.IsType<NoInternetPage>(phone.TopPage);
+                Environment.SetEnvironmentVariable("PHONE_NETWORK", null);
+                phone.Tap("BtnRefresh");
+                Assert.True(phone.WaitUntil(() => phone.TopPage is MainPage, TestApp.Wait), phone.Screen);
+                phone.Quit();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PHONE_NETWORK", null);
+            }
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using MvvmHelpers;
 using BranoZa.Library;
 using BranoZa.Models.ProductComments;
+using Xamarin.Forms;
 
 namespace BranoZa.ViewModels.ProductComments
 {
@@ -19,6 +20,7 @@ namespace BranoZa.ViewModels.ProductComments
 
         public AwaitingProductCommentsViewModel()
         {
+            SendRemoveCommand = new Command<AwaitingCommentView>(item => AwaitingProductCommentsCollection.Remove(item));
             try
             {
                 GenerateSource();
@@ -42,6 +44,11 @@ namespace BranoZa.ViewModels.ProductComments
                 OnPropertyChanged(nameof(AwaitingProductCommentsCollection));
             }
         }
+
+        /// <summary>
+        /// Takes the item off the list until the list loads again.
+        /// </summary>
+        public Command<AwaitingCommentView> SendRemoveCommand { get; }
 
         #endregion
 

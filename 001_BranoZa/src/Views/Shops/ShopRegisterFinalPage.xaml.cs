@@ -64,7 +64,7 @@ namespace BranoZa.Views.Shops
             _shop.Pos = SwhPos.IsOn == true ? Has.دارد : Has.ندارد;
             _shop.OnlineSell = SwhOnlineSell.IsOn == true ? Has.دارد : Has.ندارد;
             _shop.Courier = SwhDelivery.IsOn == true ? Has.دارد : Has.ندارد;
-            _shop.Description = TxtDesc.Text;
+            _shop.Content = TxtDesc.Text;
 
             
             // Runs only after every form value has been copied onto the shop, so the server
