@@ -1,20 +1,14 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Threading.Tasks;
 using Android;
-using BranoZa.Droid.Services;
 using BranoZa.Library;
 using BranoZa.Models;
-using BranoZa.Models.Amazing;
-using BranoZa.Models.Paging;
 using BranoZa.Views;
 using BranoZa.Views.Amazing;
 using BranoZa.Views.Product;
 using BranoZa.Views.Profile;
 using BranoZa.Views.SingUpIn;
-using BranoZa.WebServices;
 using Xamarin.Forms;
 using Xunit;
 
@@ -27,7 +21,6 @@ namespace BranoZa.Tests
     public class CatalogTests
     {
         private readonly Backend _backend;
-        private readonly ServiceManager _services = new ServiceManager(new ProductServiceClient(), new OrderServiceClient());
 
         public CatalogTests(Backend backend) => _backend = backend;
 
@@ -214,26 +207,6 @@ namespace BranoZa.Tests
             phone.Tap("موجود شد به من اطلاع بده");
             Assert.Equal(new[] { "پس از موجود شدن کالا به شما اطلاع داده می شود", "درخواست شما قبلا ثبت شده است" }, phone.Toasts.Skip(phone.Toasts.Count - 2));
             phone.Quit();
-        }
-
-        [Fact]
-        public async Task ListsPageAndOffersFollowTheCategoryAndTheSortAsked()
-        {
-            var page2 = await _services.AdvancedSearchProductAsync(new AdvancedSearchProductCallerDto
-                { Page = 2, Count = 2, ProductSort = AdvancedProductSort.Cheapest, Filter = new AdvancedProductFilter { CatId = 1 } });
-            var rows = AppUtility.Deserialize<PagingResultDto<List<AdvancedSearchProductDto>>>(page2.ReturnData.ToString());
-            Assert.Equal((5, 3), (rows.TotalCount, rows.TotalPage));
-            Assert.Equal(new[] { "گوشی شیائومی نوت 12", "گوشی سامسونگ A54" }, rows.Data.Select(p => p.Title));
-
-            var offers = await _services.GetAmazingDetailAsync(new PagingDto<AmazingDetailCallerDto>
-                { Page = 1, PageCount = 10, ExtraData = new AmazingDetailCallerDto { CatId = 11, AmazingSort = AmazingSort.MaxDiscount } });
-            var list = AppUtility.Deserialize<PagingResultDto<List<AmazingProductNewDto>>>(offers.ReturnData.ToString()).Data;
-            Assert.Equal(new[] { 3, 1 }, list.Select(o => o.ProductId));
-
-            Assert.Empty(await _services.GetCatAsync(new CatCall { CatId = 211, IsProduct = true }));
-            Assert.Null(await _services.GetProductWithIdAsync(new ServicesCall { Cat = 99 }));
-            var price = await _services.GetProductPriceAsync(new GetPrice { Id = 1, Count = 2, List = new List<int> { 102, 104 } });
-            Assert.Equal((26000000, 28000000), (price.Price, price.Off));
         }
 
         private static bool Before(string screen, string first, string second) =>

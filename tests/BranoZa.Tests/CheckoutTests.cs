@@ -125,8 +125,14 @@ namespace BranoZa.Tests
             Assert.Equal("تحویل به نگهبانی", ((Label)phone.Find("LblFactorDesc")).Text);
             phone.Back();
             BankPays(factor);
+            // The list still offers to pay it; the back end refuses a paid factor.
+            phone.Item("LvAwaitingPaymentFactorList", 0, "پرداخت");
+            Assert.True(phone.WaitUntil(() => phone.Toasts.LastOrDefault() == "این فاکتور قابل پرداخت نیست", TestApp.Wait), string.Join("\n", phone.Toasts));
             phone.OpenLink(link);
             Assert.True(phone.WaitForText("پرداخت با موفقیت انجام شد", TestApp.Wait), phone.Screen);
+            phone.Back();
+            phone.OpenLink("appshop://www.shop.example/ProductBpCallBack?SaleRefId=1&msg=x");
+            Assert.True(phone.WaitForText("فاکتور یافت نشد", TestApp.Wait), phone.Screen);
             var processed = await _services.GetFactorsNewAsync(new AuthorizeCall { User = "09120000003", Pass = "maryam1234" }, new FactorJoinCall { Page = 1, Count = 20, FactorStatus = FactorStatus.InProcess });
             Assert.Contains(int.Parse(factor), AppUtility.Deserialize<PagingResultDto<List<FactorJoinView>>>(processed.ReturnData.ToString()).Data.Select(f => f.Id));
             phone.Quit();
@@ -153,27 +159,6 @@ namespace BranoZa.Tests
             Assert.True(phone.WaitUntil(() => phone.TopPage is MyAddressListPage, TestApp.Wait), phone.Screen);
             Assert.Equal("تعریف حداقل یک آدرس الزامی می باشد!", UserDialogs.LastToast);
             phone.Quit();
-        }
-
-        [Fact]
-        public async Task TheBackEndRefusesABuyItsRulesDoNotAllowAndOthersFactors()
-        {
-            var maryam = new AuthorizeCall { User = "09120000003", Pass = "maryam1234" };
-            ProductBasket Basket(int product, Send send, OrderType pay) => new ProductBasket
-            {
-                User = maryam, AddressBookId = 1, SendType = send, PaymentType = pay,
-                ProductBasketDetailesView = new List<ProductBasketDetailesView> { new ProductBasketDetailesView { Id = product, ShopId = 1, Count = 1, ItemId = new List<int>() } }
-            };
-            Assert.Equal("این نحوه پرداخت برای سفارش شما ممکن نیست", (await _services.BuyProductNewAsync(Basket(3, Send.عادی, OrderType.CashPayed))).Messages);
-            Assert.Equal("متاسفانه قادر به ارسال مرسوله فوق نمی باشیم", (await _services.BuyProductNewAsync(Basket(2, Send.اکسپرس, OrderType.OnlinePayed))).Messages);
-            var empty = Basket(3, Send.عادی, OrderType.OnlinePayed);
-            empty.ProductBasketDetailesView.Clear();
-            Assert.Equal("سبد خرید شما خالی می باشد", (await _services.BuyProductNewAsync(empty)).Messages);
-
-            var bought = await _services.BuyProductNewAsync(Basket(3, Send.عادی, OrderType.OnlinePayed));
-            var id = AppUtility.Deserialize<ProductBuyResult>(bought.ReturnData.ToString()).Id;
-            var others = await _services.ProductPayCallBackAsync(new AuthorizeCall { User = "09120000002", Pass = "ali1234" }, id);
-            Assert.Equal("فاکتور یافت نشد", others.ResultMessages.Single().Message);
         }
 
         /// <summary>

@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading.Tasks;
 using Acr.UserDialogs;
 using Android;
-using BranoZa.Droid.Services;
 using BranoZa.Library;
-using BranoZa.Models;
 using BranoZa.ViewModels;
 using BranoZa.ViewModels.OrderComments;
 using BranoZa.ViewModels.ProductComments;
@@ -14,7 +11,6 @@ using BranoZa.Views.Comment.Order;
 using BranoZa.Views.Comment.Product;
 using BranoZa.Views.MyOrdersHistory;
 using BranoZa.Views.Product;
-using BranoZa.WebServices;
 using Xamarin.Forms;
 using Xunit;
 
@@ -27,9 +23,6 @@ namespace BranoZa.Tests
     [Collection("backend")]
     public class HistoryTests
     {
-        private static readonly AuthorizeCall Sara = new AuthorizeCall { User = "09120000001", Pass = "sara1234" };
-        private readonly ServiceManager _services = new ServiceManager(new ProductServiceClient(), new OrderServiceClient());
-
         public HistoryTests(Backend backend)
         {
         }
@@ -64,17 +57,6 @@ namespace BranoZa.Tests
         }
 
         [Fact]
-        public async Task RePayIsRefusedForAPaidACanceledOrAnotherUsersFactorAndDetailsOnlyForTheOwner()
-        {
-            var ali = new AuthorizeCall { User = "09120000002", Pass = "ali1234" };
-            Assert.Equal("این فاکتور قابل پرداخت نیست", (await _services.RePayAsync(Sara, new RePayVal { Id = 102 })).ErrorList);
-            Assert.Equal("این فاکتور قابل پرداخت نیست", (await _services.RePayAsync(Sara, new RePayVal { Id = 203, Part = FactorType.Order })).ErrorList);
-            Assert.Equal("فاکتور یافت نشد", (await _services.RePayAsync(ali, new RePayVal { Id = 101 })).ErrorList);
-            Assert.False((await _services.GetFactorDetailAsync(ali, new ServicesCall { Cat = 101 }, 0)).Result);
-            Assert.False((await _services.GetFactorDetailAsync(Sara, new ServicesCall { Cat = 101 }, 1)).Result);
-        }
-
-        [Fact]
         public void MyCommentsListTheAwaitingItemsAndMyCommentsAndOpenTheRightReviewPage()
         {
             var phone = TestApp.Start("09120000001", "sara1234");
@@ -89,6 +71,15 @@ namespace BranoZa.Tests
             phone.Back();
             Review(phone, 202);
             Assert.IsType<NewOrderCommentPage>(phone.TopPage);
+            phone.Back();
+
+            // "حذف موقت" takes an awaiting item off the list; "ویرایش نظر" opens the comment's product form.
+            phone.Item("LvAwaitingProductCommentList", Awaiting(phone).FindIndex(a => a.FactorItemId == 1031), "حذف موقت");
+            Assert.DoesNotContain(1031, Awaiting(phone).Select(a => a.FactorItemId));
+            phone.Tap("\u200cنظرات محصولات");
+            phone.Item("LvMyProductCommentList", Mine(phone).IndexOf("لپ تاپ ایسوس ویووبوک"), "ویرایش نظر");
+            Assert.IsType<NewProductCommentPage>(phone.TopPage);
+            Assert.Contains("لپ تاپ ایسوس ویووبوک", phone.Screen);
             phone.Quit();
         }
 
@@ -145,8 +136,9 @@ namespace BranoZa.Tests
                 Assert.True(phone.WaitUntil(() => Mine(phone).Contains("فاکتور سفارشات CO-202"), TestApp.Wait), phone.Screen);
                 Assert.DoesNotContain(Awaiting(phone), a => a.Part == Part.Order);
 
-                phone.Loop.Post(() => phone.TopPage.Navigation.PushModalAsync(new NewOrderCommentPage(new Models.ProductComments.AwaitingCommentView { Part = Part.Order, FactorItemId = 202 })));
-                phone.RunUntilIdle();
+                phone.Tap("\u200cنظرات سفارشات");
+                phone.Item("LvMyOrderCommentList", 0, "ویرایش نظر");
+                Assert.True(phone.WaitUntil(() => phone.Screen.Contains("غذا گرم رسید."), TestApp.Wait), phone.Screen);
                 Assert.Equal("غذا گرم رسید.", ((Editor)phone.Find("TxtComment")).Text);
                 Assert.False(((VisualElement)phone.Find("TxtComment")).IsEnabled);
                 Assert.DoesNotContain("BtnSaveComment", phone.Screen);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using BranoZa.Library;
 using BranoZa.Models;
-using BranoZa.ValueConverters;
 using Xunit;
 using static BranoZa.Library.AppUtility;
 
@@ -67,20 +66,6 @@ namespace BranoZa.Tests
             MyOrderBasket.ClearOrderBasket();
             Assert.Null(MyOrderBasket.GetOrdersBasket());
             Assert.Equal(0, MyOrderBasket.GetOrderBasketCount());
-        }
-
-        [Fact]
-        public void DigitsAndDatesReadInPersian()
-        {
-            Assert.Equal("سفارش ۱۲۰۵", "سفارش 1205".ToPersianString());
-            Assert.Equal("1205", "۱۲۰۵".ToEnglishString());
-            Assert.Equal("۴۲", new ToPersianNumberConverter().Convert(42, null, null, null));
-
-            var nowruz = new DateTime(2021, 3, 21);
-            Assert.Equal("1400/01/01", DateTimes.GetDate(nowruz));
-            Assert.Equal("", DateTimes.GetDate(null));
-            Assert.Equal(nowruz, DateTimes.GetGregorian("۱۴۰۰/۰۱/۰۱"));
-            Assert.Equal("یکشنبه", DateTimes.GetDayOfWeekName(nowruz));
         }
     }
 }

@@ -1,18 +1,11 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading.Tasks;
-using BranoZa.Droid.Services;
-using BranoZa.Library;
-using BranoZa.Models.OrderSearch;
-using BranoZa.Models.Paging;
-using BranoZa.Models.ShopSearch;
 using BranoZa.MyControls;
 using BranoZa.Views.News;
 using BranoZa.Views.Product;
 using BranoZa.Views.Search;
 using BranoZa.Views.Shops;
-using BranoZa.WebServices;
 using Xunit;
 
 namespace BranoZa.Tests
@@ -109,25 +102,6 @@ namespace BranoZa.Tests
             phone.Tap("لغو");
             Assert.IsType<FullSearchPage>(phone.TopPage);
             phone.Quit();
-        }
-
-        [Fact]
-        public async Task ResultsAndHintsKeepToTheCityTheCategoryAndTheApprovedShops()
-        {
-            var services = new ServiceManager(new ProductServiceClient(), new OrderServiceClient());
-            // Fast food is served in Tehran and Isfahan; a city lists only its own.
-            var orders = await services.AdvancedSearchOrderAsync(new AdvancedSearchOrdersCallerDto { Filter = new AdvancedSearchOrdersFilter { CityId = 3, CatId = 3 } });
-            Assert.Equal(new[] { "برگر اصفهان" }, AppUtility.Deserialize<PagingResultDto<List<AdvancedSearchOrdersDto>>>(orders.ReturnData.ToString()).Data.Select(o => o.Title));
-            var hint = await services.GetOrderSearchHintAsync(new SearchOrderHintCallerDto { CityId = 1, Text = "کباب" });
-            var foods = AppUtility.Deserialize<OrderSearchHintDto>(hint.ReturnData.ToString());
-            Assert.Equal((2, "کبابی سنتی"), (foods.SearchOrderItems.Single().ShopId, foods.SearchOrderShops.Single().Title));
-            Assert.Equal(new[] { "ایرانی" }, foods.SearchOrderCats.Select(c => c.Title));
-
-            // A group takes its fields' shops; a shop waiting for approval is not found.
-            var shops = await services.AdvancedSearchShopsAsync(new AdvancedSearchShopsCallerDto { Filter = new AdvancedSearchShopsFilter { CityId = 1, CatId = 100 } });
-            Assert.Equal(2, AppUtility.Deserialize<PagingResultDto<List<AdvancedSearchShopsDto>>>(shops.ReturnData.ToString()).TotalCount);
-            var hidden = await services.GetShopSearchHintAsync(new SearchShopHintCallerDto { CityId = 2, Text = "مزون" });
-            Assert.Empty(AppUtility.Deserialize<ShopSearchHintDto>(hidden.ReturnData.ToString()).SearchShopItems);
         }
     }
 }

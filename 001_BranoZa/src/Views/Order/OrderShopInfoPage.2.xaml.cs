@@ -1,6 +1,4 @@
-using BranoZa.Events;
 using BranoZa.Models;
-using BranoZa.Services;
 using BranoZa.ViewModels;
 using System.ComponentModel;
 using Xamarin.Essentials;
@@ -9,7 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace BranoZa.Views.Order
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class OrderShopInfoPage : ContentPage
     {
         /// <summary>
