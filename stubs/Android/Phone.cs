@@ -160,11 +160,13 @@ namespace Android
             else Activate(found, target);
         });
 
-        // Sets an entry's text, or a slider's or rating's value.
+        // Sets an enabled entry's text, or a slider's or rating's value.
         public void TypeText(string target, string text) => Do(() =>
         {
             if (dialogs.LastOrDefault() is PromptArguments) { promptText = text; return; }
             var element = Find(target);
+            for (var e = element; e != null && !(e is Page); e = e.Parent)
+                if (e is VisualElement visual && !visual.IsEnabled) throw new ArgumentException($"'{target}' is disabled");
             var property = element.GetType().GetProperty("Text", typeof(string));
             var value = element.GetType().GetProperty("Value", typeof(double));
             if (property?.CanWrite == true) property.SetValue(element, text);
@@ -404,6 +406,7 @@ namespace Android
             }
             if (Image(element) is string image && image.Length > 0) text.Append($" Image=\"{image}\"");
             if (element is WebView web && web.Source is HtmlWebViewSource html) text.Append($" Html=\"{html.Html?.Replace("\n", "\\n")}\"");
+            if (element is WebView webView && webView.Source is UrlWebViewSource url) text.Append($" Url=\"{url.Url}\"");
             if (element is Picker picker && picker.SelectedItem != null) text.Append($" SelectedItem=\"{picker.SelectedItem}\"");
             if (element is VisualElement visual && !visual.IsEnabled) text.Append(" disabled");
             if (element is Page page && page.IsBusy) text.Append(" busy");

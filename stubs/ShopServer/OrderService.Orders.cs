@@ -170,6 +170,7 @@ namespace BranoZa.ShopServer
             {
                 Id = factor.Id, UserId = user.id, FactorType = FactorType.Order, Date = factor.Date, Price = priced.SumPrice, OffPrice = priced.Discount,
                 TransferPrice = priced.SendPrice, SendType = (int)basket.DeliveryType, PaymentType = (int)basket.PaymentType,
+                DeliveryTime = basket.DeliveryTime.Az == DateTime.MinValue ? (DateTime?)null : basket.DeliveryTime.Az, DeliveryTimeText = basket.DeliveryTime.Caption,
                 ReceiverFullName = user.FName + " " + user.LName, ReceiverMobile = user.Mobil, ReceiverAddress = State.Addresses.FirstOrDefault(a => a.Id == basket.AddressBookId)?.Address,
                 Description = basket.Description, Images = lines.Select(l => l.Image).ToList(),
                 Items = lines.Select(l => new HistoryLine

@@ -55,7 +55,7 @@ namespace BranoZa.ShopServer
         });
 
         /// <summary>
-        /// Saves the signed-in user's legal (company) info.
+        /// Saves the signed-in user's legal (company) info; all five fields are required.
         /// </summary>
         [OperationContract]
         public string EditUserCompany(string str, string str2) => Reply(() =>
@@ -63,6 +63,8 @@ namespace BranoZa.ShopServer
             var user = State.SignIn(Arg<AuthorizeCall>(str));
             if (user == null) return LoginResult(false, SignInFirst);
             var edit = Arg<LegalUserEdit>(str2);
+            if (new[] { edit.CompanyName, edit.EconomicCode, edit.NationalID, edit.RegistrationNumber, edit.CompanyTel }.Any(string.IsNullOrWhiteSpace))
+                return LoginResult(false, "همه موارد ستاره دار را وارد کنید");
             (user.CompanyName, user.EconomicCode, user.NationalID, user.RegistrationNumber, user.CompanyTel) =
                 (edit.CompanyName, edit.EconomicCode, edit.NationalID, edit.RegistrationNumber, edit.CompanyTel);
             return LoginResult(true, "اطلاعات حقوقی ثبت شد");

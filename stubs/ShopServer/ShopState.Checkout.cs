@@ -67,12 +67,13 @@ namespace BranoZa.ShopServer
                 if (p == null || line.Count <= 0) continue;
                 var items = line.ItemId ?? new List<int>();
                 var (gross, net) = UnitPrice(p, line.ShopId, items);
+                var seller = Sellers(p).FirstOrDefault(s => s.ShopId == line.ShopId);
                 lines.Add(new ProductBasketDetailesView
                 {
                     Id = p.id, ShopId = line.ShopId, ItemId = items, Count = line.Count, Title = p.Title,
                     Item = CatalogItems.Where(i => i.ProductId == p.id && items.Contains(i.Id)).Select(i => i.PropertyItemPersianTitle).ToList(),
                     ShopName = CatalogSellers.FirstOrDefault(s => s.ShopId == line.ShopId)?.ShopName,
-                    Point = p.CtPoint * line.Count, Weight = p.Weight * line.Count, Image = p.ImagesList.FirstOrDefault(),
+                    Point = (seller?.CtPoint ?? p.CtPoint) * line.Count, Weight = p.Weight * line.Count, Image = p.ImagesList.FirstOrDefault(),
                     Fie = net, Price = net * line.Count, FieWithoutOff = gross, PriceWithoutOff = gross * line.Count,
                     Min = p.MinOrder, Max = p.MaxOrder, Post = p.Post, Quick = p.Quick, Normal = p.Normal, Express = p.Express
                 });

@@ -62,6 +62,13 @@ namespace BranoZa.Tests
             Assert.Equal("", ((Entry)phone.Find("TxtLegalName")).Text ?? "");
             phone.TypeText("TxtLegalName", "شرکت نمونه");
             phone.TypeText("TxtNationalId", "10101010101");
+            phone.TypeText("TxtRegisterNo", "4455");
+            phone.TypeText("TxtTel", "02188776655");
+            // Every field is required: with the economic code empty the page stays with the input.
+            phone.Tap("BtnSaveUserInfo");
+            Assert.Equal("همه موارد ستاره دار را وارد کنید", UserDialogs.LastToast);
+            Assert.Equal("شرکت نمونه", ((Entry)phone.Find("TxtLegalName")).Text);
+            phone.TypeText("TxtEconomicCode", "411122223333");
             phone.Tap("BtnSaveUserInfo");
             Assert.True(phone.WaitUntil(() => phone.TopPage is BuyProductFinalPage, TestApp.Wait), phone.Screen);
 

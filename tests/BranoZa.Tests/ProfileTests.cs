@@ -41,6 +41,7 @@ namespace BranoZa.Tests
                 Assert.Equal(80, Usable(phone));
                 phone.Tap("BtnUsePoints");
                 phone.Item("LvCtPointToDc", 0);
+                Assert.Contains("Html=\"<p>با این کد، ۱۰ هزار تومان", phone.Screen);
                 phone.Tap("BtnUsePoints");
                 var code = Regex.Match(phone.Screen, "PT[0-9]+").Value;
                 phone.Tap("تایید");

@@ -137,6 +137,7 @@ namespace BranoZa.Tests
             Wait(phone, "خشکشویی پاکان");
             phone.Tap("BtnAddShop");
             Assert.IsType<AgreementSrPage>(phone.TopPage);
+            Assert.Contains("WbvAgreement Html=\"<p>فروشگاه متعهد است", phone.Screen);
             phone.Tap("موافقم");
             Assert.IsType<MapPage>(phone.TopPage);
             phone.TypeText("lat,lon", "32.65,51.67");

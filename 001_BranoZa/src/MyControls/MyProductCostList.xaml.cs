@@ -36,14 +36,14 @@ namespace BranoZa.MyControls
 
         public void ShowData(FactorJoinView factorJoin, List<FactorJoinDetailView> factorJoinDetail)
         {
-            // For invoices, boxing, normal discount and tax are always zero, so the normal
-            // discount row reads (%0) whenever the subtotal is positive.
+            // For invoices, boxing and tax are always zero; the normal discount is the factor's
+            // OffPrice (a discount code's).
             _priceTable = new PriceTable()
             {
                 Count = factorJoinDetail.Sum(x => x.Count),
                 SendPrice = factorJoin.TransferPrice,
                 BoxingPrice = 0,
-                Discount = 0,
+                Discount = factorJoin.OffPrice,
                 SpDiscount = factorJoin.SpDiscountPrice,
                 SumPrice = factorJoinDetail.Sum(x => x.Price),
                 Tax = 0
