@@ -1,3 +1,4 @@
+using Acr.UserDialogs;
 using Android.App;
 using Android.Content.PM;
 using Android.OS;
@@ -24,7 +25,12 @@ namespace BranoZa.Droid
             VersionTracking.CurrentVersion = VersionName;
             VersionTracking.CurrentBuild = VersionCode;
 
+            Xamarin.Essentials.Platform.Init(this, savedInstanceState);
+            UserDialogs.Init(this);
+            Rg.Plugins.Popup.Popup.Init(this);
             global::Xamarin.Forms.Forms.Init(this, savedInstanceState);
+            FFImageLoading.Forms.Platform.CachedImageRenderer.Init(enableFastRenderer: true);
+            global::ZXing.Net.Mobile.Forms.Android.Platform.Init();
             DependencyService.Register<IToast, PlatformServices>();
             DependencyService.Register<IDevice, PlatformServices>();
             DependencyService.Register<IGpsDependencyService, PlatformServices>();
@@ -32,6 +38,15 @@ namespace BranoZa.Droid
             DependencyService.Register<INotification, PlatformServices>();
             App.ServiceManager = new ServiceManager(new ProductServiceClient(), new OrderServiceClient());
             LoadApplication(new App());
+        }
+
+        // Back closes the top popup unless it keeps itself, else goes on to the pages.
+        public override void OnBackPressed() => Rg.Plugins.Popup.Popup.SendBackPressed(base.OnBackPressed);
+
+        public override void OnRequestPermissionsResult(int requestCode, string[] permissions, Permission[] grantResults)
+        {
+            Xamarin.Essentials.Platform.OnRequestPermissionsResult(requestCode, permissions, grantResults);
+            base.OnRequestPermissionsResult(requestCode, permissions, grantResults);
         }
     }
 }

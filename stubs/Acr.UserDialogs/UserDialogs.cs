@@ -24,6 +24,13 @@ namespace Acr.UserDialogs
     {
         public static IUserDialogs Instance { get; } = new UserDialogs();
 
+#if NET48
+        // The Android set-up. The dialogs show on the page on top, so the activity is not kept.
+        public static void Init(Android.App.Activity activity)
+        {
+        }
+#endif
+
         // What the phone's screen shows: the last toast, and the loading text while loading is shown.
         public static string LastToast { get; private set; }
         public static string LoadingText { get; private set; }

@@ -70,6 +70,8 @@ namespace Android.Content.PM
     }
 
     public enum LaunchMode { Multiple, SingleTop, SingleTask, SingleInstance }
+
+    public enum Permission { Denied = -1, Granted = 0 }
 }
 
 namespace Android.OS
@@ -124,6 +126,10 @@ namespace Android.App
         }
 
         public virtual void OnBackPressed() => Finish();
+
+        public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Android.Content.PM.Permission[] grantResults)
+        {
+        }
 
         public virtual void Finish() => Phone.Current?.Loop.End();
     }

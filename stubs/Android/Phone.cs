@@ -282,12 +282,6 @@ namespace Android
 
         internal bool SendBackPressed()
         {
-            var popup = Popup();
-            if (popup != null)
-            {
-                if (!popup.SendBackButtonPressed()) PopupNavigation()?.GetType().GetMethod("PopAsync")?.Invoke(PopupNavigation(), new object[] { true });
-                return true;
-            }
             var modals = App?.NavigationProxy.ModalStack;
             var top = modals?.LastOrDefault() ?? App?.MainPage;
             if (top == null) return false;

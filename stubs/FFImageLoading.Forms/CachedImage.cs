@@ -43,6 +43,17 @@ namespace FFImageLoading.Forms
     }
 }
 
+namespace FFImageLoading.Forms.Platform
+{
+    // The Android set-up: the phone draws no images, so there is no renderer to register.
+    public class CachedImageRenderer
+    {
+        public static void Init(bool? enableFastRenderer)
+        {
+        }
+    }
+}
+
 namespace FFImageLoading.Work
 {
     public interface ITransformation { }

@@ -1,6 +1,7 @@
 // Stand-in for Rg.Plugins.Popup: a popup is a ContentPage kept on a stack of its own over the
-// app's pages; the phone's screen shows the top one and back closes it,
-// unless its OnBackButtonPressed keeps it. Animations only hold their settings.
+// app's pages; the phone's screen shows the top one and back, through the main activity's
+// Popup.SendBackPressed, closes it unless its OnBackButtonPressed keeps it. Animations only hold
+// their settings.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,6 +11,33 @@ using Rg.Plugins.Popup.Contracts;
 using Rg.Plugins.Popup.Enums;
 using Rg.Plugins.Popup.Pages;
 using Xamarin.Forms;
+
+namespace Rg.Plugins.Popup
+{
+#if NET48
+    // The Android set-up, and the main activity's back.
+    public static class Popup
+    {
+        public static void Init(Android.Content.Context context)
+        {
+        }
+
+        // Closes the top popup unless its OnBackButtonPressed keeps it; with no popup open, runs the
+        // handler (the pages' back). True when a popup took the back.
+        public static bool SendBackPressed(Action backPressedHandler = null)
+        {
+            var popup = Services.PopupNavigation.Instance.PopupStack.LastOrDefault();
+            if (popup == null)
+            {
+                backPressedHandler?.Invoke();
+                return false;
+            }
+            if (!popup.SendBackButtonPressed()) Services.PopupNavigation.Instance.RemovePageAsync(popup);
+            return true;
+        }
+    }
+#endif
+}
 
 namespace Rg.Plugins.Popup.Pages
 {

@@ -58,6 +58,20 @@ namespace Xamarin.Essentials
         public static Task<PermissionStatus> RequestAsync<T>() where T : BasePermission, new() => Task.FromResult(PermissionStatus.Granted);
     }
 
+#if NET48
+    // The Android set-up. Permissions are granted at once, so no request waits for a result here.
+    public static class Platform
+    {
+        public static void Init(Android.App.Activity activity, Android.OS.Bundle bundle)
+        {
+        }
+
+        public static void OnRequestPermissionsResult(int requestCode, string[] permissions, Android.Content.PM.Permission[] grantResults)
+        {
+        }
+    }
+#endif
+
     public class FileResult
     {
         public FileResult(string fullPath) => FullPath = fullPath;

@@ -29,6 +29,17 @@ namespace ZXing.Net.Mobile.Forms
     }
 }
 
+namespace ZXing.Net.Mobile.Forms.Android
+{
+    // The Android set-up: the camera page takes a typed code, so there is no renderer to register.
+    public static class Platform
+    {
+        public static void Init()
+        {
+        }
+    }
+}
+
 namespace ZXing.Mobile
 {
     // Named only by using directives.
