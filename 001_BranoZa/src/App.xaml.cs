@@ -61,16 +61,20 @@ AppCenter.Start("android={Your Android App secret here};" +
                     case "ProductBpCallBack":
                         // The query is read by position, SaleRefId first and msg second. For
                         // example, "ProductBpCallBack?SaleRefId=123&msg=ok" gives "123".
+                        if (routeSplit.Length < 2)
+                            break;
                         var data = routeSplit[1].Split('&');
                         var strSaleRefId = data[0].Replace("SaleRefId=", string.Empty);
-                        var strmsg = data[1].Replace("msg=", string.Empty);
+                        var strmsg = data.Length > 1 ? data[1].Replace("msg=", string.Empty) : string.Empty;
 
                         await MainPage.Navigation.PushModalAsync(new BuyResultPage(BuyResultType.Product,strSaleRefId));
                         break;
                     case "OrderBpCallBack":
+                        if (routeSplit.Length < 2)
+                            break;
                         var xdata = routeSplit[1].Split('&');
                         var xstrSaleRefId = xdata[0].Replace("SaleRefId=", string.Empty);
-                        var xstrmsg = xdata[1].Replace("msg=", string.Empty);
+                        var xstrmsg = xdata.Length > 1 ? xdata[1].Replace("msg=", string.Empty) : string.Empty;
 
                         await MainPage.Navigation.PushModalAsync(new BuyResultPage(BuyResultType.Order, xstrSaleRefId));
                         break;

@@ -140,6 +140,10 @@ namespace BranoZa.Tests
             phone.Back();
             phone.OpenLink("appshop://www.shop.example/ProductBpCallBack?SaleRefId=1&msg=x");
             Assert.True(phone.WaitForText("فاکتور یافت نشد", TestApp.Wait), phone.Screen);
+            phone.Back();
+            // A link that carries only the reference id opens its result too.
+            phone.OpenLink($"appshop://www.shop.example/ProductBpCallBack?SaleRefId={factor}");
+            Assert.True(phone.WaitForText("پرداخت با موفقیت انجام شد", TestApp.Wait), phone.Screen);
             var processed = await _services.GetFactorsNewAsync(new AuthorizeCall { User = "09120000003", Pass = "maryam1234" }, new FactorJoinCall { Page = 1, Count = 20, FactorStatus = FactorStatus.InProcess });
             Assert.Contains(int.Parse(factor), AppUtility.Deserialize<PagingResultDto<List<FactorJoinView>>>(processed.ReturnData.ToString()).Data.Select(f => f.Id));
             phone.Quit();
