@@ -97,7 +97,7 @@ namespace BranoZa.Library
                 var lastPage = pages.LastOrDefault();
                 if (lastPage != null)
                 {
-                    Application.Current.MainPage.Navigation.RemovePage(lastPage);
+                    Application.Current.MainPage.Navigation.PopModalAsync();
                 }
             }
         }
@@ -498,11 +498,19 @@ namespace BranoZa.Library
         }
         public static async void CheckNetAndPopPage(Page page)
         {
-            // Returns at once when online; otherwise the no-internet page is shown before the
-            // caller's page is popped.
+            // Returns at once when online; otherwise the caller's page is popped and the no-internet
+            // page is shown, a modal caller being popped first so the new page stays on top.
             if (await AppUtility.Tools.IsInternet()) return;
+            var isModal = AppUtility.IsModal(page);
+            if (isModal)
+            {
+                await Application.Current.MainPage.Navigation.PopModalAsync();
+            }
             await Application.Current.MainPage.Navigation.PushModalAsync(new NoInternetPage());
-            AppUtility.PopPage(page);
+            if (!isModal)
+            {
+                AppUtility.PopPage(page);
+            }
         }
 
 
