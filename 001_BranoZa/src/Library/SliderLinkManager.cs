@@ -75,9 +75,10 @@ namespace BranoZa.Library
                     break;
 
                 case LinkPart.Url:
-                    // A null or malformed JsonData makes the Uri constructor throw, and inside an
-                    // async void method that exception is not caught here.
-                    await AppUtility.Tools.OpenBrowser(new Uri(_appLink.JsonData));
+                    // A null or malformed JsonData is not a valid absolute address and opens
+                    // nothing.
+                    if (!Uri.TryCreate(_appLink.JsonData, UriKind.Absolute, out var url)) break;
+                    await AppUtility.Tools.OpenBrowser(url);
                     break;
 
                 case LinkPart.Non:
