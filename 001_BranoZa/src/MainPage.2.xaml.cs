@@ -120,7 +120,7 @@ namespace BranoZa
                 }
                 else if (Device.RuntimePlatform == Device.Android)
                 {
-                    Process.GetCurrentProcess().CloseMainWindow();
+                    Process.GetCurrentProcess().Kill();
                 }
                 return true;
             }
