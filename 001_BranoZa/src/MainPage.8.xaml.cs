@@ -11,7 +11,6 @@ using FFImageLoading.Transformations;
 
 namespace BranoZa
 {
-    [DesignTimeVisible(true)]
     public partial class MainPage : ContentPage
     {
         /// <summary>
