@@ -97,7 +97,7 @@ namespace BranoZa.Models
         [DisplayName("مشترک")]
         public int? UserId { get; set; }
         [DisplayName("بااحتساب تخفیف")]
-        public int WithOff { get { return Money - (Percentage * Money / 100); } }
+        public int WithOff { get { return (int)(Money - ((long)Percentage * Money / 100)); } }
 
         [DisplayName("مشترک")]
         public User User { get; set; }
