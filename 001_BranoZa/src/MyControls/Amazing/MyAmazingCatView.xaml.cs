@@ -108,16 +108,22 @@ namespace BranoZa.MyControls.Amazing
 
         private void BtnProduct1_OnClicked(object sender, EventArgs e)
         {
+            if (_product1 == null)
+                return;
             Navigation.PushAsync(new ProductPage(_product1.ProductId));
         }
 
         private void BtnProduct2_OnClicked(object sender, EventArgs e)
         {
+            if (_product2 == null)
+                return;
             Navigation.PushAsync(new ProductPage(_product2.ProductId));
         }
 
         private void BtnProduct3_OnClicked(object sender, EventArgs e)
         {
+            if (_product3 == null)
+                return;
             Navigation.PushAsync(new ProductPage(_product3.ProductId));
         }
     }
