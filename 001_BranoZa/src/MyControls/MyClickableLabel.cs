@@ -6,6 +6,7 @@ namespace BranoZa.MyControls
     public class MyClickableLabel : Label
     {
         event EventHandler GetClick; // Define new event
+        TapGestureRecognizer tap; // Single tap recognizer shared by all subscribers
 
         public void DoClick()
         {
@@ -18,9 +19,10 @@ namespace BranoZa.MyControls
             {
                 lock (this)
                 {
-                    // Every subscriber adds its own tap recognizer, and each tap recognizer
-                    // invokes all handlers, so two subscribers fire each handler twice per tap.
+                    // Only the first subscriber adds a tap recognizer, which
+                    // invokes all handlers once per tap.
                     GetClick += value;
+                    if (tap != null) return;
                     var g = new TapGestureRecognizer();
                     g.Tapped += (s, e) =>
                     {
@@ -31,6 +33,7 @@ namespace BranoZa.MyControls
                         return;
                     };
                     GestureRecognizers.Add(g);
+                    tap = g;
                 };
             }
             remove
@@ -38,9 +41,12 @@ namespace BranoZa.MyControls
                 lock (this)
                 {
                     GetClick -= value;
-                    // Removing any one handler drops every tap recognizer, so remaining
-                    // subscribers no longer get taps.
-                    GestureRecognizers.Clear();
+                    // The tap recognizer is dropped only when no subscribers remain.
+                    if (GetClick == null && tap != null)
+                    {
+                        GestureRecognizers.Remove(tap);
+                        tap = null;
+                    }
                 };
             }
         }
