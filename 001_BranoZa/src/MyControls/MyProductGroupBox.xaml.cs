@@ -47,8 +47,8 @@ namespace BranoZa.MyControls
             var result = await App.ServiceManager.AdvancedSearchProductAsync(advancedSearchProductCallerDto);
             loading?.Hide();
             loading?.Dispose();
-            // A null result leaves the list empty with no message.
-            if (result == null)
+            // A null result, or one without data, leaves the list empty with no message.
+            if (result?.ReturnData == null)
             {
                 return;
             }
