@@ -121,6 +121,7 @@ namespace BranoZa.MyControls
 
         void CheckQuantity()
         {
+            if (ProductPrice == null) return;
             // Out of stock is checked before production stopped, so when both flags are true only
             // "ناموجود" is shown. Both early returns hide the badge and the struck price.
             if (ProductPrice.EndInventory)
@@ -193,6 +194,7 @@ namespace BranoZa.MyControls
             LblPriceF.Text = $"{fPrice:N0} تومان";
 
             LblPrice.Text = $"{ProductPrice.Money:N0} تومان";
+            LblPrice.IsVisible = true;
 
             // Both amounts are converted to double first. Integer division of 30000 by 120000
             // would give 0, and the badge would never show.
@@ -270,6 +272,7 @@ namespace BranoZa.MyControls
             LblPriceF.Text = $"{fPrice:N0} تومان";
 
             LblPrice.Text = $"{Product.Money:N0} تومان";
+            LblPrice.IsVisible = true;
 
             double d1 = Convert.ToDouble(Product.Off);
             double d2 = Convert.ToDouble(Product.Money);
