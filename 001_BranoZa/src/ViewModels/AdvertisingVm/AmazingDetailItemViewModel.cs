@@ -81,8 +81,7 @@ namespace BranoZa.ViewModels.AdvertisingVm
         {
             try
             {
-                // The early return is inside try, so it still passes through finally, which sets
-                // IsBusy to false.
+                // IsBusy is set to false by AddProducts once its request completes.
                 if (_isBusy)
                 {
                     return;
@@ -93,9 +92,6 @@ namespace BranoZa.ViewModels.AdvertisingVm
                 AddProducts(_page, _count);
             }
             catch
-            {
-            }
-            finally
             {
                 IsBusy = false;
             }
@@ -125,6 +121,7 @@ namespace BranoZa.ViewModels.AdvertisingVm
             loading.Show();
             ResultValue result = await App.ServiceManager.GetAmazingDetailAsync(dto);
             loading.Dismiss();
+            IsBusy = false;
             // A null or failed result adds nothing and raises no EndPageLoaded.
             if (result == null || !result.Status)
             {
