@@ -135,7 +135,7 @@ namespace BranoZa.ViewModels
 
             load.Dismiss();
 
-            if (value == null) return;
+            if (value == null || value.ReturnData == null) return;
 
             var data = AppUtility.Deserialize<PagingResultDto<List<AdvancedSearchProductDto>>>(value.ReturnData.ToString());
 
