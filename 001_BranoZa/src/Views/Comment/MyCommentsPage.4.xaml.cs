@@ -94,6 +94,7 @@ namespace BranoZa.Views.Comment
                     // connection, no state view changes here.
                     CheckInternet();
 
+                    FormLoader_Disable();
                     return;
                 }
             }
