@@ -111,9 +111,12 @@ namespace BranoZa.Views.Comment.Order
         private List<Tuple<int, int>> GetRatingList()
         {
 
-            // Throws if the list was never filled because loading failed or returned null;
+            // Returns an empty list if the list was never filled because loading failed or returned null;
             // otherwise sends one (Id, Score) pair per product, in list order.
-            return ((ObservableCollection<OrderCommentFactorDetailView>)LvOrderItems.ItemsSource).Select(factorDetailView => new Tuple<int, int>(factorDetailView.Id, factorDetailView.Score)).ToList();
+            var items = (ObservableCollection<OrderCommentFactorDetailView>)LvOrderItems.ItemsSource;
+            if (items == null)
+                return new List<Tuple<int, int>>();
+            return items.Select(factorDetailView => new Tuple<int, int>(factorDetailView.Id, factorDetailView.Score)).ToList();
         }
 
         /// <summary>
