@@ -82,7 +82,7 @@ namespace BranoZa.Views.Comment.Product
             Comment.WeaknessPoints.Add(new { Text = TxtNegItem.Text.Trim() });
             TxtNegItem.Text = "";
         }
-        private  void BtnSaveComment_OnClicked(object sender, EventArgs e)
+        private async void BtnSaveComment_OnClicked(object sender, EventArgs e)
         {
             if (TxtComment.Text == null)
             {
@@ -118,7 +118,20 @@ namespace BranoZa.Views.Comment.Product
                 WeaknessPoints = (from item in Comment.WeaknessPoints where item != null select item.Text).ToList(),
             };
 
-            App.Api.GetPostResponseByStorageToken(ApiAddress.CommentProductAwaitingNew, obj);
+            var button = sender as VisualElement;
+            if (button != null) button.IsEnabled = false;
+            try
+            {
+                await App.Api.GetPostResponseByStorageToken(ApiAddress.CommentProductAwaitingNew, obj);
+            }
+            catch (Exception)
+            {
+                App.Message.ShortAlert("خطا در ارسال دیدگاه");
+                if (button != null) button.IsEnabled = true;
+                return;
+            }
+            App.Message.ShortAlert("دیدگاه شما ثبت شد");
+            await Navigation.PopAsync();
         }
         private void BtnRecommend_OnClicked(object sender, EventArgs e)
         {
