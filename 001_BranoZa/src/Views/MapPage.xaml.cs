@@ -69,7 +69,16 @@ namespace BranoZa.Views
             // task is not awaited.
             CheckLocationPermission();
 
+            _timer.Enabled = true;
+
             base.OnAppearing();
+        }
+
+        protected override void OnDisappearing()
+        {
+            _timer.Enabled = false;
+
+            base.OnDisappearing();
         }
 		
         #endregion
