@@ -34,7 +34,7 @@ namespace BranoZa.Views.OnlinePayment
 
             var rootGrid = new Grid { RowSpacing = 0 };
             rootGrid.RowDefinitions.Add(new RowDefinition { Height = new GridLength(50) });
-            rootGrid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
+            rootGrid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Star });
 
             // Top bar
             var headerLayout = new StackLayout
