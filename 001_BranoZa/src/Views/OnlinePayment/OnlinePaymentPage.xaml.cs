@@ -67,10 +67,14 @@ namespace BranoZa.Views.OnlinePayment
                     var lastIndex = result.Text;
                     if (lastIndex.StartsWith(ValidUrl))
                     {
-                        // The scanned text must be the prefix followed only by a number; int.Parse
-                        // throws on anything else (e.g. a trailing query part), and nothing here
-                        // catches it.
-                        _shopId = int.Parse(lastIndex.Replace(ValidUrl, "").Trim());
+                        // The scanned text must be the prefix followed only by a number; anything
+                        // else (e.g. a trailing query part) is reported as an invalid barcode.
+                        if (!int.TryParse(lastIndex.Replace(ValidUrl, "").Trim(), out _shopId))
+                        {
+                            DependencyService.Get<IToast>().Show("بارکد نامعتر می باشد", ToastLen.Short);
+                            await Navigation.PopModalAsync();
+                            return;
+                        }
                         var searchPayableShop = new SearchPayableShop()
                         {
                             SearchOn = SearchOnForShop.ById,
@@ -85,9 +89,10 @@ namespace BranoZa.Views.OnlinePayment
                         if (shops.Result)
                         {
                             // On success the shop list arrives as JSON in ErrorList; an empty list
-                            // leaves _selectedShop null, and LoadShopData then dereferences it.
+                            // leaves _selectedShop null, and no shop data is shown.
                             _selectedShop = AppUtility.Deserialize<List<Shop>>(shops.ErrorList).FirstOrDefault();
-                            LoadShopData();
+                            if (_selectedShop != null) LoadShopData();
+                            else DependencyService.Get<IToast>().Show("این فروشگاه فاقد درگاه پرداخت می باشد", ToastLen.Short);
                             // The scanner page was pushed modally, so every branch pops it once
                             // the result has been shown.
                             await Navigation.PopModalAsync();
@@ -156,7 +161,8 @@ namespace BranoZa.Views.OnlinePayment
                 if (shops.Result)
                 {
                     _selectedShop = AppUtility.Deserialize<List<Shop>>(shops.ErrorList).FirstOrDefault();
-                    LoadShopData();
+                    if (_selectedShop != null) LoadShopData();
+                    else DependencyService.Get<IToast>().Show("این فروشگاه فاقد درگاه پرداخت می باشد", ToastLen.Short);
                 }
                 else
                 {
