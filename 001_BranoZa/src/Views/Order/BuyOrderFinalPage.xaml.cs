@@ -274,6 +274,10 @@ namespace BranoZa.Views.Order {
             var result = await App.ServiceManager.BuyOrderNewAsync(orders);
             progressDialog?.Hide();
             progressDialog?.Dispose();
+            if (result == null) {
+                AppUtility.Toast("خطا در ارتباط");
+                return;
+            }
             
             if (result.Status) {
                 var productBuyResult = AppUtility.Deserialize<OrderBuyResult>(result.ReturnData.ToString());
