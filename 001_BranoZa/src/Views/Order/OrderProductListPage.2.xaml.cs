@@ -24,6 +24,7 @@ namespace BranoZa.Views.Order
         private bool _isListOpened = true;
         public int ChosenCategoryId = 0;
         OrderBasketPopUpPage _openedPopuPage = null;
+        private bool _basketMessagesSubscribed;
 
         private  OrderProductsViewModel PostVM { get; set; }
 
@@ -342,6 +343,9 @@ namespace BranoZa.Views.Order
             // page; the label update is started without waiting for it.
             if (_openedPopuPage != null)
             {
+                if (!_basketMessagesSubscribed)
+                    SubscribeBasketMessages();
+
                 BtnViewOrderBasket.IsVisible = OrderBasketPopUpPage.IsVisibleRender;
 
                 if (BtnViewOrderBasket.IsVisible)
@@ -355,8 +359,9 @@ namespace BranoZa.Views.Order
         protected override void OnDisappearing()
         {
             // Each subscription made in CheckOrderBasket is removed here, so a page that has gone
-            // away stops getting basket messages. They are added only in the constructor, so after
-            // coming back the page no longer listens.
+            // away stops getting basket messages. They are added again in OnAppearing, so after
+            // coming back the page listens again.
+            _basketMessagesSubscribed = false;
             MessagingCenter.Unsubscribe<object>(this, nameof(AppLibraryConstants.NotificationTypes.PostOrder));
 
             MessagingCenter.Unsubscribe<object>(this, nameof(AppLibraryConstants.NotificationTypes.ShowPopup));
@@ -391,6 +396,7 @@ namespace BranoZa.Views.Order
         {
             // The handlers call the async UpdateBasketLabel without waiting for it, so they return
             // before the basket label or button change.
+            _basketMessagesSubscribed = true;
             MessagingCenter.Subscribe<object>(this, nameof(AppLibraryConstants.NotificationTypes.PostOrder), message =>
             {
                 UpdateBasketLabel();
@@ -428,6 +434,25 @@ namespace BranoZa.Views.Order
             }
 
             BtnViewOrderBasket.IsVisible = OrderBasketPopUpPage.IsVisibleRender;
+        }
+
+        private void SubscribeBasketMessages()
+        {
+            _basketMessagesSubscribed = true;
+            MessagingCenter.Subscribe<object>(this, nameof(AppLibraryConstants.NotificationTypes.PostOrder), message =>
+            {
+                _ = UpdateBasketLabel();
+            });
+
+            MessagingCenter.Subscribe<object>(this, nameof(AppLibraryConstants.NotificationTypes.OrderSubmit), message =>
+            {
+                BtnViewOrderBasket.IsVisible = OrderBasketPopUpPage.IsVisibleRender;
+            });
+
+            MessagingCenter.Subscribe<object>(this, nameof(AppLibraryConstants.NotificationTypes.ShowPopup), message =>
+            {
+                _ = UpdateBasketLabel();
+            });
         }
 
 
