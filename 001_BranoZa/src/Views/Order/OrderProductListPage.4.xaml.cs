@@ -189,14 +189,22 @@ namespace BranoZa.Views.Order
             OrderStatus data2;
             // Statuses below 3 are all requested as EnumStatus.Order; from 3 upward the numeric
             // status id is cast straight to EnumStatus, so those ids must match the enum's values.
-            if (data.OutboundStatusId < 3)
-                data2 = await V.Repository.UpdateDetailOrder(data.Id, EnumStatus.Order);
-            else
-                data2 = await V.Repository.UpdateDetailOrder(data.Id, (EnumStatus)(data.OutboundStatusId));
+            try
+            {
+                if (data.OutboundStatusId < 3)
+                    data2 = await V.Repository.UpdateDetailOrder(data.Id, EnumStatus.Order);
+                else
+                    data2 = await V.Repository.UpdateDetailOrder(data.Id, (EnumStatus)(data.OutboundStatusId));
+            }
+            catch (Exception)
+            {
+                V.IsBusy = false;
+                return;
+            }
 
 
             // Busy is cleared before the push so the indicator does not stay on behind the status
-            // page. If UpdateDetailOrder throws, this line is never reached and IsBusy stays true.
+            // page. If UpdateDetailOrder throws, the catch above clears it instead.
             V.IsBusy = false;
             await Navigation.PushAsync(new OrderStatusPage(data2, data.Id));
 
@@ -208,11 +216,12 @@ namespace BranoZa.Views.Order
             // The button's BindingContext is the order shown by its cell.
             var data = (Models.Order)(sender as Button).BindingContext;
             if (ApiServices.IsConnected())
+            {
                 await V.Repository.DeleteOrder(data.Id);
 
-            // The order leaves the list even when offline and DeleteOrder is skipped, so the card
-            // disappears while the order stays on the server.
-            V.ListData.Remove(data);
+                // The order leaves the list only after DeleteOrder has run on the server.
+                V.ListData.Remove(data);
+            }
             V.IsBusy = false;
         }
     }
