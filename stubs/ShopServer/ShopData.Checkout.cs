@@ -82,7 +82,7 @@ namespace BranoZa.ShopServer
             };
             if (!send) return new ResultValue { Messages = "متاسفانه قادر به ارسال مرسوله فوق نمی باشیم" };
             if (basket.PaymentType == OrderType.FishPayed || basket.PaymentType == OrderType.CashPayed
-                && !(city.CashOnDelivery && basket.SumPrice - basket.SpDiscount >= State.Setting.MaxCashOnDelivery))
+                && !(city.CashOnDelivery && basket.SumPrice - basket.SpDiscount <= State.Setting.MaxCashOnDelivery))
                 return new ResultValue { Messages = "این نحوه پرداخت برای سفارش شما ممکن نیست" };
             var code = State.FindCode(basket.DiscountCode);
             if (code != null && !code.Used && basket.Discount > 0) code.Used = true;

@@ -35,10 +35,10 @@ namespace BranoZa.Tests
         [Fact]
         public void ACashBuyCreatesTheFactorClearsTheBasketAndShowsTheResult()
         {
-            var phone = Checkout("09120000003", "maryam1234", 5);
+            var phone = Checkout("09120000003", "maryam1234", 3);
             phone.Tap("RdoInPlacePay");
-            Assert.True(phone.WaitForText("42,040,000 تومان", TestApp.Wait), phone.Screen);
-            Assert.Equal("40,000 تومان", ((Xamarin.Forms.Label)phone.Find("LblSendPrice")).Text);
+            Assert.True(phone.WaitForText("1,030,000 تومان", TestApp.Wait), phone.Screen);
+            Assert.Equal("30,000 تومان", ((Xamarin.Forms.Label)phone.Find("LblSendPrice")).Text);
             var page = (BuyProductFinalPage)phone.TopPage;
             phone.Tap("پرداخت");
             phone.Tap("بلی");
@@ -48,7 +48,7 @@ namespace BranoZa.Tests
             phone.Tap("پرداخت");
             Assert.True(phone.WaitUntil(() => phone.TopPage is BuyResultPage && phone.Screen.Contains("سفارش شما با موفقیت ثبت شد"), TestApp.Wait), phone.Screen);
             Assert.Matches("سفارش شما با شماره \\d+ ثبت شد", UserDialogs.LastToast);
-            Assert.Contains("42,040,000 تومان", phone.Screen);
+            Assert.Contains("1,030,000 تومان", phone.Screen);
             Assert.Null(AppUtility.MyProductBasket.GetProductBasket());
             phone.Quit();
         }
@@ -96,6 +96,8 @@ namespace BranoZa.Tests
             Assert.True(phone.WaitForText("40,040,000 تومان", TestApp.Wait), phone.Screen);
             phone.Tap("CancelIcon.png");
             Assert.True(phone.WaitForText("42,040,000 تومان", TestApp.Wait), phone.Screen);
+            // Cash on delivery is offered only up to the setting's maximum.
+            Assert.Contains("RdoInPlacePay disabled", Regex.Replace(phone.Screen, " IsChecked=\\S+", ""));
             phone.Quit();
         }
 
@@ -155,7 +157,7 @@ namespace BranoZa.Tests
             var phone = Checkout("09120000003", "maryam1234", 6);
             Assert.True((bool)phone.Find("RdoPost").GetType().GetProperty("IsChecked").GetValue(phone.Find("RdoPost")));
             Assert.Contains("RdoNormal disabled", Regex.Replace(phone.Screen, " IsChecked=\\S+", ""));
-            Assert.Contains("RdoInPlacePay disabled", Regex.Replace(phone.Screen, " IsChecked=\\S+", ""));
+            Assert.DoesNotContain("RdoInPlacePay disabled", Regex.Replace(phone.Screen, " IsChecked=\\S+", ""));
             phone.Tap("ویرایش آدرس");
             Assert.True(phone.WaitUntil(() => phone.TopPage is MyAddressListPage && phone.Screen.Contains("محل کار"), TestApp.Wait), phone.Screen);
             phone.Item("LvAddressList", 1);

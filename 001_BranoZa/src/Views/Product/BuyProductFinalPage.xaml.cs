@@ -142,10 +142,10 @@ namespace BranoZa.Views.Product {
             // This adds up the Price of each cart line as stored. Count is not used here.
             int sumPrice = basket.ProductBasketDetailesView.Sum((x) => x.Price);
 
-            // Cash on delivery needs the city to allow it and a cart total at or above
-            // MaxCashOnDelivery. For example, with a limit of 500000, a total of 400000 disables
-            // it and a total of 500000 enables it.
-            RdoInPlacePay.IsEnabled = _addressBookDto.City.CashOnDelivery && !(AppUtility.AppSetting.MaxCashOnDelivery > sumPrice);
+            // Cash on delivery needs the city to allow it and a cart total at or below
+            // MaxCashOnDelivery. For example, with a limit of 500000, a total of 400000 enables
+            // it and a total of 600000 disables it.
+            RdoInPlacePay.IsEnabled = _addressBookDto.City.CashOnDelivery && !(sumPrice > AppUtility.AppSetting.MaxCashOnDelivery);
 
             LblInPlacePay.TextColor = RdoInPlacePay.IsEnabled ? Color.Black : Color.LightGray;
             // Only the label colour is set here. RdoOnlinePay's enabled state is never changed on
