@@ -349,6 +349,7 @@ namespace BranoZa.Views.Product
                 // With no discount, only the base price is shown. LblPrice was already cleared.
                 if (pp.Price == pp.Off)
                 {
+                    BdvOffPercent.IsVisible = false;
                     return;
                 }
 
