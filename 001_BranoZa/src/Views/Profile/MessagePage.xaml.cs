@@ -32,11 +32,11 @@ namespace BranoZa.Views.Profile
             loader.Show();
             AuthorizeCall call = AppUtility.GetAuthorizeCall();
             await App.ServiceManager.SeenMessageAsync(call, messageId);
-            // Find returns null when no cached message has this id, and then setting IsRead
-            // throws.
-            AppUtility.Messages.Find(x => x.id == messageId).IsRead = true;
+            // Find returns null when no cached message has this id; then nothing is marked.
+            var cached = AppUtility.Messages.Find(x => x.id == messageId);
+            if (cached != null)
+                cached.IsRead = true;
            
-            // Reached only when the call and Find succeed; otherwise the loader stays shown.
             loader.Dismiss();
         }
 
