@@ -225,10 +225,10 @@ namespace BranoZa.Views.Search
 
             var orders = list.data;
 
-            // The GPS request reuses the page number that was just advanced, so both lists move
+            // The GPS request uses the same page number as the order request, so both lists move
             // forward together.
             var gpsData = await _webServices.CheckNewSearchOrders(CurrentLocation.Latitude,
-                CurrentLocation.Longitude, GpsCity, SearchBox.Text, CurrentOrderPage);
+                CurrentLocation.Longitude, GpsCity, SearchBox.Text, list.Page.CurrentPage);
             MakeGpsList(gpsData.data);
 
             SearchOrdersList.LoadMore();
@@ -301,9 +301,9 @@ namespace BranoZa.Views.Search
 
         private async Task LazyLoadShop()
         {
-            // Shop paging stops on the order page sentinel; CurrentShopPage itself is advanced
+            // Shop paging stops once shopIsDone is set; CurrentShopPage itself is advanced
             // from the response.
-            if (CurrentOrderPage == -1)
+            if (shopIsDone)
             {
                 return;
             }
@@ -415,9 +415,8 @@ namespace BranoZa.Views.Search
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 Source = "ic_location_marker_off"
             });
-            // The next GPS page is loaded in the background, and the sign is hidden on the UI
-            // thread.
-            Task.Run(async () =>
+            // The next GPS page is loaded, and the sign is hidden, on the UI thread.
+            Device.BeginInvokeOnMainThread(async () =>
             {
                 await NextGpsPage();
             });
@@ -441,7 +440,7 @@ namespace BranoZa.Views.Search
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 Source = "ic_location_marker_off"
             });
-            Task.Run(async () =>
+            Device.BeginInvokeOnMainThread(async () =>
             {
                 await NextGpsPage();
             });
@@ -561,16 +560,15 @@ namespace BranoZa.Views.Search
 
         private void LazyLoadSource(List<SearchShopHintItemDto> shops)
         {
-            // The list is cleared on the UI thread, but the new items are assigned right away on
-            // the calling thread, so the order of the two assignments depends on when the queued
-            // clear runs.
+            // The list is cleared on the UI thread, and the new items are assigned in the same
+            // queued call, so the clear always runs first.
             Device.BeginInvokeOnMainThread(() =>
             {
                 SearchOrdersList.ItemsSource = SearchOrdersList.LoadedItems = new List<SearchShopHintItemDto>();
+                // Distinct removes repeated shop items, comparing by DTO equality.
+                SearchOrdersList.ItemsSource = SearchOrdersList.LoadedItems = shops.Distinct();
+                SearchOrdersList?.LoadMore();
             });
-            // Distinct removes repeated shop items, comparing by DTO equality.
-            SearchOrdersList.ItemsSource = SearchOrdersList.LoadedItems = shops.Distinct();
-            SearchOrdersList?.LoadMore();
         }
 
         private async Task<bool> GetDoOrderHint(View userLayout = null, CancellationToken token = default)
@@ -613,7 +611,10 @@ namespace BranoZa.Views.Search
                 }
 
                 MakeGpsList(list);
-                OrderMarkerModels.AddRange(list);
+                if (list != null)
+                {
+                    OrderMarkerModels.AddRange(list);
+                }
             }
             finally
             {
@@ -669,9 +670,10 @@ namespace BranoZa.Views.Search
             MakeMarkers();
 
             GpsLoading.IsVisible = OrderNotFoundLoading.IsVisible = false;
-            // Lazy loading is turned off at the end, even when GetList has just turned it on for a
-            // multi-page result.
-            SearchOrderNotFound.IsVisible = SearchOrdersList.EnableLazyLoading = false;
+            // Lazy loading is turned off at the end, unless GetList has just set it for this
+            // result.
+            SearchOrderNotFound.IsVisible = false;
+            SearchOrdersList.EnableLazyLoading = list?.data is { Count: not 0 } && SearchOrdersList.EnableLazyLoading;
         }
 
         private async Task GpsOrderHint()
@@ -722,6 +724,7 @@ namespace BranoZa.Views.Search
                 return true;
             }
 
+            SearchOrderLoading.IsVisible = false;
             return true;
         }
 
@@ -910,7 +913,7 @@ namespace BranoZa.Views.Search
 
         private void OnRefreshing(object sender, EventArgs e)
         {
-            Task.Run(async () =>
+            Device.BeginInvokeOnMainThread(async () =>
             {
                 await Search(MapVisible);
             });
@@ -960,6 +963,10 @@ namespace BranoZa.Views.Search
         {
             if (MapContent != null) MapContent.SearchBoxText = SearchBox.Text;
             var newsResultDto = await _webServices.SearchNews(SearchBox.Text);
+            if (newsResultDto == null)
+            {
+                return;
+            }
 
             // On an empty result the old items stay and only the not-found view is shown.
             switch (newsResultDto.Data.Count)
@@ -1121,7 +1128,7 @@ namespace BranoZa.Views.Search
 
         private void GpsSearchBox_OnSearchButtonPressed(object sender, EventArgs e)
         {
-            Task.Run(async () => await LoadGpsOrderHintNoTimerInternal());
+            Device.BeginInvokeOnMainThread(async () => await LoadGpsOrderHintNoTimerInternal());
         }
 
         private async Task LoadGpsOrderHintNoTimerInternal()
