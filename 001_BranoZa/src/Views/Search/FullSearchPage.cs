@@ -14,7 +14,6 @@ using Xamarin.Forms.Xaml;
 
 namespace BranoZa.Views.Search
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class FullSearchPage : ContentPage
     {
         private sealed partial class NewsHintCategoryTemplate
