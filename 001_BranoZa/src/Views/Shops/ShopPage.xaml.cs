@@ -236,7 +236,10 @@ namespace BranoZa.Views.Shops
                 return;
             }
 
-            await AppUtility.Tools.OpenBrowser(new Uri("http://" + _shop.WebSite));
+            var site = _shop.WebSite;
+            bool hasScheme = site.StartsWith("http://", StringComparison.OrdinalIgnoreCase) ||
+                             site.StartsWith("https://", StringComparison.OrdinalIgnoreCase);
+            await AppUtility.Tools.OpenBrowser(new Uri(hasScheme ? site : "http://" + site));
         }
 
         private async void BtnInsta_OnClicked(object sender, EventArgs e)
