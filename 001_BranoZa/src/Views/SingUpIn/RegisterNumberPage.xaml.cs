@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using BranoZa.Interface;
 using BranoZa.Library;
 using BranoZa.Models;
@@ -81,7 +82,7 @@ namespace BranoZa.Views.SingUpIn
                 await Navigation.PopModalAsync();
                 // Walks the modal stack so the sign-up or sign-in screens opened beneath this page
                 // are closed too, after this page has popped itself.
-                foreach (var item in App.Current.MainPage.Navigation.ModalStack)
+                foreach (var item in App.Current.MainPage.Navigation.ModalStack.Reverse().ToList())
                 {
                     if (item is SingUpPage singUp)
                     {
@@ -101,7 +102,7 @@ namespace BranoZa.Views.SingUpIn
         {
             // Only the length is checked; the entry's MaxLength of 6 caps it, so exactly six
             // characters pass.
-            if(TxtActiveCode.Text.Length<6)
+            if((TxtActiveCode.Text?.Length ?? 0)<6)
             {
                 DependencyService.Get<IToast>().Show("کد تایید صحیح نیست", ToastLen.Short);
                 return;
