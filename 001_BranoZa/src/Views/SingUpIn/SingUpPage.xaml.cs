@@ -45,6 +45,7 @@ namespace BranoZa.Views.SingUpIn
             }
             catch
             {
+                AppUtility.Toast("خطا در ارتباط با سرور");
             }
             finally
             {
