@@ -429,6 +429,11 @@ namespace BranoZa.Views.Product {
 
             progressDialog?.Hide();
             progressDialog?.Dispose();
+            if (result == null)
+            {
+                AppUtility.Toast("خطا در ارتباط");
+                return;
+            }
 
             if (result.Status)
             {
