@@ -17,4 +17,4 @@ server=$!
 trap 'kill $server' EXIT
 until curl -s -o /dev/null "http://127.0.0.1:$port/"; do sleep 0.5; done
 export BRANOZA_BACKEND="http://127.0.0.1:$port" PHONE_HOSTS="belnerix.example=127.0.0.1:$port"
-mono stubs/Android/bin/Debug/net48/Mono.Android.exe 002_BranoZaDroid/bin/Debug/net48/BranoZa.Droid.dll
+mono stubs/Android/bin/Debug/net48/Mono.Android.exe BranoZa.Droid/bin/Debug/net48/BranoZa.Droid.dll
