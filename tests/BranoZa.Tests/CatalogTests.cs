@@ -15,7 +15,7 @@ using Xunit;
 namespace BranoZa.Tests
 {
     /// <summary>
-    /// The product catalog (J7, J8, J9, J11, J12) against the back-end stand-in's seeded catalog.
+    /// The product catalog against the back-end stand-in's seeded catalog.
     /// </summary>
     [Collection("backend")]
     public class CatalogTests

@@ -22,7 +22,7 @@ using Xunit;
 namespace BranoZa.Tests
 {
     /// <summary>
-    /// The product checkout (J13, J14, J15) for the seeded users with and without an address.
+    /// The product checkout for the seeded users with and without an address.
     /// </summary>
     [Collection("backend")]
     public class CheckoutTests
