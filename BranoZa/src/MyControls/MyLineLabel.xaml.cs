@@ -110,7 +110,7 @@ namespace BranoZa.MyControls
             }
             set
             {
-                Label1.BackgroundColor = (Color)value;
+                Label1.BackgroundColor = value;
             }
         }
 

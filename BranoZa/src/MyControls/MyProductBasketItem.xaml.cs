@@ -147,7 +147,7 @@ namespace BranoZa.MyControls
 
             LblPriceF.Text = $"{ProductBasket.CalcPrice:N0} تومان";
             LblPrice.Text = $"{ProductBasket.CalcPriceWithoutOff:N0} تومان";
-            return (double)0;
+            return 0;
         }
 
         private void TapGestureRecognizer_OnTapped(object sender, EventArgs e)

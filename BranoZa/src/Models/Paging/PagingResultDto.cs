@@ -19,6 +19,6 @@ namespace BranoZa.Models.Paging
         /// Rounds up, so 21 rows with a page size of 10 gives 3 pages. A PageSize of 0 throws
         /// DivideByZeroException.
         /// </summary>
-        public int TotalPage => (int)Math.Ceiling((decimal)TotalCount / (decimal)PageSize);
+        public int TotalPage => (int)Math.Ceiling((decimal)TotalCount / PageSize);
     }
 }
