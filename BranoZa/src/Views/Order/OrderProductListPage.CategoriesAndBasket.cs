@@ -394,23 +394,7 @@ namespace BranoZa.Views.Order
 
         void CheckOrderBasket()
         {
-            // The handlers call the async UpdateBasketLabel without waiting for it, so they return
-            // before the basket label or button change.
-            _basketMessagesSubscribed = true;
-            MessagingCenter.Subscribe<object>(this, nameof(AppLibraryConstants.NotificationTypes.PostOrder), message =>
-            {
-                UpdateBasketLabel();
-            });
-            
-            MessagingCenter.Subscribe<object>(this, nameof(AppLibraryConstants.NotificationTypes.OrderSubmit), message =>
-            {
-                BtnViewOrderBasket.IsVisible = OrderBasketPopUpPage.IsVisibleRender;
-            });
-            
-            MessagingCenter.Subscribe<object>(this, nameof(AppLibraryConstants.NotificationTypes.ShowPopup), message =>
-            {
-                UpdateBasketLabel();
-            });
+            SubscribeBasketMessages();
 
             
             _openedPopuPage = new OrderBasketPopUpPage(PostVM.Shop);
@@ -438,20 +422,22 @@ namespace BranoZa.Views.Order
 
         private void SubscribeBasketMessages()
         {
+            // The handlers call the async UpdateBasketLabel without waiting for it, so they return
+            // before the basket label or button change.
             _basketMessagesSubscribed = true;
             MessagingCenter.Subscribe<object>(this, nameof(AppLibraryConstants.NotificationTypes.PostOrder), message =>
             {
-                _ = UpdateBasketLabel();
+                UpdateBasketLabel();
             });
-
+            
             MessagingCenter.Subscribe<object>(this, nameof(AppLibraryConstants.NotificationTypes.OrderSubmit), message =>
             {
                 BtnViewOrderBasket.IsVisible = OrderBasketPopUpPage.IsVisibleRender;
             });
-
+            
             MessagingCenter.Subscribe<object>(this, nameof(AppLibraryConstants.NotificationTypes.ShowPopup), message =>
             {
-                _ = UpdateBasketLabel();
+                UpdateBasketLabel();
             });
         }
 
