@@ -28,6 +28,11 @@ namespace BranoZa.Views.SingUpIn
             var authorizeCall = AppUtility.GetAuthorizeCall();
             var result = await App.ServiceManager.ChangePasswordAsync(authorizeCall, TxtPass.Text);
             loading.Dismiss();
+            if (result == null)
+            {
+                dialogs.Toast("خطا در ارتباط با سرور");
+                return;
+            }
             if (result.Result)
             {
                 // Updated only after the server accepts the change, so the stored credentials keep
