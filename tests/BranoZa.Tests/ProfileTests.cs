@@ -209,6 +209,20 @@ namespace BranoZa.Tests
             Assert.Contains("علی رضایی", phone.Screen);
             Assert.DoesNotContain("TxtInviterId", phone.Screen);
             Assert.Contains("Share: آوا نما | https://shop.example/invite", TestApp.Printed(() => phone.Tap("ارسال لینک دعوت")));
+
+            // With no reply from the back end the page opens with nothing loaded.
+            var backendUrl = Environment.GetEnvironmentVariable("BRANOZA_BACKEND");
+            Environment.SetEnvironmentVariable("BRANOZA_BACKEND", backendUrl + "/offline");
+            try
+            {
+                phone.Back();
+                phone.Tap("دعوت از دوستان");
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("BRANOZA_BACKEND", backendUrl);
+            }
+            Assert.IsType<InviteFriendsPage>(phone.TopPage);
             phone.Quit();
         }
 

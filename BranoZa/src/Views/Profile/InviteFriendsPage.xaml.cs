@@ -31,6 +31,10 @@ namespace BranoZa.Views.Profile
 			var auth = AppUtility.GetAuthorizeCall();
 			var res = await App.ServiceManager.GetInviterAsync(auth);
 			loading.Dismiss();
+			if (res?.ReturnData == null)
+			{
+				return;
+			}
 			// The code entry caption and row show only while no inviter is recorded. A reload
 			// after a successful set hides them.
 			LblInviterCap.IsVisible = !res.ReturnData.HaveInviter;
