@@ -193,6 +193,18 @@ namespace BranoZa.Tests
             Assert.IsType<EditMyShopFinalPage>(phone.TopPage);
             Assert.Contains("09120000001", phone.Screen);
             phone.TypeText("TxtWebSite", "negar.example");
+            var backendUrl = Environment.GetEnvironmentVariable("BRANOZA_BACKEND");
+            Environment.SetEnvironmentVariable("BRANOZA_BACKEND", backendUrl + "/offline");
+            try
+            {
+                phone.Tap("ثبت");
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("BRANOZA_BACKEND", backendUrl);
+            }
+            Assert.Equal("خطا در ارتباط با سرور", phone.Toasts.Last());
+            Assert.IsType<EditMyShopFinalPage>(phone.TopPage);
             phone.Tap("ثبت");
             Wait(phone, "پس از تائید");
             phone.Tap("تایید");

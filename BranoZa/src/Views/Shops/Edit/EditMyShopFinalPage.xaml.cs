@@ -88,6 +88,12 @@ namespace BranoZa.Views.Shops.Edit
             // and failure.
             loading.Dismiss();
 
+            if (result == null)
+            {
+                DependencyService.Get<IToast>().Show("خطا در ارتباط با سرور", ToastLen.Short);
+                return;
+            }
+
             if (result.Result)
             {
                 new MyPopup
