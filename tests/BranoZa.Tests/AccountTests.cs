@@ -135,7 +135,7 @@ namespace BranoZa.Tests
         [Fact]
         public void AChangedPasswordIsUsedByTheNextSignIn()
         {
-            using (var backend = new Backend())
+            using (new Backend())
             {
                 var phone = TestApp.Start("09120000001", "sara1234");
                 phone.Tap("پروفایل");
@@ -150,12 +150,10 @@ namespace BranoZa.Tests
                 Assert.True(phone.WaitUntil(() => UserDialogs.LastToast == "رمز عبور باید حداقل 6 حرف باشد", TestApp.Wait));
 
                 // A back end that can't be reached gives no reply: the page stays with the error.
-                Environment.SetEnvironmentVariable("BRANOZA_BACKEND", backend.Url + "/offline");
                 phone.TypeText("TxtPass", "sara5678");
                 phone.TypeText("TxtPassRep", "sara5678");
-                phone.Tap("ارسال درخواست");
+                TestApp.Unreachable(() => phone.Tap("ارسال درخواست"));
                 Assert.True(phone.WaitUntil(() => UserDialogs.LastToast == "خطا در ارتباط با سرور", TestApp.Wait));
-                Environment.SetEnvironmentVariable("BRANOZA_BACKEND", backend.Url);
 
                 phone.TypeText("TxtPass", "sara5678");
                 phone.TypeText("TxtPassRep", "sara5678");

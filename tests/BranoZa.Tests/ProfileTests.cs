@@ -211,17 +211,8 @@ namespace BranoZa.Tests
             Assert.Contains("Share: آوا نما | https://shop.example/invite", TestApp.Printed(() => phone.Tap("ارسال لینک دعوت")));
 
             // With no reply from the back end the page opens with nothing loaded.
-            var backendUrl = Environment.GetEnvironmentVariable("BRANOZA_BACKEND");
-            Environment.SetEnvironmentVariable("BRANOZA_BACKEND", backendUrl + "/offline");
-            try
-            {
-                phone.Back();
-                phone.Tap("دعوت از دوستان");
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("BRANOZA_BACKEND", backendUrl);
-            }
+            phone.Back();
+            TestApp.Unreachable(() => phone.Tap("دعوت از دوستان"));
             Assert.IsType<InviteFriendsPage>(phone.TopPage);
             phone.Quit();
         }

@@ -193,16 +193,7 @@ namespace BranoZa.Tests
             Assert.IsType<EditMyShopFinalPage>(phone.TopPage);
             Assert.Contains("09120000001", phone.Screen);
             phone.TypeText("TxtWebSite", "negar.example");
-            var backendUrl = Environment.GetEnvironmentVariable("BRANOZA_BACKEND");
-            Environment.SetEnvironmentVariable("BRANOZA_BACKEND", backendUrl + "/offline");
-            try
-            {
-                phone.Tap("ثبت");
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("BRANOZA_BACKEND", backendUrl);
-            }
+            TestApp.Unreachable(() => phone.Tap("ثبت"));
             Assert.Equal("خطا در ارتباط با سرور", phone.Toasts.Last());
             Assert.IsType<EditMyShopFinalPage>(phone.TopPage);
             phone.Tap("ثبت");

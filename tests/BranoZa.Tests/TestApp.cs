@@ -42,5 +42,17 @@ namespace BranoZa.Tests
             finally { Console.SetOut(previous); }
             return output.ToString();
         }
+
+        /// <summary>
+        /// Runs the action while the head's proxies point at a path the back end does not serve, so
+        /// every call gets no reply.
+        /// </summary>
+        public static void Unreachable(Action action)
+        {
+            var backend = Environment.GetEnvironmentVariable("BRANOZA_BACKEND");
+            Environment.SetEnvironmentVariable("BRANOZA_BACKEND", backend + "/offline");
+            try { action(); }
+            finally { Environment.SetEnvironmentVariable("BRANOZA_BACKEND", backend); }
+        }
     }
 }
